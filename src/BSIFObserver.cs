@@ -1,0 +1,9 @@
+public interface BSIFObserver {
+
+
+	/// <summary>
+	/// Passes the whole controller, so observers read whatever stage data they need.
+	/// </summary>
+	void dataUpdate(AbstractStageDataController dataController);
+
+}

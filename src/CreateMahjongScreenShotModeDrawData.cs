@@ -1,0 +1,77 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Draws every tile face-down with the blank sprite, leaving colliders in place.
+/// </summary>
+public class CreateMahjongScreenShotModeDrawData : AbstractMahjongDraw
+{
+	public override void initDrawController(List<int[,]> data,
+	                                        List<AdvanceMahjongClass> mahjongCarrier)
+	{
+		mahjongGameObjectList_ = new List<GameObject>();
+		// 牌情報クラスを保存
+		mahjongCarrier_ = mahjongCarrier;
+		
+		layoutNewGrid_ = null;
+		// レイアウト情報を保存
+		layoutNewGrid_ = data;
+	}
+	
+	/// <summary>
+	/// Sets up a restore: keeps the saved records, drops live tile data and zeroes the passed
+	/// grids.
+	/// </summary>
+	public override void reInitDrawController(List<int[,]> data,
+	                                          List<AdvanceMahjongDataClass> mahjongCarrier )
+	{
+		mahjongGameObjectList_ = new List<GameObject>();
+		// 牌情報クラスを保存
+		mahjongCarrier_ = null;
+		mahjongDataCarrier_ = mahjongCarrier;
+		layoutNewGrid_ = null;
+		// レイアウト情報を保存
+		layoutNewGrid_ = data;
+		clearGridData();
+	}
+	
+	
+	public override void mahjongDraw()
+	{
+		clearMahjongDisplay(false);
+		
+		int mahjong_idx = 1;
+		foreach(AdvanceMahjongClass mahjong in mahjongCarrier_)
+		{
+			GameObject go_mj = prefabsOrderSetting(mahjong, true);
+			
+			go_mj.name = "CreateMahjongDrawData " + mahjong_idx++;
+			AdvanceMahjongClass mahjongClass = go_mj.GetComponent<AdvanceMahjongClass>();
+			if(mahjongClass.MahjongData == null)
+				mahjongClass.MahjongData = new AdvanceMahjongDataClass();
+			
+			mahjongClass.MahjongData.Index = mahjong.MahjongData.Index;
+			// The real name is not copied, so revealing faces later shows only the blank sprite.
+			string mahjongName = "Block-empty";
+			mahjongClass.MahjongData.Name = mahjongName;
+			
+			mahjongClass.MahjongData.Pos = mahjong.MahjongData.Pos;
+			mahjongClass.MahjongData.UniqueIndex = mahjong.MahjongData.UniqueIndex;
+			mahjongClass.MahjongData.Layeridx = mahjong.MahjongData.Layeridx;
+			
+			tk2dBaseSprite sprite = go_mj.GetComponent<tk2dBaseSprite>();
+			sprite.SetSprite(mahjongClass.MahjongData.Name);
+			
+			BSPoint mahjongPoint = mahjong.MahjongData.Pos;
+			int[,] mahjongLayer = layoutNewGrid_[mahjongClass.MahjongData.Layeridx];
+			// Writes the tile's index into all four cells it covers on its layer grid.
+			mahjongLayer[mahjongPoint.x, mahjongPoint.y] = mahjongClass.MahjongData.Index;
+			mahjongLayer[mahjongPoint.x + 1, mahjongPoint.y] = mahjongClass.MahjongData.Index;
+			mahjongLayer[mahjongPoint.x, mahjongPoint.y + 1] = mahjongClass.MahjongData.Index;
+			mahjongLayer[mahjongPoint.x + 1, mahjongPoint.y + 1] = mahjongClass.MahjongData.Index;
+			
+			mahjongClass.ParentObject = go_mj;
+			mahjongGameObjectList_.Add(go_mj);
+		}
+	}
+}

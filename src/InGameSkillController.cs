@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InGameSkillController {
+
+
+	public InGameSkillController(){
+
+	}
+}
