@@ -1,11 +1,7 @@
 using UnityEngine;
 
-public class CutIn {
+public partial class CutIn {
 
-	private GameObject go_CutIn = null;
-	private GameObject go_Player = null;
-	private GameObject go_Boss = null;
-	private GameObject go_Monster = null;
 
 	/// <summary>
 	/// Strips the sprite, mesh renderer and mesh filter from every cut-in child so nothing is left

@@ -91,10 +91,10 @@ public class NormalStageDataController : AbstractStageDataController {
 		//destroy 暫時的go
 		GameObject[] toDestroyGoList = GameObject.FindGameObjectsWithTag ("CreateCloneMahjongPrefabsTag");
 		foreach (GameObject toDestroy in toDestroyGoList) {
-			Destroy (toDestroy);
+			UnityEngine.Object.Destroy (toDestroy);
 		}
 		
-		Destroy (doObj);
+		UnityEngine.Object.Destroy (doObj);
 		
 		notifyObservers ();
 	}
@@ -151,9 +151,9 @@ public class NormalStageDataController : AbstractStageDataController {
 		//destroy 暫時的go
 		GameObject[] toDestroyGoList = GameObject.FindGameObjectsWithTag ("CreateCloneMahjongPrefabsTag");
 		foreach (GameObject toDestroy in toDestroyGoList) {
-			Destroy (toDestroy);
+			UnityEngine.Object.Destroy (toDestroy);
 		}
-		Destroy (doObj);
+		UnityEngine.Object.Destroy (doObj);
 		
 		notifyObservers ();
 

@@ -98,10 +98,10 @@ public class RushStageDataController : AbstractStageDataController {
 		//destroy 暫時的go
 		GameObject[] toDestroyGoList = GameObject.FindGameObjectsWithTag ("CreateCloneMahjongPrefabsTag");
 		foreach (GameObject toDestroy in toDestroyGoList) {
-			Destroy (toDestroy);
+			UnityEngine.Object.Destroy (toDestroy);
 		}
 		
-		Destroy (doObj);
+		UnityEngine.Object.Destroy (doObj);
 		
 		notifyObservers ();
 	}
@@ -162,9 +162,9 @@ public class RushStageDataController : AbstractStageDataController {
 		//destroy 暫時的go
 		GameObject[] toDestroyGoList = GameObject.FindGameObjectsWithTag ("CreateCloneMahjongPrefabsTag");
 		foreach (GameObject toDestroy in toDestroyGoList) {
-			Destroy (toDestroy);
+			UnityEngine.Object.Destroy (toDestroy);
 		}
-		Destroy (doObj);
+		UnityEngine.Object.Destroy (doObj);
 		
 		notifyObservers ();
 

@@ -10,6 +10,7 @@ public class SoundManager {
     /// Lazily built single instance; constructing it also builds both sound managers.
     /// </summary>
     private static SoundManager sharedSoundManager_;
+    public enum INTERNAL_LIST { UI = 2 } // PlaySFX play counts; UI buttons play twice, as PlaySFX(2, 2, ...)
     public GameObject go_SoundMono_ = null;
 
     /// <summary>

@@ -99,10 +99,10 @@ public class ZoneFiveInCounterDataController : AbstractStageDataController {
 		//destroy 暫時的go
 		GameObject[] toDestroyGoList = GameObject.FindGameObjectsWithTag ("CreateCloneMahjongPrefabsTag");
 		foreach (GameObject toDestroy in toDestroyGoList) {
-			Destroy (toDestroy);
+			UnityEngine.Object.Destroy (toDestroy);
 		}
 		
-		Destroy (doObj);
+		UnityEngine.Object.Destroy (doObj);
 		
 		// Observers are notified last, once the data and the current layout are set.
 		notifyObservers ();
@@ -160,9 +160,9 @@ public class ZoneFiveInCounterDataController : AbstractStageDataController {
 		//destroy 暫時的go
 		GameObject[] toDestroyGoList = GameObject.FindGameObjectsWithTag ("CreateCloneMahjongPrefabsTag");
 		foreach (GameObject toDestroy in toDestroyGoList) {
-			Destroy (toDestroy);
+			UnityEngine.Object.Destroy (toDestroy);
 		}
-		Destroy (doObj);
+		UnityEngine.Object.Destroy (doObj);
 		
 		notifyObservers ();
 

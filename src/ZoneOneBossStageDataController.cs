@@ -66,14 +66,14 @@ public class ZoneOneBossStageDataController : AbstractStageDataController
             #if UNITY_EDITOR
                 DestroyImmediate(_go);
             #else
-                Destroy(_go);
+                UnityEngine.Object.Destroy(_go);
             #endif
         }
 
         #if UNITY_EDITOR
             DestroyImmediate(createDrawObj);
         #else
-            Destroy(createDrawObj);
+            UnityEngine.Object.Destroy(createDrawObj);
         #endif
 
         this.notifyObservers();         
@@ -122,14 +122,14 @@ public class ZoneOneBossStageDataController : AbstractStageDataController
             #if UNITY_EDITOR
                 DestroyImmediate(_go);
             #else
-                Destroy(_go);
+                UnityEngine.Object.Destroy(_go);
             #endif
         }
 
         #if UNITY_EDITOR
             DestroyImmediate(createDrawObj);
         #else
-            Destroy(createDrawObj);
+            UnityEngine.Object.Destroy(createDrawObj);
         #endif
 
         this.notifyObservers();         

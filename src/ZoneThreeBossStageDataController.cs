@@ -86,11 +86,11 @@ public class ZoneThreeBossStageDataController : AbstractStageDataController
             {
                 // Tagged clones are destroyed once every layout's drawn object list has been
                 // collected. Destroy takes effect at the end of the frame.
-                Destroy(dt);
+                UnityEngine.Object.Destroy(dt);
             }
         }
 
-        Destroy(goParent);
+        UnityEngine.Object.Destroy(goParent);
 
         // Observers are only told after currentMahjongData_ points at layout 0.
         notifyObservers();
@@ -150,11 +150,11 @@ public class ZoneThreeBossStageDataController : AbstractStageDataController
         {
             foreach (GameObject dt in mahjCloneArray)
             {
-                Destroy(dt);
+                UnityEngine.Object.Destroy(dt);
             }
         }
 
-        Destroy(goParent);
+        UnityEngine.Object.Destroy(goParent);
 
         notifyObservers();
     }

@@ -77,11 +77,11 @@ public class ZoneThreeInCounterDataController : AbstractStageDataController
         {
             foreach (GameObject dt in mahjCloneArray)
             {
-                Destroy(dt);
+                UnityEngine.Object.Destroy(dt);
             }
         }
 
-        Destroy(goParent);
+        UnityEngine.Object.Destroy(goParent);
 
         notifyObservers();
     }
@@ -138,11 +138,11 @@ public class ZoneThreeInCounterDataController : AbstractStageDataController
         {
             foreach (GameObject dt in mahjCloneArray)
             {
-                Destroy(dt);
+                UnityEngine.Object.Destroy(dt);
             }
         }
 
-        Destroy(goParent);
+        UnityEngine.Object.Destroy(goParent);
 
         notifyObservers();
     }

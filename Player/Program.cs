@@ -1,0 +1,67 @@
+// The start: does the Unity host's part. Loads "OutGameScene", runs frames and reads commands,
+// one a line, from standard input or from the file named as the first argument.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		Scenes.Start();
+		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+		string line;
+		while ((line = input.ReadLine()) != null && !Engine.QuitRequested)
+		{
+			if (line.Trim() == "quit")
+				break;
+			try { Console.Write(Run(line)); }
+			catch (Exception e) { Console.WriteLine("error: " + e.Message); }
+		}
+		return 0;
+	}
+
+	/// Runs one command line and returns what it prints.
+	public static string Run(string line)
+	{
+		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#"))
+			return "";
+		switch (w[0])
+		{
+			case "send":
+				GameObject target = Scenes.Find(w[1]);
+				if (w.Length < 4) target.SendMessage(w[2]);
+				else if (w[3].StartsWith("@")) target.SendMessage(w[2], Scenes.Find(w[3].Substring(1)));
+				else target.SendMessage(w[2], string.Join(" ", w, 3, w.Length - 3));
+				Engine.Frame();
+				return "";
+			case "click":
+				Scenes.Find(w[1]).GetComponent<tk2dButton>().Click();
+				Engine.Frame();
+				return "";
+			case "key":
+				Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1]));
+				Engine.Frame();
+				return "";
+			case "mouse":
+				Engine.Mouse(float.Parse(w[1]), float.Parse(w[2]), w.Length > 3 ? w[3] : null);
+				Engine.Frame();
+				return "";
+			case "add":
+				Scenes.Find(w[1]).AddComponent(w[2]);
+				return "";
+			case "wait":
+				Engine.Run(float.Parse(w[1]));
+				return "";
+			case "tree":
+				return Scenes.Tree(w.Length > 1 ? w[1] : null);
+			default:
+				return "unknown command: " + w[0] + "\n";
+		}
+	}
+}

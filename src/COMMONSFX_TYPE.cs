@@ -1,0 +1,6 @@
+/// <summary>
+/// PlaySFX play counts.
+/// </summary>
+public enum COMMONSFX_TYPE {
+	LOADING = 1
+}

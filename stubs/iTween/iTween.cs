@@ -1,0 +1,178 @@
+// Stand-in for iTween: the static Hashtable tweens the game calls, each run by an iTween component on the engine's simulated clock.
+using System;
+using System.Collections;
+using UnityEngine;
+
+[NoAutoAdd]
+public class iTween : MonoBehaviour
+{
+	// Every ease runs as linear.
+	public enum EaseType { linear, easeInExpo, easeOutBounce, easeOutCubic, easeOutElastic, easeOutQuint }
+
+	enum Kind { Move, Scale, Rotate, RotateBy, Shake, Audio, Color, Clip }
+
+	Kind kind;
+	Hashtable args;
+	bool local, ready, begun;
+	float delay, time, elapsed;
+	int frames;
+	Vector3 a, b;
+	Vector3[] path;
+	Color ca, cb;
+
+	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Move, false); }
+	public static void MoveFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Move, true); }
+	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Scale, false); }
+	public static void ScaleFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Scale, true); }
+	public static void RotateTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Rotate, false); }
+	public static void RotateFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Rotate, true); }
+	public static void RotateBy(GameObject target, Hashtable args) { Launch(target, args, Kind.RotateBy, false); }
+	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, Kind.Shake, false); }
+	public static void AudioTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Audio, false); }
+	public static void tk2dColorTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Color, false); }
+	public static void tk2dColorFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Color, true); }
+	public static void tk2dClippedTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Clip, false); }
+
+	public static void ScaleTo(GameObject target, Vector3 scale, float time)
+	{
+		Hashtable h = new Hashtable();
+		h["scale"] = scale;
+		h["time"] = time;
+		ScaleTo(target, h);
+	}
+
+	public static void Pause(GameObject target) { foreach (iTween t in target.GetComponents<iTween>()) t.enabled = false; }
+	public static void Resume(GameObject target) { Resume(target, false); }
+	public static void Resume(GameObject target, bool includeChildren)
+	{
+		foreach (iTween t in includeChildren ? target.GetComponentsInChildren<iTween>() : target.GetComponents<iTween>()) t.enabled = true;
+	}
+
+	static void Launch(GameObject go, Hashtable args, Kind kind, bool from)
+	{
+		iTween t = go.AddComponent<iTween>();
+		t.kind = kind;
+		t.args = (Hashtable)args.Clone();
+		t.local = t.args["islocal"] is bool l && l;
+		t.delay = t.F("delay", 0f);
+		t.time = t.F("time", 1f);
+		if (!from) return;
+		// A "From" tween jumps to the given value at once and runs back to the current one.
+		t.Begin();
+		Vector3 v = t.a; t.a = t.b; t.b = v;
+		Color c = t.ca; t.ca = t.cb; t.cb = c;
+		t.Apply(0f);
+	}
+
+	float F(string key, float def) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : def; }
+
+	Vector3 Target(Vector3 v, string key)
+	{
+		if (args[key] is Vector3) v = (Vector3)args[key];
+		return new Vector3(F("x", v.x), F("y", v.y), F("z", v.z));
+	}
+
+	tk2dBaseSprite Sprite { get { return GetComponent<tk2dBaseSprite>(); } }
+
+	// Captures the start value and works out the end value.
+	void Begin()
+	{
+		ready = true;
+		a = Get();
+		switch (kind)
+		{
+			case Kind.Move:
+				Vector3[] p = args["path"] as Vector3[];
+				if (p == null) { b = Target(a, "position"); break; }
+				bool toPath = !(args["movetopath"] is bool m) || m;
+				path = new Vector3[p.Length + (toPath ? 1 : 0)];
+				if (toPath) path[0] = a;
+				p.CopyTo(path, toPath ? 1 : 0);
+				b = path[path.Length - 1];
+				break;
+			case Kind.Scale: b = Target(a, "scale"); break;
+			case Kind.Rotate: b = Target(a, "rotation"); break;
+			case Kind.RotateBy: b = a + Target(Vector3.zero, "amount") * 360f; break;
+			case Kind.Shake: b = Target(Vector3.zero, "amount"); break;
+			case Kind.Audio: b = new Vector3(F("volume", a.x), 0f, 0f); break;
+			case Kind.Clip: b = new Vector3(F("tk2dwidth", a.x), 0f, 0f); break;
+			case Kind.Color:
+				ca = cb = Sprite.color;
+				if (args["tk2dcolor"] is Color) cb = (Color)args["tk2dcolor"];
+				cb.a = F("tk2dalpha", cb.a);
+				break;
+		}
+	}
+
+	Vector3 Get()
+	{
+		switch (kind)
+		{
+			case Kind.Scale: return transform.localScale;
+			case Kind.Rotate: case Kind.RotateBy: return local ? transform.localEulerAngles : transform.eulerAngles;
+			case Kind.Audio: return new Vector3(gameObject.audio.volume, 0f, 0f);
+			case Kind.Clip: return new Vector3(GetComponent<tk2dClippedSprite>().ClipRect.width, 0f, 0f);
+			case Kind.Color: return Vector3.zero;
+			default: if (local) return transform.localPosition; return transform.position;
+		}
+	}
+
+	void Apply(float t)
+	{
+		if (kind == Kind.Color)
+		{
+			Sprite.color = new Color(ca.r + (cb.r - ca.r) * t, ca.g + (cb.g - ca.g) * t, ca.b + (cb.b - ca.b) * t, ca.a + (cb.a - ca.a) * t);
+			return;
+		}
+		Vector3 v = a + (b - a) * t;
+		if (kind == Kind.Shake) v = t < 1f ? a + b * ((1f - t) * ((++frames & 1) * 2 - 1)) : a;
+		else if (path != null)
+		{
+			float s = t * (path.Length - 1);
+			int i = Math.Min((int)s, path.Length - 2);
+			v = path[i] + (path[i + 1] - path[i]) * (s - i);
+		}
+		switch (kind)
+		{
+			case Kind.Scale: transform.localScale = v; break;
+			case Kind.Rotate: case Kind.RotateBy: if (local) transform.localEulerAngles = v; else transform.eulerAngles = v; break;
+			case Kind.Audio: gameObject.audio.volume = v.x; break;
+			case Kind.Clip:
+				tk2dClippedSprite c = GetComponent<tk2dClippedSprite>();
+				Rect r = c.ClipRect;
+				c.ClipRect = new Rect(r.x, r.y, v.x, r.height);
+				break;
+			default: if (local) transform.localPosition = v; else transform.position = v; break;
+		}
+	}
+
+	// Sends an onstart/onupdate/oncomplete callback: to its target (the tweened object by default), with its params if any.
+	void Call(string key)
+	{
+		string name = args[key] as string;
+		if (name == null) return;
+		GameObject target = args.ContainsKey(key + "target") ? args[key + "target"] as GameObject : gameObject;
+		if (target == null) return;
+		if (args.ContainsKey(key + "params")) target.SendMessage(name, args[key + "params"], SendMessageOptions.DontRequireReceiver);
+		else target.SendMessage(name, SendMessageOptions.DontRequireReceiver);
+	}
+
+	void Update()
+	{
+		elapsed += Time.deltaTime;
+		if (elapsed < delay) return;
+		if (!begun)
+		{
+			begun = true;
+			if (!ready) Begin();
+			if (args.ContainsKey("speed")) time = Vector3.Distance(a, b) / F("speed", 1f);
+			Call("onstart");
+		}
+		float t = time > 0f ? Math.Min(1f, (elapsed - delay) / time) : 1f;
+		Apply(t);
+		Call("onupdate");
+		if (t < 1f) return;
+		Call("oncomplete");
+		Destroy(this);
+	}
+}

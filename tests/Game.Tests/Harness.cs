@@ -1,0 +1,45 @@
+// Test helper: starts the game as the Player does, on a data folder of the test's own.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Harness
+{
+	/// A fresh, empty data folder.
+	public static string NewDataFolder()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		return dir;
+	}
+
+	/// A restart: the engine and the game's singletons go, the data folder stays.
+	public static void Restart(string dataFolder)
+	{
+		Engine.Reset();
+		foreach (Type t in typeof(GameManager).Assembly.GetTypes())
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsLiteral && !f.IsInitOnly && f.FieldType.Assembly == t.Assembly && f.FieldType.IsClass)
+					f.SetValue(null, null);
+		PlayerPrefs.Folder = dataFolder;
+	}
+
+	/// Boots the Player's first scene on the given data folder.
+	public static void Boot(string dataFolder)
+	{
+		Restart(dataFolder);
+		Scenes.Start();
+	}
+
+	public static string Run(params string[] commands)
+	{
+		string output = "";
+		foreach (string c in commands)
+			output += Program.Run(c);
+		return output;
+	}
+}
