@@ -15,7 +15,6 @@ namespace Spine
 	{
 		public EventData Data;
 		public Event(EventData data) { Data = data; }
-		public override string ToString() { return Data.Name; }
 	}
 
 	public class Skeleton
@@ -94,12 +93,6 @@ namespace Spine
 				if (e.Done && e.Next != null && e.Time >= e.DoneAt + e.Next.Delay && GetCurrent(track) == e)
 					tracks[track] = e.Next;
 			}
-		}
-
-		public override string ToString()
-		{
-			TrackEntry e = GetCurrent(0);
-			return e == null ? "<none>" : e.Name;
 		}
 	}
 }
