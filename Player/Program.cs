@@ -12,6 +12,9 @@ public static class Program
 	{
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		// The server stand-in answers unless GAME_SERVER names a server; set empty, there is no network.
+		if (Environment.GetEnvironmentVariable("GAME_SERVER") == null)
+			Environment.SetEnvironmentVariable("GAME_SERVER", GameServer.Start());
 		Scenes.Start();
 		TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
 		string line;

@@ -24,6 +24,17 @@ public static class Scenes
 		return go;
 	}
 
+	/// An object the scene holds under a root, by path A/B/C, with the game's components on it.
+	static void Part(string path, params string[] components)
+	{
+		string[] names = path.Split('/');
+		Transform t = GameObject.Find(names[0]).transform;
+		for (int i = 1; i < names.Length; i++)
+			t = t.FindChild(names[i]);
+		foreach (string c in components)
+			t.gameObject.AddComponent(c);
+	}
+
 	static void MonoOut()
 	{
 		Root("Mono_Out", "DeleteComponent", "DeleteBasket", "FontData", "ReloadAssetBundle", "Object_Instantiate",
@@ -33,14 +44,42 @@ public static class Scenes
 	static void OutGame()
 	{
 		MonoOut();
+		// The server parts: GameManager calls the first two on Mono_Out; nothing adds the version check.
+		Part("Mono_Out", "BSGameJewelControllerScript", "BSGamePaymentScripts", "BSLoadAssetBundleVersionController");
+		Part("UI_Scenario", "Scenario_Mono");
+		Part("UI_Quest_Confirm", "Quest_Mono");
+		Part("UI_Quest/Quest_Item/Quest_ItemList", "Quest_ItemScroll");
+		// Art the zone map counts: each zone sprite's attach points, a mark, label and point a stage.
+		int[] stages = { 22, 32, 42, 42, 42 };
+		for (int z = 0; z < stages.Length; z++)
+		{
+			string[] points = new string[stages[z] * 3];
+			for (int i = 0; i < points.Length; i++)
+				points[i] = new[] { "ZoneMap_Mark_", "ZoneMap_Label_", "ZoneMap_Point_" }[i % 3] + i / 3;
+			tk2dSpriteAttachPoint.Points["ZoneMap_" + z] = points;
+		}
 		Root("OutGameUI_Starter", "OutGameUI_Starter");
 	}
 
 	static void InGame()
 	{
 		MonoOut();
-		Root("Mono", "DeleteComponent", "DeleteBasket", "Object_Instantiate", "InGameUI_Mono");
+		Root("Mono", "Object_Instantiate", "InGameUI_Mono");
 		Root("InGameUI_Starter", "InGameUI_Starter");
+		Root("go_GameObject", "StageMainController");
+		Root("go_ObjContainer", "AdvanceMahjongClass");
+		foreach (string tile in new[] { "NewShadowMahjongPrefab_A", "NewShadowMahjongPrefab_B", "MahjongPrefab_Advance_A", "GreyMahjongPrefab_A" })
+			AssetBundle.PrefabComponents["BS_tk2d_SC_" + tile] = new[] { "AdvanceMahjongClass" };
+		foreach (string kraken in new[] { "BS_BossKrakenbody_A", "BS_BossKrakenbody_B", "BS_BossKrakenbodyHead_A", "BS_BossKrakenbodyHead_B" })
+			AssetBundle.PrefabComponents[kraken] = new[] { "BossKrakenClassController" };
+		for (int i = 1; i <= 3; i++)
+			AssetBundle.PrefabComponents["BS_BurnSpritePrefabs_" + i] = new[] { "BurnSpriteClass" };
+		AssetBundle.PrefabComponents["BS_tk2d_SC_PhantomsPrefab_A"] = new[] { "SkillPhantomMahjongClass" };
+		AssetBundle.PrefabComponents["BS_BatAniRightLeftPrefabs_A"] = new[] { "BatAttackSpriteClass" };
+		AssetBundle.PrefabComponents["BS_tk2d_BossEffect_MagicCircle_Sprite"] = new[] { "InGameBossEffectCommonClass" };
+		AssetBundle.PrefabComponents["EfferitFireAttack_A"] = new[] { "FireAttackSpriteClass" };
+		AssetBundle.PrefabTags["BS_tk2d_SC_NewShadowMahjongPrefab_B"] = "MahjongPrefabsTag";
+		AssetBundle.PrefabTags["BS_MahjongSelectAnimationPrefs_A"] = "SelectAnimationSprTag";
 	}
 
 	/// An object by name (the first active one, else any) or by path A/B/C from a root.

@@ -62,11 +62,21 @@ namespace UnityEngine
 
 		public MonoBehaviour() { }
 
+		// The game's scripts copy as Unity's Instantiate does: a new instance (field initialisers run)
+		// given only the serialized, i.e. public, fields; private state is not copied.
 		internal override Component Copy()
 		{
-			MonoBehaviour b = (MonoBehaviour)base.Copy();
-			b.awoken = b.enableCalled = b.started = false;
-			return b;
+			if (GetType().Assembly == typeof(MonoBehaviour).Assembly)
+			{
+				MonoBehaviour b = (MonoBehaviour)base.Copy();
+				b.awoken = b.enableCalled = b.started = false;
+				return b;
+			}
+			MonoBehaviour copy = (MonoBehaviour)Activator.CreateInstance(GetType());
+			foreach (FieldInfo f in GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (!f.IsInitOnly && !f.IsNotSerialized) f.SetValue(copy, f.GetValue(this));
+			copy.enabled = enabled;
+			return copy;
 		}
 
 		/// Runs the first step at once; the rest in the frames that follow.

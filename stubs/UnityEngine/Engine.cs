@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): the host loop (Engine) that the Player and the tests drive:
-// scenes, frames, life-cycle messages, coroutines, destroys and input.
+// Stand-in for the Unity engine (UnityEngine): the host loop (Engine) that the Player and the tests drive (scenes, frames,
+// life-cycle messages, coroutines, destroys, input), and Time, Screen and Input.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -89,6 +89,8 @@ namespace UnityEngine
 	{
 		// Asset name -> the game's component classes the Player says that prefab carries.
 		public static readonly Dictionary<string, string[]> PrefabComponents = new Dictionary<string, string[]>();
+		// Asset name -> the tag the Player says that prefab carries.
+		public static readonly Dictionary<string, string> PrefabTags = new Dictionary<string, string>();
 		readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		readonly string mainName;
 
@@ -117,6 +119,7 @@ namespace UnityEngine
 			else
 			{
 				GameObject go = GameObject.NewAsset(name);
+				if (PrefabTags.TryGetValue(name, out string tag)) go.tag = tag;
 				if (PrefabComponents.TryGetValue(name, out string[] comps))
 					foreach (string c in comps) go.AddComponent(c);
 				o = go;

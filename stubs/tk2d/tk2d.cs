@@ -1,4 +1,5 @@
 // Stand-in for 2D Toolkit (tk2d): sprites, text meshes, buttons and camera that keep the values the game gives them.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class tk2dSpriteCollectionData : MonoBehaviour { }
@@ -9,7 +10,19 @@ public class tk2dSpriteAnimator : MonoBehaviour { }
 
 public class tk2dSpriteAnimationClip { }
 
-public class tk2dSpriteAttachPoint : MonoBehaviour { }
+// Makes a child for each attach point of its object's sprite. Attach points are art, so the host names
+// them: Points maps a sprite name to its attach point names.
+public class tk2dSpriteAttachPoint : MonoBehaviour
+{
+	public static readonly Dictionary<string, string[]> Points = new Dictionary<string, string[]>();
+
+	void Awake()
+	{
+		string[] names;
+		if (Points.TryGetValue(GetComponent<tk2dBaseSprite>().spriteName ?? "", out names))
+			foreach (string n in names) transform.FindChild(n);
+	}
+}
 
 public class tk2dSpriteDefinition
 {

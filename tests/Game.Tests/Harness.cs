@@ -35,6 +35,22 @@ public static class Harness
 		Scenes.Start();
 	}
 
+	static string server;
+
+	/// The network: on, the server stand-in (started once per test run) answers; off, requests fail.
+	public static void Network(bool on)
+	{
+		if (on && server == null) server = GameServer.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER", on ? server : null);
+	}
+
+	/// Boots with the server stand-in or with no network.
+	public static void Boot(string dataFolder, bool withServer)
+	{
+		Network(withServer);
+		Boot(dataFolder);
+	}
+
 	public static string Run(params string[] commands)
 	{
 		string output = "";
