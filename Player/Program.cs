@@ -44,7 +44,10 @@ public static class Program
 				Engine.Frame();
 				return "";
 			case "click":
-				Scenes.Find(w[1]).GetComponent<tk2dButton>().Click();
+				// A tap lands where the button is on the screen (the camera's one unit a pixel).
+				GameObject button = Scenes.Find(string.Join(" ", w, 1, w.Length - 1));
+				Engine.Mouse(button.transform.position.x, button.transform.position.y, null);
+				button.GetComponent<tk2dButton>().Click();
 				Engine.Frame();
 				return "";
 			case "key":

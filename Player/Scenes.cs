@@ -25,7 +25,7 @@ public static class Scenes
 	}
 
 	/// An object the scene holds under a root, by path A/B/C, with the game's components on it.
-	static void Part(string path, params string[] components)
+	static GameObject Part(string path, params string[] components)
 	{
 		string[] names = path.Split('/');
 		Transform t = GameObject.Find(names[0]).transform;
@@ -33,6 +33,7 @@ public static class Scenes
 			t = t.FindChild(names[i]);
 		foreach (string c in components)
 			t.gameObject.AddComponent(c);
+		return t.gameObject;
 	}
 
 	static void MonoOut()
@@ -68,6 +69,8 @@ public static class Scenes
 		Root("InGameUI_Starter", "InGameUI_Starter");
 		Root("go_GameObject", "StageMainController");
 		Root("go_ObjContainer", "AdvanceMahjongClass");
+		// The shuffle countdown counts down from the label's scene text.
+		Part("UI_Shuffle/Shuffle_Time").GetComponent<tk2dTextMesh>().text = "5";
 		foreach (string tile in new[] { "NewShadowMahjongPrefab_A", "NewShadowMahjongPrefab_B", "MahjongPrefab_Advance_A", "GreyMahjongPrefab_A" })
 			AssetBundle.PrefabComponents["BS_tk2d_SC_" + tile] = new[] { "AdvanceMahjongClass" };
 		foreach (string kraken in new[] { "BS_BossKrakenbody_A", "BS_BossKrakenbody_B", "BS_BossKrakenbodyHead_A", "BS_BossKrakenbodyHead_B" })

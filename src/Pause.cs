@@ -274,14 +274,14 @@ public class Pause
 			go_Pause_Child.SetActive (false);
 
 			GameManager.SharedGameManager.SetSFXData (0);
-			SoundManager.SharedSoundManager.SetSFXMute (false);
+			SoundManager.SharedSoundManager.SetSFXMute (true);
 		}//if
 		else {
 			go_Pause_Child = this.go_Pause.transform.FindChild ("Pause_SoundCheck").gameObject;
 			go_Pause_Child.SetActive (true);
 
 			GameManager.SharedGameManager.SetSFXData (1);
-			SoundManager.SharedSoundManager.SetSFXMute (true);
+			SoundManager.SharedSoundManager.SetSFXMute (false);
 		}//if~else
 
 		return;

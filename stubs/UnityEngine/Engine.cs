@@ -88,6 +88,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			pendingDestroy.Clear();
 			pendingLoad = null;
+			AssetBundle.Loaded.Clear();
 			time = realTime = levelTime = 0;
 			frame = 0;
 			Time.timeScale = 1;

@@ -60,7 +60,12 @@ namespace UnityEngine
 			catch (Exception e) { error = e.Message; }
 		}
 
-		public static WWW LoadFromCacheOrDownload(string url, int version) => new WWW(url);
+		WWW(string url, string error) { this.url = url; this.error = error; }
+
+		// As Unity: a bundle file whose bundle is loaded, and not unloaded, cannot be loaded again.
+		public static WWW LoadFromCacheOrDownload(string url, int version) => AssetBundle.Loaded.Contains(AssetBundle.NameOf(url))
+			? new WWW(url, "Cannot load cached AssetBundle. A file of the same name is already loaded from another AssetBundle.")
+			: new WWW(url);
 
 		public void Dispose() { }
 	}
@@ -91,14 +96,22 @@ namespace UnityEngine
 		public static readonly Dictionary<string, string[]> PrefabComponents = new Dictionary<string, string[]>();
 		// Asset name -> the tag the Player says that prefab carries.
 		public static readonly Dictionary<string, string> PrefabTags = new Dictionary<string, string>();
+		// The names of the bundles loaded and not unloaded.
+		internal static readonly HashSet<string> Loaded = new HashSet<string>();
 		readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		readonly string mainName;
+
+		internal static string NameOf(string url)
+		{
+			string file = url.Split('?')[0];
+			return Path.GetFileNameWithoutExtension(file.Substring(file.LastIndexOf('/') + 1));
+		}
 
 		// Named after the URL's file; bundle files are named <Platform>_<Key>_Ver<N>, the main asset after the key.
 		internal AssetBundle(string url)
 		{
-			string file = url.Split('?')[0];
-			name = Path.GetFileNameWithoutExtension(file.Substring(file.LastIndexOf('/') + 1));
+			name = NameOf(url);
+			Loaded.Add(name);
 			string[] parts = name.Split('_');
 			mainName = parts.Length > 2 ? string.Join("_", parts, 1, parts.Length - 2) : name;
 		}
@@ -107,7 +120,7 @@ namespace UnityEngine
 
 		public bool Contains(string name) => true;
 
-		public void Unload(bool unloadAllLoadedObjects) { }
+		public void Unload(bool unloadAllLoadedObjects) { Loaded.Remove(name); }
 
 		public Object Load(string name)
 		{

@@ -13,7 +13,7 @@ public class iTween : MonoBehaviour
 
 	Kind kind;
 	Hashtable args;
-	bool local, ready, begun;
+	bool from, local, ready, begun, done;
 	float delay, time, elapsed;
 	int frames;
 	Vector3 a, b;
@@ -52,6 +52,7 @@ public class iTween : MonoBehaviour
 	{
 		iTween t = go.AddComponent<iTween>();
 		t.kind = kind;
+		t.from = from;
 		t.args = (Hashtable)args.Clone();
 		t.local = t.args["islocal"] is bool l && l;
 		t.delay = t.F("delay", 0f);
@@ -146,6 +147,14 @@ public class iTween : MonoBehaviour
 		}
 	}
 
+	bool Same(Hashtable other)
+	{
+		if (other.Count != args.Count) return false;
+		foreach (DictionaryEntry e in args)
+			if (!other.ContainsKey(e.Key) || !Equals(other[e.Key], e.Value)) return false;
+		return true;
+	}
+
 	// Sends an onstart/onupdate/oncomplete callback: to its target (the tweened object by default), with its params if any.
 	void Call(string key)
 	{
@@ -159,10 +168,21 @@ public class iTween : MonoBehaviour
 
 	void Update()
 	{
+		if (done) return;
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
 		if (!begun)
 		{
+			// As iTween: a tween that starts where one of the same kind runs replaces it, or, where
+			// the two are the same in every argument, gives way to it.
+			foreach (iTween other in GetComponents<iTween>())
+				if (other != this && other.begun && !other.done && other.kind == kind && other.from == from)
+				{
+					iTween gone = Same(other.args) ? this : other;
+					gone.done = true;
+					Destroy(gone);
+					if (gone == this) return;
+				}
 			begun = true;
 			if (!ready) Begin();
 			if (args.ContainsKey("speed")) time = Vector3.Distance(a, b) / F("speed", 1f);
@@ -172,6 +192,7 @@ public class iTween : MonoBehaviour
 		Apply(t);
 		Call("onupdate");
 		if (t < 1f) return;
+		done = true;
 		Call("oncomplete");
 		Destroy(this);
 	}

@@ -26,6 +26,8 @@ public static class Harness
 				if (!f.IsLiteral && !f.IsInitOnly && f.FieldType.Assembly == t.Assembly && f.FieldType.IsClass)
 					f.SetValue(null, null);
 		PlayerPrefs.Folder = dataFolder;
+		// As in a new process: the same random draws every run.
+		UnityEngine.Random.seed = 0;
 	}
 
 	/// Boots the Player's first scene on the given data folder.

@@ -1,0 +1,156 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J23-J25, J29, J31-J33: a normal stage of zone 1, played as a player plays it, by taps on its tiles and buttons.
+// Tiles are named after their row in the stage's tile file, and each four rows share a face.
+public class PlayTests
+{
+	static GameManager GM { get { return GameManager.SharedGameManager; } }
+
+	/// A save with the tutorials done, `cleared` stages of zone 1 cleared and `tokens` tokens; from the main
+	/// menu's Start through the world map, zone 1 and the quest of the next stage into the stage.
+	static void Play(int cleared, int tokens = 30)
+	{
+		Harness.Boot(Harness.NewDataFolder(), true);
+		for (int i = 1; i <= 20; i++)
+			GM.SetTutorialStatus(i, "true");
+		for (int i = 0; i < cleared; i++)
+			GM.SetClearStageZone(1);
+		GM.SetToken(tokens);
+		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30", "click WorldMap_Zone_0", "wait 12",
+			"click ZoneMap_Mark_" + cleared, "wait 10", "click Quest_QuestStart", "wait 20");
+	}
+
+	static string Tile(int n) { return "CreateMahjongDrawData " + n; }
+
+	static bool OnBoard(int n) { return Harness.Run("tree").Contains(Tile(n) + " "); }
+
+	/// Taps the tiles in turn, a moment apart.
+	static void Tap(params int[] tiles)
+	{
+		foreach (int n in tiles)
+			Harness.Run("click " + Tile(n), "wait 0.3");
+	}
+
+	static float Gage() { return Scenes.Find("UI_Timer/Timer_Gage").GetComponent<tk2dClippedSprite>().ClipRect.width; }
+
+	static int Gold() { return GM.GetPlayerGold(); }
+
+	[Fact]
+	public void AFreePairClearsACoveredTileCannotBePickedAndAMismatchMovesTheSelection()
+	{
+		Play(2);
+		// Tile 3 lies under tile 19: it only shakes, so it does not pair with tile 1 of its face.
+		Tap(3, 1);
+		Assert.True(OnBoard(3) && OnBoard(1));
+		// 1, then 9 and 13 of other faces: the selection moves on each time, and 14 pairs with 13.
+		float before = Gage();
+		Tap(9, 13, 14);
+		Assert.False(OnBoard(13) || OnBoard(14));
+		Assert.True(OnBoard(1) && OnBoard(9));
+		// The pair's time (a second, counted once a pair) makes up for the second the three taps took.
+		Assert.True(Gage() > before - 0.5f / 120);
+	}
+
+	[Fact]
+	public void ClearingTheBoardSavesTheStageAndContinueReturnsToTheZoneMap()
+	{
+		Play(1);
+		int gold = Gold();
+		// Stage 2: five faces of four tiles, all free. A pair scores ten points, and quick clears chain a
+		// combo that multiplies them.
+		Tap(Enumerable.Range(1, 20).ToArray());
+		string result = Harness.Run("wait 30", "tree UI_Result");
+		int score = int.Parse(Text(result, "Result_Score"));
+		Assert.True(score > 10 * 10);
+		Assert.Equal(score, GM.GetStageHistory("1_2")["BestScore"]);
+		Assert.Equal("2", GM.GetStageZone(0)["Clear"]);
+		int won = int.Parse(Text(result, "Result_Gold")) + (result.Contains("Result_ShuffleIcon sprite=money-big") ? int.Parse(Text(result, "Result_ShuffleReward")) : 0);
+		Assert.Equal(gold + won, Gold());
+		Harness.Run("click Result_Continue", "wait 20");
+		Assert.Equal("OutGameScene", Application.loadedLevelName);
+		Assert.Contains("ZoneMap_Mark_2 button=OnClickStage", Harness.Run("tree UI_ZoneMap"));
+	}
+
+	static string Text(string screen, string name)
+	{
+		string line = screen.Split('\n').First(l => l.Trim().StartsWith(name + " "));
+		return line.Split('"')[1];
+	}
+
+	[Fact]
+	public void APickedShuffleCardGrantsItsGold()
+	{
+		Play(1);
+		Tap(Enumerable.Range(1, 20).ToArray());
+		string cards = Harness.Run("wait 12", "tree UI_Shuffle");
+		int money = cards.Split("Shuffle_List_").Skip(1).ToList().FindIndex(c => c.Contains("sprite=money-big"));
+		string reward = Text(cards.Split("Shuffle_List_")[money + 1], "Shuffle_Reward");
+		int gold = Gold();
+		Harness.Run("click UI_Shuffle/Shuffle_List/Shuffle_List_" + money + "/Shuffle_Back", "wait 15");
+		Assert.Equal(reward, Text(Harness.Run("tree UI_Result"), "Result_ShuffleReward"));
+		Assert.Equal(gold + int.Parse(reward), Gold());
+	}
+
+	[Fact]
+	public void TimeOverEndsInTheFailResultWhereRetrySpendsATokenAndReloadsTheStage()
+	{
+		Play(1);
+		Assert.Contains("sprite=time over", Harness.Run("wait 121", "tree UI_SkillSelect"));
+		Assert.Contains("ResultFail_Retry button=OnClickResultFailRetry", Harness.Run("wait 10", "tree UI_ResultFail"));
+		Harness.Run("click ResultFail_Retry", "wait 20");
+		Assert.Equal(28, GM.GetToken());
+		Assert.True(OnBoard(1) && OnBoard(20));
+		// Leaving the failed stage keeps nothing.
+		Harness.Run("wait 131", "click ResultFail_ExitQuest", "wait 20");
+		Assert.Contains("ZoneMap_Mark_1 button=OnClickStage", Harness.Run("tree UI_ZoneMap"));
+		Assert.Equal("1", GM.GetStageZone(0)["Clear"]);
+	}
+
+	[Fact]
+	public void RetryWithNoTokenOffersTheTokenShop()
+	{
+		Play(1, 1);
+		Harness.Run("wait 131", "click ResultFail_Retry", "wait 3");
+		Assert.Contains("Text 9", Harness.Run("tree UI_ResultFail_Confirm"));
+		Harness.Run("click ResultFail_ConfirmYes", "wait 25");
+		Assert.Equal("OutGameScene", Application.loadedLevelName);
+		Assert.Contains("InAppStore_Bullet_Buy button=OnClickInAppBullet", Harness.Run("tree UI_InAppStore"));
+	}
+
+	[Fact]
+	public void ABoardWithNoFreePairEndsInNoMoreMoves()
+	{
+		Play(2);
+		// Stage 3: tile 1 of one face lies on tile 17 of another, and tile 18 of that face on tile 2 of the first.
+		// Clearing every other tile first leaves 1 and 18 free with no pair.
+		Tap(19, 20, 3, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 22, 23, 24, 5, 6, 7, 8);
+		Assert.True(OnBoard(1) && OnBoard(18));
+		Assert.Contains("sprite=no more moves", Harness.Run("wait 3", "tree UI_SkillSelect"));
+		Assert.Contains("ResultFail_Retry button=OnClickResultFailRetry", Harness.Run("wait 10", "tree UI_ResultFail"));
+	}
+
+	[Fact]
+	public void PauseStopsTheClockAndExitReturnsToTheZoneMapWithTheTokenSpent()
+	{
+		Play(1);
+		Harness.Run("wait 3", "click UI_PauseButton", "wait 1");
+		float paused = Gage();
+		Harness.Run("wait 5");
+		Tap(1, 2);
+		Assert.Equal(paused, Gage());
+		Assert.True(OnBoard(1) && OnBoard(2));
+		// The sound toggle mutes the effects and keeps the choice.
+		Harness.Run("click Pause_SoundBox");
+		Assert.Equal(0, GM.GetSFXData());
+		Assert.True(GameObject.Find("SFX_0").audio.mute);
+		Harness.Run("click Pause_Continue", "wait 3");
+		Assert.True(Gage() < paused);
+		Harness.Run("click UI_PauseButton", "wait 1", "click Pause_WorldMap", "wait 1", "click Pause_ConfirmYes", "wait 20");
+		Assert.Equal("OutGameScene", Application.loadedLevelName);
+		Assert.Contains("ZoneMap_Mark_1 button=OnClickStage", Harness.Run("tree UI_ZoneMap"));
+		Assert.Equal(29, GM.GetToken());
+		Assert.Equal("1", GM.GetStageZone(0)["Clear"]);
+	}
+}
