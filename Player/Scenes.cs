@@ -133,7 +133,8 @@ public static class Scenes
 	public static string Tree(string root)
 	{
 		StringBuilder sb = new StringBuilder();
-		if (root != null) Print(Find(root).transform, 0, sb);
+		// A hidden object is not on the screen.
+		if (root != null) { GameObject go = Find(root); if (go.activeInHierarchy) Print(go.transform, 0, sb); }
 		else foreach (GameObject go in Engine.Roots) if (go.activeSelf) Print(go.transform, 0, sb);
 		return sb.ToString();
 	}

@@ -10,7 +10,9 @@ public class PlayTests
 
 	/// A save with the tutorials done, `cleared` stages of zone 1 cleared and `tokens` tokens; from the main
 	/// menu's Start through the world map, zone 1 and the quest of the next stage into the stage.
-	static void Play(int cleared, int tokens = 30)
+	/// With a `weapon` (its inventory slot), that weapon and one of its `bullet` items are owned and it is
+	/// chosen at the quest, which loads it.
+	static void Play(int cleared, int tokens = 30, int weapon = 0, string bullet = null)
 	{
 		Harness.Boot(Harness.NewDataFolder(), true);
 		for (int i = 1; i <= 20; i++)
@@ -18,8 +20,13 @@ public class PlayTests
 		for (int i = 0; i < cleared; i++)
 			GM.SetClearStageZone(1);
 		GM.SetToken(tokens);
+		if (weapon > 0)
+		{
+			GM.SetProduceInventory(weapon);
+			GM.SetItem(bullet, 1);
+		}
 		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30", "click WorldMap_Zone_0", "wait 12",
-			"click ZoneMap_Mark_" + cleared, "wait 10", "click Quest_QuestStart", "wait 20");
+			"click ZoneMap_Mark_" + cleared, "wait 10", weapon > 0 ? "click Quest_NextWeapon" : "", "click Quest_QuestStart", "wait 20");
 	}
 
 	static string Tile(int n) { return "CreateMahjongDrawData " + n; }
@@ -31,6 +38,14 @@ public class PlayTests
 	{
 		foreach (int n in tiles)
 			Harness.Run("click " + Tile(n), "wait 0.3");
+	}
+
+	/// Runs second by second, up to `seconds`, until the screen shows the text; returns what the object shows.
+	static string Until(string root, string text, int seconds)
+	{
+		for (int i = 0; i < seconds && !Harness.Run("tree").Contains(text); i++)
+			Harness.Run("wait 1");
+		return Harness.Run("tree " + root);
 	}
 
 	static float Gage() { return Scenes.Find("UI_Timer/Timer_Gage").GetComponent<tk2dClippedSprite>().ClipRect.width; }
@@ -73,6 +88,30 @@ public class PlayTests
 		Assert.Contains("ZoneMap_Mark_2 button=OnClickStage", Harness.Run("tree UI_ZoneMap"));
 	}
 
+	[Fact]
+	public void TheFirstClearOfStageThreeOpensTheItemSlotAndAReplayCountsNoClear()
+	{
+		Play(2);
+		// The crossed tiles of stage 3 (see Deadlock) come apart from the top: 19 and 20 free tile 3, which
+		// pairs with 1, and so on.
+		Tap(19, 20, 1, 3, 17, 18, 2, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 22, 23, 24, 5, 6, 7, 8);
+		Assert.Contains("Result_Continue", Until("UI_Result", "Result_Continue", 40));
+		Assert.Equal("3", GM.GetStageZone(0)["Clear"]);
+		Assert.Equal("Lock", GM.GetEquipItemSlotStatus(0));
+		// The materials the tiles dropped, counted by grade on the result, are kept.
+		string result = Harness.Run("tree UI_Result");
+		int dropped = Enumerable.Range(0, 4).Sum(g => int.Parse(Text(result, "Result_MaterialAmount_" + g)));
+		Assert.True(dropped > 0);
+		Assert.Equal(dropped, GM.GetAllMaterialIndex().Sum(m => GM.GetMaterial(m)));
+		// Stage 1 again: the clear pays, but the zone's count stays.
+		Harness.Run("wait 5", "click Result_Continue");
+		Assert.Contains("ZoneMap_Mark_0 button=OnClickStage", Until("UI_ZoneMap", "ZoneMap_Mark_3 button=OnClickStage", 60));
+		Harness.Run("wait 10", "click ZoneMap_Mark_0", "wait 10", "click Quest_QuestStart", "wait 20");
+		Tap(Enumerable.Range(1, 16).ToArray());
+		Assert.Contains("Result_Continue", Until("UI_Result", "Result_Continue", 40));
+		Assert.Equal("3", GM.GetStageZone(0)["Clear"]);
+	}
+
 	static string Text(string screen, string name)
 	{
 		string line = screen.Split('\n').First(l => l.Trim().StartsWith(name + " "));
@@ -97,7 +136,8 @@ public class PlayTests
 	public void TimeOverEndsInTheFailResultWhereRetrySpendsATokenAndReloadsTheStage()
 	{
 		Play(1);
-		Assert.Contains("sprite=time over", Harness.Run("wait 121", "tree UI_SkillSelect"));
+		Harness.Run("wait 100");
+		Assert.Contains("sprite=time over", Until("UI_SkillSelect", "SkillSelect_GameOver_Label sprite=time over", 30));
 		Assert.Contains("ResultFail_Retry button=OnClickResultFailRetry", Harness.Run("wait 10", "tree UI_ResultFail"));
 		Harness.Run("click ResultFail_Retry", "wait 20");
 		Assert.Equal(28, GM.GetToken());
@@ -106,6 +146,21 @@ public class PlayTests
 		Harness.Run("wait 131", "click ResultFail_ExitQuest", "wait 20");
 		Assert.Contains("ZoneMap_Mark_1 button=OnClickStage", Harness.Run("tree UI_ZoneMap"));
 		Assert.Equal("1", GM.GetStageZone(0)["Clear"]);
+	}
+
+	[Fact]
+	public void TimeOverWithTimeBlessingReadyOffersItAndItGivesTheTimeBack()
+	{
+		Play(1, weapon: 5, bullet: "4019");
+		Assert.Equal("3006", GM.InGamePropertyList["WeaponIndex"]);
+		Harness.Run("wait 100");
+		string offer = Until("UI_SkillSelect", "SkillSelect_SkillButton", 30);
+		Assert.Contains("sprite=time over", offer);
+		Assert.Contains("SkillSelect_SkillIcon sprite=TimeBlessingShot_2", offer);
+		Harness.Run("click SkillSelect_SkillButton", "wait 8");
+		Assert.True(Gage() > 0.9f);
+		Tap(1, 2);
+		Assert.False(OnBoard(1) || OnBoard(2));
 	}
 
 	[Fact]
@@ -119,16 +174,28 @@ public class PlayTests
 		Assert.Contains("InAppStore_Bullet_Buy button=OnClickInAppBullet", Harness.Run("tree UI_InAppStore"));
 	}
 
+	// Stage 3: tile 1 of one face lies on tile 17 of another, and tile 18 of that face on tile 2 of the first.
+	// Clearing every other tile first leaves 1 and 18 free with no pair.
+	static readonly int[] Deadlock = { 19, 20, 3, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 22, 23, 24, 5, 6, 7, 8 };
+
 	[Fact]
 	public void ABoardWithNoFreePairEndsInNoMoreMoves()
 	{
 		Play(2);
-		// Stage 3: tile 1 of one face lies on tile 17 of another, and tile 18 of that face on tile 2 of the first.
-		// Clearing every other tile first leaves 1 and 18 free with no pair.
-		Tap(19, 20, 3, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 22, 23, 24, 5, 6, 7, 8);
+		Tap(Deadlock);
 		Assert.True(OnBoard(1) && OnBoard(18));
 		Assert.Contains("sprite=no more moves", Harness.Run("wait 3", "tree UI_SkillSelect"));
 		Assert.Contains("ResultFail_Retry button=OnClickResultFailRetry", Harness.Run("wait 10", "tree UI_ResultFail"));
+	}
+
+	[Fact]
+	public void NoMoreMovesWithTwinShotReadyOffersIt()
+	{
+		Play(2, weapon: 1, bullet: "4017");
+		Tap(Deadlock);
+		string offer = Until("UI_SkillSelect", "SkillSelect_SkillButton", 10);
+		Assert.Contains("sprite=no more moves", offer);
+		Assert.Contains("SkillSelect_SkillIcon sprite=TwinShot_2", offer);
 	}
 
 	[Fact]
