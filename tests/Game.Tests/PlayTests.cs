@@ -118,18 +118,23 @@ public class PlayTests
 		return line.Split('"')[1];
 	}
 
-	[Fact]
-	public void APickedShuffleCardGrantsItsGold()
+	[Theory]
+	[InlineData("money-big")]
+	[InlineData("Item_Small_Time_Potion")]
+	public void APickedShuffleCardGrantsItsReward(string icon)
 	{
 		Play(1);
 		Tap(Enumerable.Range(1, 20).ToArray());
-		string cards = Harness.Run("wait 12", "tree UI_Shuffle");
-		int money = cards.Split("Shuffle_List_").Skip(1).ToList().FindIndex(c => c.Contains("sprite=money-big"));
-		string reward = Text(cards.Split("Shuffle_List_")[money + 1], "Shuffle_Reward");
-		int gold = Gold();
-		Harness.Run("click UI_Shuffle/Shuffle_List/Shuffle_List_" + money + "/Shuffle_Back", "wait 15");
-		Assert.Equal(reward, Text(Harness.Run("tree UI_Result"), "Result_ShuffleReward"));
-		Assert.Equal(gold + int.Parse(reward), Gold());
+		string[] cards = Harness.Run("wait 12", "tree UI_Shuffle").Split("Shuffle_List_").Skip(1).ToArray();
+		int card = System.Array.FindIndex(cards, c => c.Contains("Shuffle_Icon sprite=" + icon + "\n"));
+		string reward = Text(cards[card], "Shuffle_Reward");
+		int gold = Gold(), potions = GM.GetItem("4004");
+		Harness.Run("click UI_Shuffle/Shuffle_List/Shuffle_List_" + card + "/Shuffle_Back", "wait 15");
+		Assert.Contains("Result_ShuffleIcon sprite=" + icon + " ", Harness.Run("tree UI_Result"));
+		if (icon == "money-big")
+			Assert.Equal(gold + int.Parse(reward), Gold());
+		else
+			Assert.Equal(potions + 1, GM.GetItem("4004"));
 	}
 
 	[Fact]
