@@ -1,6 +1,7 @@
 // The Player's knowledge of the scenes: the root objects and the game's own components that each
 // scene holds and that no code adds. No art, no positions, nothing the code makes itself.
 using System;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 
@@ -89,6 +90,11 @@ public static class Scenes
 	public static GameObject Find(string path)
 	{
 		string[] parts = path.Split('/');
+		// name#k: the k-th of the objects on the screen that bear that name, in the order tree prints them.
+		int hash = path.LastIndexOf('#'), k;
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out k))
+			return Engine.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>())
+				.Where(t => t.name == path.Substring(0, hash)).ElementAt(k - 1).gameObject;
 		GameObject found = null;
 		foreach (GameObject root in Engine.Roots)
 		{

@@ -340,6 +340,7 @@ public class Item {
             // weapon's data row.
             if (GameManager.SharedGameManager.GetEquipItem(coolTimeIndex)["index"] != GameManager.SharedGameManager.GetWeaponDataTable(int.Parse(GameManager.SharedGameManager.InGamePropertyList["WeaponIndex"]))["Item"])
             {
+                this.coolTimeIndex = -1;
                 return;
             }
         }

@@ -854,7 +854,7 @@ public class Skill
 		// Both buttons send their press by message name to go_Mono, so initSettingSkill must have
 		// found "Mono" before this runs.
 		skillButton.targetObject		= go_Mono;
-		skillButton.messageName			= "OnClickSkill1";
+		skillButton.messageName			= "OnClickCharacterSkill";
 		skillButton.targetScale			= 1.0f;
 		skillButton.scaleTime			= 0.0f;
 		

@@ -11,8 +11,8 @@ public class PlayTests
 	/// A save with the tutorials done, `cleared` stages of zone 1 cleared and `tokens` tokens; from the main
 	/// menu's Start through the world map, zone 1 and the quest of the next stage into the stage.
 	/// With a `weapon` (its inventory slot), that weapon and one of its `bullet` items are owned and it is
-	/// chosen at the quest, which loads it.
-	static void Play(int cleared, int tokens = 30, int weapon = 0, string bullet = null)
+	/// chosen at the quest, which loads it. `save` prepares the rest of the save.
+	internal static void Play(int cleared, int tokens = 30, int weapon = 0, string bullet = null, System.Action save = null)
 	{
 		Harness.Boot(Harness.NewDataFolder(), true);
 		for (int i = 1; i <= 20; i++)
@@ -25,30 +25,31 @@ public class PlayTests
 			GM.SetProduceInventory(weapon);
 			GM.SetItem(bullet, 1);
 		}
+		save?.Invoke();
 		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30", "click WorldMap_Zone_0", "wait 12",
 			"click ZoneMap_Mark_" + cleared, "wait 10", weapon > 0 ? "click Quest_NextWeapon" : "", "click Quest_QuestStart", "wait 20");
 	}
 
-	static string Tile(int n) { return "CreateMahjongDrawData " + n; }
+	internal static string Tile(int n) { return "CreateMahjongDrawData " + n; }
 
-	static bool OnBoard(int n) { return Harness.Run("tree").Contains(Tile(n) + " "); }
+	internal static bool OnBoard(int n) { return Harness.Run("tree").Contains(Tile(n) + " "); }
 
 	/// Taps the tiles in turn, a moment apart.
-	static void Tap(params int[] tiles)
+	internal static void Tap(params int[] tiles)
 	{
 		foreach (int n in tiles)
 			Harness.Run("click " + Tile(n), "wait 0.3");
 	}
 
 	/// Runs second by second, up to `seconds`, until the screen shows the text; returns what the object shows.
-	static string Until(string root, string text, int seconds)
+	internal static string Until(string root, string text, int seconds)
 	{
 		for (int i = 0; i < seconds && !Harness.Run("tree").Contains(text); i++)
 			Harness.Run("wait 1");
 		return Harness.Run("tree " + root);
 	}
 
-	static float Gage() { return Scenes.Find("UI_Timer/Timer_Gage").GetComponent<tk2dClippedSprite>().ClipRect.width; }
+	internal static float Gage() { return Scenes.Find("UI_Timer/Timer_Gage").GetComponent<tk2dClippedSprite>().ClipRect.width; }
 
 	static int Gold() { return GM.GetPlayerGold(); }
 
@@ -94,7 +95,7 @@ public class PlayTests
 		Play(2);
 		// The crossed tiles of stage 3 (see Deadlock) come apart from the top: 19 and 20 free tile 3, which
 		// pairs with 1, and so on.
-		Tap(19, 20, 1, 3, 17, 18, 2, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 22, 23, 24, 5, 6, 7, 8);
+		Tap(19, 20, 1, 3, 17, 18, 2, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 23, 22, 24, 5, 7, 6, 8);
 		Assert.Contains("Result_Continue", Until("UI_Result", "Result_Continue", 40));
 		Assert.Equal("3", GM.GetStageZone(0)["Clear"]);
 		Assert.Equal("Lock", GM.GetEquipItemSlotStatus(0));
@@ -112,7 +113,7 @@ public class PlayTests
 		Assert.Equal("3", GM.GetStageZone(0)["Clear"]);
 	}
 
-	static string Text(string screen, string name)
+	internal static string Text(string screen, string name)
 	{
 		string line = screen.Split('\n').First(l => l.Trim().StartsWith(name + " "));
 		return line.Split('"')[1];
@@ -181,7 +182,7 @@ public class PlayTests
 
 	// Stage 3: tile 1 of one face lies on tile 17 of another, and tile 18 of that face on tile 2 of the first.
 	// Clearing every other tile first leaves 1 and 18 free with no pair.
-	static readonly int[] Deadlock = { 19, 20, 3, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 22, 23, 24, 5, 6, 7, 8 };
+	internal static readonly int[] Deadlock = { 19, 20, 3, 4, 9, 10, 11, 12, 13, 14, 15, 16, 21, 23, 22, 24, 5, 7, 6, 8 };
 
 	[Fact]
 	public void ABoardWithNoFreePairEndsInNoMoreMoves()

@@ -1,0 +1,101 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static PlayTests;
+
+// J27 items in play and J28 weapon skills, on stages of zone 1 reached through the quest (PlayTests.Play).
+public class SkillTests
+{
+	static GameManager GM { get { return GameManager.SharedGameManager; } }
+
+	static int Tiles() { return Harness.Run("tree").Split('\n').Count(l => l.Contains(" sprite=BS_ZALVANO_")); }
+
+	/// Item slot `slot` opened, holding `item`.
+	static void Slot(int slot, int item)
+	{
+		GM.SetEquipItemSlotStatus(slot, "Open");
+		GM.SetNewEquipItem(slot, item);
+	}
+
+	[Fact]
+	public void ATimePotionIsSpentAndGivesTime()
+	{
+		Play(1, save: () => Slot(0, 4004));
+		int potions = GM.GetItem("4004");
+		Harness.Run("wait 20");
+		float before = Gage();
+		Harness.Run("click Item_Button_0", "wait 6");
+		Assert.Equal(potions - 1, GM.GetItem("4004"));
+		// Ten seconds against the few that went by.
+		Assert.True(Gage() > before + 3f / 120);
+	}
+
+	[Fact]
+	public void DoubleShotClearsAPairAndOnlyTheWeaponsOwnBulletReloadsIt()
+	{
+		Play(1, save: () => { Slot(0, 4017); Slot(1, 4018); GM.SetItem("4018", 1); });
+		Assert.Equal(20, Tiles());
+		Harness.Run("click Skill_Weapon_SkillButton", "wait 6");
+		Assert.Equal(18, Tiles());
+		// Spent: the button does nothing until a revolver bullet reloads it (30 seconds); shotgun shells don't.
+		Harness.Run("click Item_Button_1", "wait 32", "click Skill_Weapon_SkillButton", "wait 6");
+		Assert.Equal(18, Tiles());
+		int bullets = GM.GetItem("4017");
+		Harness.Run("click Item_Button_0", "wait 32", "click Skill_Weapon_SkillButton", "wait 6");
+		Assert.Equal(16, Tiles());
+		Assert.Equal(bullets - 1, GM.GetItem("4017"));
+	}
+
+	// Stage 3 with the weapon in inventory slot `weapon`: Twin Shot, Piercing Shot and Pinpoint Shot mark the
+	// tiles they may take and take the tapped one with its partner; Rapid Shot takes three pairs at once.
+	[Theory]
+	[InlineData(1, "4017", 2)]
+	[InlineData(2, "4018", 2)]
+	[InlineData(4, "4019", 2)]
+	[InlineData(8, "4020", 6)]
+	public void ASkillTakesItsTiles(int weapon, string bullet, int taken)
+	{
+		Play(2, weapon: weapon, bullet: bullet);
+		Harness.Run("click Skill_Weapon_SkillButton", "wait 6");
+		string marked = Harness.Run("tree").Split('\n').FirstOrDefault(l => l.Contains("sprite=BS_ZALVANO_") && !l.EndsWith("button=OnClickMahjong"));
+		if (marked != null)
+			Harness.Run("click " + marked.Trim().Split(" sprite=")[0], "wait 6");
+		Assert.Equal(24 - taken, Tiles());
+	}
+
+	[Fact]
+	public void NightVisionMarksTheCoveredTiles()
+	{
+		Play(2, weapon: 6, bullet: "4019");
+		Harness.Run("click Skill_Weapon_SkillButton", "wait 6");
+		// Tile 2 lies under tile 18; tile 9 is open.
+		Assert.Equal(1, Scenes.Find(Tile(2)).transform.childCount);
+		Assert.Equal(0, Scenes.Find(Tile(9)).transform.childCount);
+	}
+
+	[Fact]
+	public void ReverseShotBringsBackTheClearedTiles()
+	{
+		Play(2, weapon: 7, bullet: "4020");
+		Tap(9, 10, 11, 12);
+		Assert.Equal(20, Tiles());
+		Harness.Run("click Skill_Weapon_SkillButton", "wait 6");
+		Assert.Equal(24, Tiles());
+		Assert.True(OnBoard(9) && OnBoard(12));
+	}
+
+	[Fact]
+	public void HurricaneShotDealsAStuckBoardAgainSoItCanBeCleared()
+	{
+		Play(2, weapon: 3, bullet: "4018");
+		Tap(Deadlock);
+		Until("UI_SkillSelect", "SkillSelect_SkillButton", 10);
+		Harness.Run("click SkillSelect_SkillButton", "wait 8");
+		// The four tiles are dealt anew; the open ones (the upper layer, printed first) pair up.
+		const string Dealt = "BS_tk2d_SC_NewShadowMahjongPrefab_B(Clone)";
+		Assert.Equal(4, Tiles());
+		Harness.Run("click " + Dealt + "#1", "wait 0.3", "click " + Dealt + "#2", "wait 2");
+		Harness.Run("click " + Dealt + "#1", "wait 0.3", "click " + Dealt + "#2", "wait 2");
+		Assert.Contains("Result_Continue", Until("UI_Result", "Result_Continue", 40));
+	}
+}
