@@ -31,6 +31,22 @@ public class SkillTests
 	}
 
 	[Fact]
+	public void ASilverBulletEndsTheWerewolfsGreyOverlayWithItsCutIn()
+	{
+		// Zone 1's boss stage lays grey copies over the open tiles some seconds in.
+		Play(20, save: () => { Slot(0, 4014); GM.SetItem("4014", 1); });
+		BSCurrentStageBossState boss = GM.InGameMahjongController.StageBossState;
+		for (int i = 0; i < 30 && !(boss.IsGrayMahjongOverRapSkill && Harness.Run("tree UI_CutIn").Trim() == "UI_CutIn"); i++)
+			Harness.Run("wait 1");
+		Assert.True(boss.IsGrayMahjongOverRapSkill);
+		Assert.Contains("CutIn_Label sprite=Label_Silver_Bullet", Harness.Run("click Item_Button_0", "wait 0.5", "tree UI_CutIn"));
+		Assert.False(boss.IsGrayMahjongOverRapSkill);
+		Assert.Equal(0, GM.GetItem("4014"));
+		Harness.Run("wait 3");
+		Assert.Equal(1f, Scenes.Find(Tile(1)).GetComponent<tk2dBaseSprite>().color.a);
+	}
+
+	[Fact]
 	public void DoubleShotClearsAPairAndOnlyTheWeaponsOwnBulletReloadsIt()
 	{
 		Play(1, save: () => { Slot(0, 4017); Slot(1, 4018); GM.SetItem("4018", 1); });
