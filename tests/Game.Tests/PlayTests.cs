@@ -8,17 +8,22 @@ public class PlayTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }
 
-	/// A save with the tutorials done, `cleared` stages of zone 1 cleared and `tokens` tokens; from the main
-	/// menu's Start through the world map, zone 1 and the quest of the next stage into the stage.
+	/// A save with the tutorials done, `cleared` stages of the `zone` cleared and `tokens` tokens; from the main
+	/// menu's Start through the world map, the zone and the quest of the next stage into the stage, whose
+	/// random draws follow the `seed` where one is given.
 	/// With a `weapon` (its inventory slot), that weapon and one of its `bullet` items are owned and it is
 	/// chosen at the quest, which loads it. `save` prepares the rest of the save.
-	internal static void Play(int cleared, int tokens = 30, int weapon = 0, string bullet = null, System.Action save = null)
+	internal static void Play(int cleared, int tokens = 30, int weapon = 0, string bullet = null, System.Action save = null, int zone = 1, int seed = -1)
 	{
 		Harness.Boot(Harness.NewDataFolder(), true);
 		for (int i = 1; i <= 20; i++)
 			GM.SetTutorialStatus(i, "true");
+		// As after the zone's own scenario.
+		GM.SetScenarioStatus("Complete_" + zone);
+		GM.SetOriginScenarioStatus("Complete_" + zone);
+		GM.SetUnLockStageZone(zone);
 		for (int i = 0; i < cleared; i++)
-			GM.SetClearStageZone(1);
+			GM.SetClearStageZone(zone);
 		GM.SetToken(tokens);
 		if (weapon > 0)
 		{
@@ -26,8 +31,11 @@ public class PlayTests
 			GM.SetItem(bullet, 1);
 		}
 		save?.Invoke();
-		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30", "click WorldMap_Zone_0", "wait 12",
-			"click ZoneMap_Mark_" + cleared, "wait 10", weapon > 0 ? "click Quest_NextWeapon" : "", "click Quest_QuestStart", "wait 20");
+		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30", "click WorldMap_Zone_" + (zone - 1), "wait 12",
+			"click ZoneMap_Mark_" + cleared, "wait 10", weapon > 0 ? "click Quest_NextWeapon" : "");
+		if (seed >= 0)
+			UnityEngine.Random.seed = seed;
+		Harness.Run("click Quest_QuestStart", "wait 20");
 	}
 
 	internal static string Tile(int n) { return "CreateMahjongDrawData " + n; }
@@ -39,6 +47,38 @@ public class PlayTests
 	{
 		foreach (int n in tiles)
 			Harness.Run("click " + Tile(n), "wait 0.3");
+	}
+
+	/// The tiles on the board.
+	internal static System.Collections.Generic.List<AdvanceMahjongClass> Board()
+	{
+		return Engine.Roots.Where(r => r.name.Contains("-MahjongLayer_")).SelectMany(r => r.GetComponentsInChildren<AdvanceMahjongClass>()).ToList();
+	}
+
+	/// Plays on as a player who sees the open tiles does: taps a free pair of one face, again and again, up to
+	/// `seconds` of play, until the board is empty or none is left.
+	internal static void ClearBoard(int seconds)
+	{
+		for (float t = 0; t < seconds; t += 1.6f)
+		{
+			var board = Board();
+			if (board.Count == 0 && Application.loadedLevelName == "InGameScene" && GM.GlobalInGameBool)
+				return;
+			var pair = board.Where(m => m.MahjongData.State && m.GetComponent<tk2dButton>().enabled)
+				.GroupBy(m => m.MahjongData.Index).FirstOrDefault(g => g.Count() > 1);
+			if (pair == null)
+			{
+				Harness.Run("wait 1");
+				continue;
+			}
+			foreach (AdvanceMahjongClass m in pair.Take(2))
+			{
+				Engine.Mouse(m.transform.position.x, m.transform.position.y, null);
+				m.GetComponent<tk2dButton>().Click();
+				Harness.Run("wait 0.3");
+			}
+			Harness.Run("wait 1");
+		}
 	}
 
 	/// Runs second by second, up to `seconds`, until the screen shows the text; returns what the object shows.
