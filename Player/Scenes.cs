@@ -74,14 +74,25 @@ public static class Scenes
 		Part("UI_Shuffle/Shuffle_Time").GetComponent<tk2dTextMesh>().text = "5";
 		foreach (string tile in new[] { "NewShadowMahjongPrefab_A", "NewShadowMahjongPrefab_B", "MahjongPrefab_Advance_A", "GreyMahjongPrefab_A" })
 			AssetBundle.PrefabComponents["BS_tk2d_SC_" + tile] = new[] { "AdvanceMahjongClass" };
-		foreach (string kraken in new[] { "BS_BossKrakenbody_A", "BS_BossKrakenbody_B", "BS_BossKrakenbodyHead_A", "BS_BossKrakenbodyHead_B" })
-			AssetBundle.PrefabComponents[kraken] = new[] { "BossKrakenClassController" };
+		// The Kraken's right (A) and left (B) parts; a tap on a side goes to its handler.
+		AssetBundle.PrefabComponents["BS_BossKrakenbody_A"] = new[] { "BossKrakenBodyController" };
+		AssetBundle.PrefabComponents["BS_BossKrakenbodyHead_A"] = new[] { "BossKrakenSkeletonController" };
+		AssetBundle.PrefabComponents["BS_BossKrakenbody_B"] = new[] { "BossKrakenLeftBodyController" };
+		AssetBundle.PrefabComponents["BS_BossKrakenbodyHead_B"] = new[] { "BossKrakenLeftSkeletonController" };
+		foreach (string side in new[] { "A", "B" })
+			foreach (string part in new[] { "BS_BossKrakenbody_", "BS_BossKrakenbodyHead_" })
+				AssetBundle.PrefabButtons[part + side] = side == "A" ? "OnTouchBossRightKraken" : "OnTouchBossLeftKraken";
 		for (int i = 1; i <= 3; i++)
+		{
 			AssetBundle.PrefabComponents["BS_BurnSpritePrefabs_" + i] = new[] { "BurnSpriteClass" };
+			AssetBundle.PrefabButtons["BS_BurnSpritePrefabs_" + i] = "OnClickBurnSprite";
+		}
 		AssetBundle.PrefabComponents["BS_tk2d_SC_PhantomsPrefab_A"] = new[] { "SkillPhantomMahjongClass" };
 		AssetBundle.PrefabComponents["BS_BatAniRightLeftPrefabs_A"] = new[] { "BatAttackSpriteClass" };
+		AssetBundle.PrefabButtons["BS_BatAniRightLeftPrefabs_A"] = "OnClickBatSprite";
 		AssetBundle.PrefabComponents["BS_tk2d_BossEffect_MagicCircle_Sprite"] = new[] { "InGameBossEffectCommonClass" };
 		AssetBundle.PrefabComponents["EfferitFireAttack_A"] = new[] { "FireAttackSpriteClass" };
+		AssetBundle.PrefabButtons["EfferitFireAttack_A"] = "OnClickFireSprite";
 		AssetBundle.PrefabTags["BS_tk2d_SC_NewShadowMahjongPrefab_B"] = "MahjongPrefabsTag";
 		AssetBundle.PrefabTags["BS_MahjongSelectAnimationPrefs_A"] = "SelectAnimationSprTag";
 	}

@@ -77,9 +77,7 @@ namespace ParticlePlayground
 		{
 			GameObject go = new GameObject(presetName);
 			PlaygroundParticlesC particles = go.AddComponent<PlaygroundParticlesC>();
-			string[] comps;
-			if (AssetBundle.PrefabComponents.TryGetValue(presetName, out comps))
-				foreach (string c in comps) go.AddComponent(c);
+			AssetBundle.Dress(go, presetName);
 			return particles;
 		}
 

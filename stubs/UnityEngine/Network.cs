@@ -96,6 +96,8 @@ namespace UnityEngine
 		public static readonly Dictionary<string, string[]> PrefabComponents = new Dictionary<string, string[]>();
 		// Asset name -> the tag the Player says that prefab carries.
 		public static readonly Dictionary<string, string> PrefabTags = new Dictionary<string, string>();
+		// Asset name -> the message the Player says that prefab's tk2dButton sends.
+		public static readonly Dictionary<string, string> PrefabButtons = new Dictionary<string, string>();
 		// The names of the bundles loaded and not unloaded.
 		internal static readonly HashSet<string> Loaded = new HashSet<string>();
 		readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
@@ -122,6 +124,15 @@ namespace UnityEngine
 
 		public void Unload(bool unloadAllLoadedObjects) { Loaded.Remove(name); }
 
+		/// Gives a prefab what the Player says it carries: its tag, the game's components, its button's message.
+		public static void Dress(GameObject go, string name)
+		{
+			if (PrefabTags.TryGetValue(name, out string tag)) go.tag = tag;
+			if (PrefabComponents.TryGetValue(name, out string[] comps))
+				foreach (string c in comps) go.AddComponent(c);
+			if (PrefabButtons.TryGetValue(name, out string message)) go.GetComponent<tk2dButton>().messageName = message;
+		}
+
 		public Object Load(string name)
 		{
 			if (assets.TryGetValue(name, out Object o)) return o;
@@ -132,9 +143,7 @@ namespace UnityEngine
 			else
 			{
 				GameObject go = GameObject.NewAsset(name);
-				if (PrefabTags.TryGetValue(name, out string tag)) go.tag = tag;
-				if (PrefabComponents.TryGetValue(name, out string[] comps))
-					foreach (string c in comps) go.AddComponent(c);
+				Dress(go, name);
 				o = go;
 			}
 			return assets[name] = o;
