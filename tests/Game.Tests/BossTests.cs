@@ -90,4 +90,36 @@ public class BossTests
 		Assert.NotEqual(tile.localPosition.x, bat.transform.localPosition.x);
 		Assert.False(bat.GetComponent<tk2dButton>().enabled);
 	}
+
+	[Fact]
+	public void TheLichsSecondLayoutHoldsHisBoxPairWhichEndsTheFight()
+	{
+		Play(40, zone: 4, seed: 0);
+		// The first layout (36 tiles), then the second (44) with the two boxes.
+		for (int i = 0; i < 20 && !Board().Any(m => m.MahjongData.Index == 148); i++)
+			ClearBoard(5);
+		var boxes = Board().Where(m => m.MahjongData.Index == 148).ToList();
+		Assert.Equal(46, Board().Count);
+		Assert.Equal(2, boxes.Count);
+		Harness.Run("click LichBox#1", "wait 0.3", "click LichBox#2");
+		Assert.Contains("Result_Continue", Until("UI_Result", "Result_Continue", 30));
+		Assert.Equal(44, Board().Count);
+	}
+
+	[Fact]
+	public void TheBlackCardinalMovesToHisNextPhaseAtEachLayout()
+	{
+		Play(40, zone: 5, seed: 0);
+		AbstractStageFlow flow = GameObject.Find("go_GameObject").GetComponent<AbstractStageFlow>();
+		Assert.Equal(1, flow.getPhaseValue());
+		// Five layouts; each one cleared brings the next with the next phase's skills.
+		for (int phase = 2; phase <= 5; phase++)
+		{
+			for (int i = 0; i < 20 && flow.getPhaseValue() < phase; i++)
+				ClearBoard(5);
+			Assert.Equal(phase, flow.getPhaseValue());
+		}
+		ClearBoard(120);
+		Assert.Contains("Result_Continue", Until("UI_Result", "Result_Continue", 30));
+	}
 }
