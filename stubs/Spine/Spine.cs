@@ -10,7 +10,7 @@ namespace Spine
 		public EventData(string name) { Name = name; }
 	}
 
-	/// With no event keys, each ending animation raises one event named after it.
+	/// With no event keys, an ending animation raises one event named after it (see AnimationState.Event).
 	public class Event
 	{
 		public EventData Data;
@@ -42,7 +42,10 @@ namespace Spine
 		public delegate void EventDelegate(AnimationState state, int trackIndex, Event e);
 
 		public event StartEndDelegate End;
-		public event EventDelegate Event;
+		/// With no event keys, each handler hears one event: that of the first non-looping animation
+		/// to end after it was added, the one the game listens for.
+		public event EventDelegate Event { add { listeners.Add(value); } remove { listeners.Remove(value); } }
+		readonly List<EventDelegate> listeners = new List<EventDelegate>();
 
 		readonly Dictionary<int, TrackEntry> tracks = new Dictionary<int, TrackEntry>();
 
@@ -87,7 +90,8 @@ namespace Spine
 				{
 					e.Done = true;
 					e.DoneAt = e.Loop ? (int)(e.Time / Duration) * Duration : Duration;
-					if (!e.Loop && Event != null) Event(this, track, new Spine.Event(new EventData(e.Name)));
+					if (!e.Loop)
+						foreach (EventDelegate h in listeners.ToArray()) { listeners.Remove(h); h(this, track, new Spine.Event(new EventData(e.Name))); }
 					if (End != null) End(this, track);
 				}
 				if (e.Done && e.Next != null && e.Time >= e.DoneAt + e.Next.Delay && GetCurrent(track) == e)

@@ -1,0 +1,81 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J26 tutorials, each reached as a player reaches it from the main menu's Start: taps on the screen step
+// through the messages, and a finished tutorial sets its flag and is not shown again.
+public class TutorialTests
+{
+	static GameManager GM { get { return GameManager.SharedGameManager; } }
+
+	/// A save with tutorials 1 to `done` finished and `cleared` stages of zone 1 cleared; from Start to zone 1's map.
+	static void ToZoneMap(int done, int cleared)
+	{
+		Harness.Boot(Harness.NewDataFolder(), true);
+		for (int i = 1; i <= done; i++)
+			GM.SetTutorialStatus(i, "true");
+		for (int i = 0; i < cleared; i++)
+			GM.SetClearStageZone(1);
+		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30", "click WorldMap_Zone_0", "wait 12");
+	}
+
+	/// The tutorial message on the screen, "" when none.
+	static string Message()
+	{
+		string line = Harness.Run("tree UI_Tutorial").Split('\n').FirstOrDefault(l => l.Contains("Tutorial_Message text="));
+		return line == null ? "" : line.Split('"')[1];
+	}
+
+	/// Taps the screen `times` times, three seconds apart; returns the message then shown.
+	static string Tap(int times = 1)
+	{
+		for (int i = 0; i < times; i++)
+			Harness.Run("mouse 10 10 down", "wait 3");
+		return Message();
+	}
+
+	static string Button(string name)
+	{
+		tk2dButton b = GameObject.Find(name).GetComponent<tk2dButton>();
+		return b.enabled ? b.messageName : "off";
+	}
+
+	[Fact]
+	public void StageOnesTutorialShowsItsDemoAndThenTheStagePlays()
+	{
+		ToZoneMap(5, 0);
+		Harness.Run("click ZoneMap_Mark_0", "wait 10", "click Quest_QuestStart", "wait 20");
+		Assert.Equal("Tutorial 6-1", Message());
+		// The fourth step hides the messages and lays out the demo tiles; the sixth takes them away.
+		Tap(3);
+		Assert.Contains("sprite=BS_ZALVANO_Werewolf_B", Harness.Run("tree B-MahjongLayer_0"));
+		Assert.Equal("Tutorial 6-6", Tap(2));
+		Assert.DoesNotContain("Werewolf", Harness.Run("tree B-MahjongLayer_0"));
+		Assert.Equal("", Tap());
+		Assert.Equal("true", GM.GetTutorialStatus(6));
+		// The ready cut-in follows, then the board takes taps.
+		Harness.Run("wait 8", "click CreateMahjongDrawData 1", "wait 0.3", "click CreateMahjongDrawData 2", "wait 1");
+		Assert.DoesNotContain("CreateMahjongDrawData 1 ", Harness.Run("tree A0-MahjongLayer_0"));
+		Assert.Equal("false", GM.GetTutorialStatus(9));
+	}
+
+	[Fact]
+	public void AFirstClearTeachesTheShuffleCardsAndTheMapThenPointsOnceAtTheNextStage()
+	{
+		ToZoneMap(6, 0);
+		Harness.Run("click ZoneMap_Mark_0", "wait 10", "click Quest_QuestStart", "wait 28");
+		for (int i = 1; i <= 16; i++)
+			Harness.Run("click CreateMahjongDrawData " + i, "wait 0.3");
+		Harness.Run("wait 15");
+		Assert.Equal("Tutorial 7-1", Message());
+		Assert.Equal("", Tap(5));
+		Assert.Equal("true", GM.GetTutorialStatus(7));
+		Assert.Contains("Result_Continue", Harness.Run("wait 12", "tree UI_Result"));
+		// Back on the map the cleared mark settles once, and the finger waits on stage 2 for the whole visit.
+		Harness.Run("click Result_Continue", "wait 40");
+		Assert.Single(Harness.Run("tree UI_ZoneMap/UI_ZoneMap_Map").Split('\n'), l => l.Contains("Tutorial_Finger"));
+		Assert.Contains("Tutorial_Finger", Harness.Run("tree UI_ZoneMap/UI_ZoneMap_Map/ZoneMap_Mark_1"));
+		Harness.Run("click ZoneMap_Mark_1", "wait 10");
+		Assert.Equal("true", GM.GetTutorialStatus(8));
+	}
+}
