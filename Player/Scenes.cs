@@ -50,6 +50,11 @@ public static class Scenes
 		Part("UI_Scenario", "Scenario_Mono");
 		Part("UI_Quest_Confirm", "Quest_Mono");
 		Part("UI_Quest/Quest_Item/Quest_ItemList", "Quest_ItemScroll");
+		Part("UI_ItemStore/ItemStore_List", "ItemStore_Scroll");
+		Part("UI_WeaponStore/WeaponStore_WeaponList", "WeaponStore_Scroll");
+		Part("UI_CharacterStore/CharacterStore_List", "CharacterStore_Scroll");
+		// The list's selection frame holds no button: the list's buttons are read as characters by name.
+		Part("UI_CharacterStore/CharacterStore_List/CharacterStore_Select").Bare = true;
 		// Art the zone map counts: each zone sprite's attach points, a mark, label and point a stage.
 		int[] stages = { 22, 32, 42, 42, 42 };
 		for (int z = 0; z < stages.Length; z++)

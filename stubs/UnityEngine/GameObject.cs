@@ -12,6 +12,8 @@ namespace UnityEngine
 		internal readonly List<Component> comps = new List<Component>();
 		internal bool active = true, inScene, keep;
 		Transform trans;
+		/// A scene object that holds no outside parts: GetComponent adds no blank one to it (the Player's scene set-ups say which).
+		public bool Bare;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
@@ -108,7 +110,7 @@ namespace UnityEngine
 		{
 			foreach (Component c in comps)
 				if (t.IsInstanceOfType(c) && !c.destroyed) return c;
-			return AutoAdds(t) ? AddComponent(t) : null;
+			return AutoAdds(t) && !Bare ? AddComponent(t) : null;
 		}
 
 		// Outside (stand-in) components are there as blank ones; the game's own are not.

@@ -78,4 +78,19 @@ public class TutorialTests
 		Harness.Run("click ZoneMap_Mark_1", "wait 10");
 		Assert.Equal("true", GM.GetTutorialStatus(8));
 	}
+
+	[Fact]
+	public void TheCharacterStoreTutorialRunsOnceAndLeavesTheStoreOpen()
+	{
+		ToZoneMap(19, 4);
+		Harness.Run("click UI_ZoneMap_CharacterStore", "wait 12");
+		Assert.Equal("Tutorial 20-1", Message());
+		Assert.Equal("off", Button("CharacterStore_List_0"));
+		Assert.Equal("", Tap(5));
+		Assert.Equal("true", GM.GetTutorialStatus(20));
+		Assert.Equal("OnClickCharacter", Button("CharacterStore_List_0"));
+		Harness.Run("click UI_Back", "wait 12", "click UI_ZoneMap_CharacterStore", "wait 12");
+		Assert.Equal("", Message());
+		Assert.Equal("OnClickCharacter", Button("CharacterStore_List_0"));
+	}
 }
