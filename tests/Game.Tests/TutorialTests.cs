@@ -36,7 +36,7 @@ public class TutorialTests
 
 	static string Button(string name)
 	{
-		tk2dButton b = GameObject.Find(name).GetComponent<tk2dButton>();
+		tk2dButton b = Scenes.Find(name).GetComponent<tk2dButton>();
 		return b.enabled ? b.messageName : "off";
 	}
 
@@ -89,8 +89,57 @@ public class TutorialTests
 		Assert.Equal("", Tap(5));
 		Assert.Equal("true", GM.GetTutorialStatus(20));
 		Assert.Equal("OnClickCharacter", Button("CharacterStore_List_0"));
-		Harness.Run("click UI_Back", "wait 12", "click UI_ZoneMap_CharacterStore", "wait 12");
+		Harness.Run("send Mono_Out OnClickCharacterStoreBack", "wait 12");
+		Assert.NotEqual("OnClickCharacter", Button("CharacterStore_List_0"));
+		Harness.Run("click UI_ZoneMap_CharacterStore", "wait 12");
 		Assert.Equal("", Message());
 		Assert.Equal("OnClickCharacter", Button("CharacterStore_List_0"));
+	}
+
+	[Fact]
+	public void TheQuestOfStageFiveTeachesTheItemSlotAndGivesJewelsThroughThePaymentServerOnce()
+	{
+		ToZoneMap(14, 4);
+		Harness.Run("click ZoneMap_Mark_4", "wait 10");
+		Assert.Equal("Tutorial 15-1", Message());
+		Assert.Equal("", Tap(7));
+		Assert.Equal("true", GM.GetTutorialStatus(15));
+		Assert.Equal(5, GM.GetJewelAmount());
+		Assert.Contains("StatusBar_JewelNum sprite= text=\"5\"", Harness.Run("tree UI_StatusBar"));
+		Assert.Equal("OnClickQuestStart", Button("Quest_QuestStart"));
+		Harness.Run("send Mono_Out OnClickQuestBack", "wait 12");
+		Assert.NotEqual("OnClickQuestStart", Button("Quest_QuestStart"));
+		Harness.Run("click ZoneMap_Mark_4", "wait 10");
+		Assert.Equal("", Message());
+		Assert.Equal("OnClickQuestStart", Button("Quest_QuestStart"));
+		Assert.Equal(5, GM.GetJewelAmount());
+	}
+
+	[Theory]
+	[InlineData(4, 14)]
+	[InlineData(19, 16)]
+	public void TheZoneMapTellsOfTheEncountersAndTheBossAtTheirClearsOnce(int cleared, int tutorial)
+	{
+		ToZoneMap(tutorial - 1, cleared);
+		Assert.Equal("Tutorial " + tutorial + "-1", Message());
+		Assert.Equal("off", Button("ZoneMap_Mark_0"));
+		Assert.Equal("", Tap());
+		Assert.Equal("true", GM.GetTutorialStatus(tutorial));
+		Assert.Equal("OnClickStage", Button("ZoneMap_Mark_0"));
+		Assert.Contains("WorldMap_Zone_0", Harness.Run("send Mono_Out OnClickZoneMapBack", "wait 12", "tree UI_WorldMap"));
+		Harness.Run("click WorldMap_Zone_0", "wait 12");
+		Assert.Equal("", Message());
+		Assert.Equal("OnClickStage", Button("ZoneMap_Mark_0"));
+	}
+
+	[Fact]
+	public void LeavingAZoneAfterItsTwentiethClearTellsOfTheHiddenStage()
+	{
+		ToZoneMap(16, 20);
+		Harness.Run("send Mono_Out OnClickZoneMapBack", "wait 3");
+		Assert.Equal("Tutorial 17-1", Message());
+		Assert.Equal("", Tap());
+		Assert.Equal("true", GM.GetTutorialStatus(17));
+		Assert.Contains("WorldMap_Zone_0", Harness.Run("wait 10", "tree UI_WorldMap"));
 	}
 }
