@@ -51,6 +51,16 @@ public static class Scenes
 		Part("UI_Scenario", "Scenario_Mono");
 		Part("UI_Quest_Confirm", "Quest_Mono");
 		Part("UI_Quest/Quest_Item/Quest_ItemList", "Quest_ItemScroll");
+		Part("UI_Language/Language_List", "Language_Mono");
+		Part("UI_ItemStore/ItemStore_List", "ItemStore_Scroll");
+		Part("UI_ItemStore/ItemStore_Confirm", "ItemStore_Mono");
+		Part("UI_WeaponStore/WeaponStore_WeaponList", "WeaponStore_Scroll");
+		Part("UI_WeaponStore/WeaponStore_Popup/WeaponStore_Popup_MaterialScroll", "WeaponStore_Scroll");
+		Part("UI_CharacterStore/CharacterStore_List", "CharacterStore_Scroll");
+		Part("UI_InAppStore/InAppStore_Confirm", "InAppStore_Mono");
+		Part("UI_StoreGage", "StoreGage_Mono");
+		// The back button's message is set by each screen; the scene points it at Mono_Out.
+		Part("UI_Back").GetComponent<tk2dButton>().targetObject = GameObject.Find("Mono_Out");
 		// Art the zone map counts: each zone sprite's attach points, a mark, label and point a stage.
 		int[] stages = { 22, 32, 42, 42, 42 };
 		for (int z = 0; z < stages.Length; z++)

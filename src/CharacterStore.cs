@@ -518,13 +518,9 @@ public class CharacterStore {
 			if(button != null) {
 				button.enabled = value;
 				button = null;
-
-				if(value && child.gameObject.activeSelf) {
-					characterIdentify = (child.gameObject.name as string).Split('_')[2] as string;
-					active = GameManager.SharedGameManager.GetCharacter(int.Parse(characterIdentify));
-
-					button = child.GetComponent<tk2dButton>();
-				}
+				// A lookup of the slot's character row stood here, its result unused; it read the
+				// index from the name, which CharacterStore_Select has not (here every child answers
+				// GetComponent<tk2dButton>).
 			}
 		}
 	}
