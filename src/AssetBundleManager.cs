@@ -231,6 +231,10 @@ public class AssetBundleManager
 					GameManager.SharedGameManager.SetInAppStoreSprite();
 					break;
 
+			case "ScenarioReplay":
+					GameManager.SharedGameManager.SetScenarioReplaySprite();
+					break;
+
 			case "InGame":
 					GameManager.SharedGameManager.EndLoadingInGame();
 					break;

@@ -27,6 +27,7 @@ public class GameManager
 	private CharacterStore characterStore_;
 	private InAppStore inAppStore_;
 	private Scenario scenario_;
+	private ScenarioReplay scenarioReplay_;
 	private StatusBar statusBar_;
 	private StoreGage storeGage_;
 	private Back back_;
@@ -115,6 +116,8 @@ public class GameManager
 		inAppStore_.firstSettingInAppStore();
 		scenario_ = new Scenario();
 		scenario_.firstSettingScenario();
+		scenarioReplay_ = new ScenarioReplay();
+		scenarioReplay_.firstSettingScenarioReplay();
 		statusBar_ = new StatusBar();
 		statusBar_.firstSettingStatusBar();
 		storeGage_ = new StoreGage();
@@ -494,6 +497,17 @@ public class GameManager
 	public void SetScenarioTutorial() { scenario_.setScenarioTutorial(); }
 	public void InitScenarioTutorial() { scenario_.initScenarioTutorial(); }
 	public void CompleteScenarioTutorial() { scenario_.completeScenarioTutorial(); }
+	public void ScenarioToScenarioReplay() { scenario_.scenarioToScenarioReplay(); }
+	#endregion
+
+	#region Scenario replay
+	public void SetScenarioReplaySprite() { scenarioReplay_.setScenarioReplaySprite(); }
+	public void InitScenarioReplay() { scenarioReplay_.initScenarioReplay(); }
+	public void InitScenarioReplayButton() { scenarioReplay_.initScenarioReplayButton(); }
+	public void OnClickScenarioReplay(GameObject obj) { scenarioReplay_.onClickScenarioReplay(obj); }
+	public void ScenarioReplayToScenario() { scenarioReplay_.scenarioReplayToScenario(); }
+	public void OnClickScenarioReplayBack() { scenarioReplay_.onClickScenarioReplayBack(); }
+	public void ScenarioReplayToZoneMap() { scenarioReplay_.scenarioReplayToZoneMap(); }
 	#endregion
 
 	#region Status bar

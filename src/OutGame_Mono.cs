@@ -740,6 +740,36 @@ public class OutGame_Mono : MonoBehaviour
 		GameManager.SharedGameManager.ZoneMapToScenarioReplay();
 	}
 
+	public void InitScenarioReplayButton()
+	{
+		GameManager.SharedGameManager.InitScenarioReplayButton();
+	}
+
+	public void OnClickScenarioReplay(GameObject obj)
+	{
+		GameManager.SharedGameManager.OnClickScenarioReplay(obj);
+	}
+
+	public void ScenarioReplayToScenario()
+	{
+		GameManager.SharedGameManager.ScenarioReplayToScenario();
+	}
+
+	public void OnClickScenarioReplayBack()
+	{
+		GameManager.SharedGameManager.OnClickScenarioReplayBack();
+	}
+
+	public void ScenarioReplayToZoneMap()
+	{
+		GameManager.SharedGameManager.ScenarioReplayToZoneMap();
+	}
+
+	public void ScenarioToScenarioReplay()
+	{
+		GameManager.SharedGameManager.ScenarioToScenarioReplay();
+	}
+
 	/// <summary>
 	/// 셔플 버튼 클릭 시 아이템 스토어로 이동
 	/// </summary>

@@ -1050,6 +1050,17 @@ public class Scenario {
         }
     }    
 
+    /// <summary>
+    /// The end of a replay: the scenario goes as on the way to the map, and the replay list opens.
+    /// </summary>
+    public void scenarioToScenarioReplay() {
+        go_Scenario.SetActive(false);
+        
+        removeScenarioSprite();
+        
+        GameManager.SharedGameManager.InitScenarioReplay();
+    }
+
     public void setScenarioTutorial() {        
         GameObject go_Scene = null;
         Hashtable hs = new Hashtable();

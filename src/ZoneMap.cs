@@ -592,6 +592,8 @@ public class ZoneMap
 		removeZoneMapSprite();
 		
 		GameManager.SharedGameManager.RemoveQuestSprite();
+
+		GameManager.SharedGameManager.InitScenarioReplay();
 	}
 	
 	public void onClickZoneMapItemStore()
