@@ -149,6 +149,9 @@ public class TokenManager
 	public void SetIsToken(bool value)
 	{
 		isToken = value;
+		// Cleared when the timer's scene is left for a stage (Quest.questToInGame), so that the
+		// next status bar starts the timer again.
+		isStart = isStart && value;
 	}
 	
 	public bool GetIsToken()
