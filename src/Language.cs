@@ -141,7 +141,8 @@ public class Language
 		// Takes the third '_' segment of the button name, its number, as the new language code.
 		GameManager.SharedGameManager.SetCurrentLanguage(obj.name.Split('_')[2]);
 		
-		go_tmp = go_LanguageList.transform.FindChild("Language_List_" + curlan).FindChild("Language_Effect").gameObject;	
+		// The highlight moves to the picked button.
+		go_tmp = go_LanguageList.transform.FindChild("Language_List_" + obj.name.Split('_')[2]).FindChild("Language_Effect").gameObject;	
 		go_tmp.SetActive(true);
 		spi_effect = go_tmp.GetComponent<SkeletonAnimation>();
 		spi_effect.state.SetAnimation(0, "start", false);
