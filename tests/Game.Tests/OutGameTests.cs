@@ -24,6 +24,7 @@ public class OutGameTests
 		string settings = Harness.Run("click StatusBar_SettingButton", "wait 1", "tree StatusBar_Setting");
 		Assert.Contains("StatusBar_Setting_ID sprite= text=\"" + GM.get_UserID() + "\"", settings);
 		Assert.StartsWith("Android", GM.get_UserID());
+		Assert.False(Enabled("WorldMap_Zone_0"));
 		Harness.Run("click StatusBar_Setting_MusicBox", "click StatusBar_Setting_SoundBox");
 		Assert.Equal(0, GM.GetBGMData());
 		Assert.Equal(0, GM.GetSFXData());
@@ -31,6 +32,7 @@ public class OutGameTests
 		Assert.DoesNotContain("MusicCheck", Screen("StatusBar_Setting"));
 		Harness.Run("click UI_Back", "wait 1");
 		Assert.Equal("", Screen("StatusBar_Setting"));
+		Assert.True(Enabled("WorldMap_Zone_0"));
 		// After a restart the status bar applies the saved choices again.
 		ToWorldMap(100, null, data);
 		Assert.True(GameObject.Find("BGM").audio.mute && GameObject.Find("SFX_0").audio.mute);

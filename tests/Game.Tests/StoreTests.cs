@@ -21,7 +21,7 @@ public class StoreTests
 
 	static string Screen(string root) { return Harness.Run("tree " + root); }
 
-	static bool Enabled(string name) { return Scenes.Find(name).GetComponent<tk2dButton>().enabled; }
+	internal static bool Enabled(string name) { return Scenes.Find(name).GetComponent<tk2dButton>().enabled; }
 
 	static string ToItemStore(int gold, System.Action save = null)
 	{
