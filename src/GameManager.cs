@@ -74,6 +74,12 @@ public class GameManager
 		foreach (string key in keys) {
 			InGamePropertyList[key] = "N";
 		}
+
+		// The plug-ins start once, with the game: billing, Google Play sign-in (its Init toggles the
+		// connection, so it runs only here) and analytics. Each keeps its own object, not a scene's.
+		InAppBillingManager.Init();
+		GoogleGamePlayServiceManager.Init();
+		GoogleAnalyticsManager.Init();
 	}
 
 	public static GameManager SharedGameManager

@@ -56,7 +56,8 @@ public class GPAchievement
 public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 {
 	public static Action<GooglePlayConnectionResult> ActionConnectionResultReceived;
-	static int connectionState = 1;
+	// Kept by the instance, so a restart (a new kept object) starts disconnected.
+	int connectionState = 1;
 
 	/// The game's GPConnectionState (declared in the game assembly, so looked up by name).
 	public static dynamic state
@@ -66,9 +67,9 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 			foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				Type t = a.GetType("GPConnectionState");
-				if (t != null) return Enum.ToObject(t, connectionState);
+				if (t != null) return Enum.ToObject(t, instance.connectionState);
 			}
-			return connectionState;
+			return instance.connectionState;
 		}
 	}
 
