@@ -121,6 +121,7 @@ public class BSGameJewelControllerScript : MonoBehaviour {
 			}	
 		} else {
 			BS.log(www.error);
+			stateCode_ = -1; // the network error, as verifyCode marks it: a failed request answers nothing, not the last one's code
 		}
 		
 		isBSGameJewelControllerScriptWork_ = false;
@@ -148,6 +149,7 @@ public class BSGameJewelControllerScript : MonoBehaviour {
 			}	
 		} else {
 			BS.log(www.error);
+			stateCode_ = -1; // the network error, as verifyCode marks it: a failed request answers nothing, not the last one's code
 		}
 		
 		isBSGameJewelControllerScriptWork_ = false;
