@@ -48,6 +48,10 @@ public static class Scenes
 		MonoOut();
 		// The server parts: GameManager calls the first two on Mono_Out; nothing adds the version check.
 		Part("Mono_Out", "BSGameJewelControllerScript", "BSGamePaymentScripts", "BSLoadAssetBundleVersionController");
+		// The sale-pack offers' controller finds the quest screen and the status bar under "UIPanel".
+		Part("UIPanel/UI_Quest");
+		Part("UIPanel/UI_StatusBar");
+		Root("UI_WebServiceController", "BSWebServiceEventController");
 		Part("UI_Scenario", "Scenario_Mono");
 		Part("UI_Quest_Confirm", "Quest_Mono");
 		Part("UI_Quest/Quest_Item/Quest_ItemList", "Quest_ItemScroll");

@@ -132,7 +132,9 @@ public class MapTests
 		GM.SetToken(0);
 		GM.SetTutorialStatus(5, "true");
 		Harness.Boot(data, true);
-		Harness.Run("wait 10", Start, "wait 30", "click WorldMap_Zone_0", "wait 12", "click ZoneMap_Mark_0", "wait 10");
+		// The first sale pack is offered (J14) and closed.
+		Harness.Run("wait 10", Start, "wait 30", "click WorldMap_Zone_0", "wait 12", "click ZoneMap_Mark_0", "wait 10",
+			"click LocalOfferEvent_Index_1_Exit", "wait 1");
 		Assert.Contains("Text 9", Harness.Run("click Quest_QuestStart", "wait 12", "tree UI_Quest_Confirm"));
 		Assert.Equal("OutGameScene", Application.loadedLevelName);
 		Assert.Equal(0, GM.GetToken());

@@ -55,8 +55,9 @@ public class OutGameTests
 	public void ASpentTokenComesBackAfterTheRechargeTime()
 	{
 		ToWorldMap(100, () => GM.SetToken(10));
-		Harness.Run("click WorldMap_Zone_0", "wait 12", "click ZoneMap_Mark_0", "wait 10", "click Quest_QuestStart", "wait 20",
-			"click UI_PauseButton", "wait 1", "click Pause_WorldMap", "wait 1", "click Pause_ConfirmYes", "wait 20");
+		// The first sale pack is offered (J14) and closed.
+		Harness.Run("click WorldMap_Zone_0", "wait 12", "click ZoneMap_Mark_0", "wait 10", "click LocalOfferEvent_Index_1_Exit", "wait 1",
+			"click Quest_QuestStart", "wait 20", "click UI_PauseButton", "wait 1", "click Pause_WorldMap", "wait 1", "click Pause_ConfirmYes", "wait 20");
 		Assert.Equal(9, Tokens());
 		TimeGoesBy(250);
 		Harness.Run("wait 1");

@@ -212,7 +212,8 @@ public class PlayTests
 	[Fact]
 	public void RetryWithNoTokenOffersTheTokenShop()
 	{
-		Play(1, 1);
+		// The first sale pack (J14), offered at so few tokens, was closed before.
+		Play(1, 1, save: () => EncryptedPlayerPrefs.SetInt("BS-LocalEvent-Index-1", 1));
 		Harness.Run("wait 131", "click ResultFail_Retry", "wait 3");
 		Assert.Contains("Text 9", Harness.Run("tree UI_ResultFail_Confirm"));
 		Harness.Run("click ResultFail_ConfirmYes", "wait 25");
