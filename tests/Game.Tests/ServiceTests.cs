@@ -69,6 +69,30 @@ public class ServiceTests
 		Assert.Contains("Quest_QuestStart button=OnClickQuestStart", Screen("UI_Quest"));
 	}
 
+	/// Zone 2 with `cleared` stages cleared and the first offer closed before: the later packs' rules.
+	[Theory]
+	[InlineData(4, 0, 2)]
+	[InlineData(30, 1, 3)]
+	public void ZoneTwoOffersTheSecondPackAtFewTokensAndTheThirdAtItsSecondStage(int tokens, int cleared, int pack)
+	{
+		ToWorldMap(100, () =>
+		{
+			GM.SetScenarioStatus("Complete_2");
+			GM.SetOriginScenarioStatus("Complete_2");
+			GM.SetUnLockStageZone(2);
+			for (int i = 0; i < cleared; i++)
+				GM.SetClearStageZone(2);
+			GM.SetToken(tokens);
+			EncryptedPlayerPrefs.SetInt("BS-LocalEvent-Index-1", 1);
+		});
+		string offer = Harness.Run("click WorldMap_Zone_1", "wait 12", "click ZoneMap_Mark_" + cleared, "wait 10", "tree UI_LocalOfferEvent");
+		Assert.Contains("LocalOfferEvent_Index_" + pack + "_Buy button=onClickLocalEvent_Index_" + pack + "_Ok", offer);
+		Assert.DoesNotContain("LocalOfferEvent_Index_" + (5 - pack) + "_", offer);
+		Harness.Run("click LocalOfferEvent_Index_" + pack + "_Buy", "wait 2");
+		Assert.Equal("", Screen("UI_LocalOfferEvent/LocalOfferEvent_Index_" + pack));
+		Assert.Contains("Quest_QuestStart button=OnClickQuestStart", Screen("UI_Quest"));
+	}
+
 	static int Reports(string log, string id) { return log.Split('\n').Count(l => l.Trim() == "GooglePlay: achievement unlocked " + id); }
 
 	[Fact]
