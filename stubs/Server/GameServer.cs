@@ -101,7 +101,7 @@ public static class GameServer
 				body = Text(string.Join(",", Keys.ConvertAll(k => file.Substring(0, file.IndexOf("AssetBundle")) + "_" + k + "_Ver" + Version + ".unity3d")));
 			else if (path.StartsWith("/bundles/")) body = new byte[16];
 			else if (file == "ServerTimeRespones2.php") body = Text(DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss"));
-			else if (path.Contains("/main/")) body = Payment(path.Substring(path.IndexOf("/main/") + 6).Split('/'));
+			else if (path.Contains("/main/")) body = Payment(c.Request.LocalEndPoint.Port, path.Substring(path.IndexOf("/main/") + 6).Split('/'));
 		}
 		if (body == null) c.Response.StatusCode = 404;
 		else c.Response.OutputStream.Write(body, 0, body.Length);
@@ -109,9 +109,10 @@ public static class GameServer
 	}
 
 	// Answers ",<code>,<jewels>": 101 done, 405 the balance cannot pay, 404 nothing to give, 406 no such product.
-	static byte[] Payment(string[] a)
+	// Each server (port) keeps its own users.
+	static byte[] Payment(int port, string[] a)
 	{
-		string user = a[0] == "paymentJewelItem" ? a[2] : a[0] == "paymentTimePotion" ? a[3] : a[0] == "tutorialPaid" ? a[2] : a[1];
+		string user = port + ":" + (a[0] == "paymentJewelItem" ? a[2] : a[0] == "paymentTimePotion" ? a[3] : a[0] == "tutorialPaid" ? a[2] : a[1]);
 		jewels.TryGetValue(user, out int have);
 		int code = 101, change = 0;
 		switch (a[0])

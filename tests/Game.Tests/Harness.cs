@@ -14,6 +14,8 @@ public static class Harness
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
+		// And a server stand-in of its own: the game's user ids, made from the clock, may meet across tests.
+		server = null;
 		return dir;
 	}
 
@@ -39,7 +41,7 @@ public static class Harness
 
 	static string server;
 
-	/// The network: on, the server stand-in (started once per test run) answers; off, requests fail.
+	/// The network: on, the server stand-in (started once per data folder) answers; off, requests fail.
 	public static void Network(bool on)
 	{
 		if (on && server == null) server = GameServer.Start();
