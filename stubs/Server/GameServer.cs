@@ -104,7 +104,12 @@ public static class GameServer
 			else if (path.Contains("/main/")) body = Payment(c.Request.LocalEndPoint.Port, path.Substring(path.IndexOf("/main/") + 6).Split('/'));
 		}
 		if (body == null) c.Response.StatusCode = 404;
-		else c.Response.OutputStream.Write(body, 0, body.Length);
+		else
+		{
+			// A told length answers at once; a chunked reply waits on the loopback's delayed acknowledgement.
+			c.Response.ContentLength64 = body.Length;
+			c.Response.OutputStream.Write(body, 0, body.Length);
+		}
 		c.Response.Close();
 	}
 
