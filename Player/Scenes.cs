@@ -103,7 +103,8 @@ public static class Scenes
 			AssetBundle.PrefabComponents["BS_BurnSpritePrefabs_" + i] = new[] { "BurnSpriteClass" };
 			AssetBundle.PrefabButtons["BS_BurnSpritePrefabs_" + i] = "OnClickBurnSprite";
 		}
-		AssetBundle.PrefabComponents["BS_tk2d_SC_PhantomsPrefab_A"] = new[] { "SkillPhantomMahjongClass" };
+		// A phantom is a tile look-alike: the tap's destroy effect reads its tile data.
+		AssetBundle.PrefabComponents["BS_tk2d_SC_PhantomsPrefab_A"] = new[] { "SkillPhantomMahjongClass", "AdvanceMahjongClass" };
 		AssetBundle.PrefabComponents["BS_BatAniRightLeftPrefabs_A"] = new[] { "BatAttackSpriteClass" };
 		AssetBundle.PrefabButtons["BS_BatAniRightLeftPrefabs_A"] = "OnClickBatSprite";
 		AssetBundle.PrefabComponents["BS_tk2d_BossEffect_MagicCircle_Sprite"] = new[] { "InGameBossEffectCommonClass" };

@@ -55,6 +55,22 @@ public class BossTests
 		Assert.Equal(3 * (flames - 1) - 1, Harness.Run("tree B-MahjongLayer_0").Split('\n').Count(l => l.Contains("BS_BurnSpritePrefabs_")));
 	}
 
+	static int Phantoms() { return Harness.Run("tree B-MahjongLayer_1").Split('\n').Count(l => l.Contains("PhantomsPrefab_A(Clone)")); }
+
+	[Fact]
+	public void TheElementsPhantomsAreTappedAway()
+	{
+		// Phantoms copy cleared pairs, so three pairs go first.
+		Play(30, zone: 2, seed: 1);
+		ClearBoard(8);
+		for (int i = 0; i < 30 && Phantoms() == 0; i++)
+			Harness.Run("wait 1");
+		Harness.Run("wait 3");
+		Assert.Equal(6, Phantoms());
+		Harness.Run("click BS_tk2d_SC_PhantomsPrefab_A(Clone)", "wait 2");
+		Assert.Equal(5, Phantoms());
+	}
+
 	[Fact]
 	public void AKrakenSideIsBeatenAfterFiveTapsAndTheKrakenLeavesWhenBothAre()
 	{
