@@ -59,7 +59,9 @@ public static class Program
 				Engine.Frame();
 				return "";
 			case "add":
-				Scenes.Find(w[1]).AddComponent(w[2]);
+				Component added = Scenes.Find(w[1]).AddComponent(w[2]);
+				for (int i = 3; i < w.Length; i++)
+					Set(added, w[i].Substring(0, w[i].IndexOf('=')), w[i].Substring(w[i].IndexOf('=') + 1));
 				return "";
 			case "wait":
 				Engine.Run(float.Parse(w[1]));
@@ -69,5 +71,21 @@ public static class Program
 			default:
 				return "unknown command: " + w[0] + "\n";
 		}
+	}
+
+	/// What the editor's inspector does: sets a public field to a number, a string, or (@name) that
+	/// object, its transform or its component of the field's type.
+	static void Set(Component c, string name, string value)
+	{
+		System.Reflection.FieldInfo f = c.GetType().GetField(name);
+		Type t = f.FieldType;
+		object v;
+		if (value.StartsWith("@"))
+		{
+			GameObject go = Scenes.Find(value.Substring(1));
+			v = t == typeof(GameObject) ? go : (object)go.GetComponent(t);
+		}
+		else v = t == typeof(string) ? value : Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
+		f.SetValue(c, v);
 	}
 }
