@@ -39,6 +39,7 @@ public static class Program
 			case "send":
 				GameObject target = Scenes.Find(w[1]);
 				if (w.Length < 4) target.SendMessage(w[2]);
+				else if (Call(target, w[2], w.Length - 3, w)) { }
 				else if (w[3].StartsWith("@")) target.SendMessage(w[2], Scenes.Find(w[3].Substring(1)));
 				else target.SendMessage(w[2], string.Join(" ", w, 3, w.Length - 3));
 				Engine.Frame();
@@ -71,6 +72,23 @@ public static class Program
 			default:
 				return "unknown command: " + w[0] + "\n";
 		}
+	}
+
+	/// A method of several parameters, called with one word each, as a scene's own script would call it.
+	static bool Call(GameObject target, string method, int count, string[] w)
+	{
+		if (count < 2) return false;
+		foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour>())
+		{
+			System.Reflection.MethodInfo m = b.GetType().GetMethod(method);
+			if (m == null || m.GetParameters().Length != count) continue;
+			object[] args = new object[count];
+			for (int i = 0; i < count; i++)
+				args[i] = Convert.ChangeType(w[3 + i], m.GetParameters()[i].ParameterType, CultureInfo.InvariantCulture);
+			m.Invoke(b, args);
+			return true;
+		}
+		return false;
 	}
 
 	/// What the editor's inspector does: sets a public field to a number, a string, or (@name) that

@@ -169,7 +169,11 @@ public static class Scenes
 		StringBuilder sb = new StringBuilder();
 		// A hidden object is not on the screen.
 		if (root != null) { GameObject go = Find(root); if (go.activeInHierarchy) Print(go.transform, 0, sb); }
-		else foreach (GameObject go in Engine.Roots) if (go.activeSelf) Print(go.transform, 0, sb);
+		else
+		{
+			foreach (GameObject go in Engine.Roots) if (go.activeSelf) Print(go.transform, 0, sb);
+			foreach (string drawn in GUI.Drawn) sb.Append(drawn).Append('\n');
+		}
 		return sb.ToString();
 	}
 

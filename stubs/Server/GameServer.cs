@@ -59,6 +59,8 @@ public static class GameServer
 	static readonly int[] Price = { 0, 1, 5, 10, 20, 1, 5, 10, 20, 10 };
 	static readonly int[] Tier = { 0, 5, 30, 62, 400, 0 };
 	const int TutorialGift = 5;
+	// The passcodes the game's payment script sends with a paid tier.
+	static readonly string[] Passcode = { "12345678", "123456789" };
 	static readonly Dictionary<string, int> jewels = new Dictionary<string, int>();
 	static readonly HashSet<string> gifted = new HashSet<string>();
 
@@ -113,7 +115,7 @@ public static class GameServer
 		c.Response.Close();
 	}
 
-	// Answers ",<code>,<jewels>": 101 done, 405 the balance cannot pay, 404 nothing to give, 406 no such product.
+	// Answers ",<code>,<jewels>": 101 done, 403 a paid tier without the payment passcodes, 405 the balance cannot pay, 404 nothing to give, 406 no such product.
 	// Each server (port) keeps its own users.
 	static byte[] Payment(int port, string[] a)
 	{
@@ -133,7 +135,8 @@ public static class GameServer
 				break;
 			case "paymentEvent":
 				int t = int.Parse(a[2]);
-				if (t < 1 || t >= Tier.Length) code = 406; else change = Tier[t];
+				if (a.Length < 7 || a[5] != Passcode[0] || a[6] != Passcode[1]) code = 403;
+				else if (t < 1 || t >= Tier.Length) code = 406; else change = Tier[t];
 				break;
 			default: return null;
 		}

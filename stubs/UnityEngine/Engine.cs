@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the host loop (Engine) that the Player and the tests drive (scenes, frames,
 // life-cycle messages, coroutines, destroys, input), and Time, Screen and Input.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -62,6 +63,7 @@ namespace UnityEngine
 			}
 			coroutines.RemoveAll(c => c.done);
 			Each("LateUpdate");
+			GUI.Drawn.Clear();
 			Each("OnGUI");
 			while (pendingDestroy.Count > 0)
 			{
@@ -223,7 +225,8 @@ namespace UnityEngine
 		/// Calls a game method; an exception is printed with its stack and the frame goes on, as in Unity.
 		internal static void Invoke(object target, MethodInfo m, object[] args)
 		{
-			try { m.Invoke(target, args); }
+			// As in Unity, a message that is a coroutine runs as one.
+			try { if (m.Invoke(target, args) is IEnumerator routine && target is MonoBehaviour b) b.StartCoroutine(routine); }
 			catch (TargetInvocationException e) { LogException(e.InnerException); }
 		}
 

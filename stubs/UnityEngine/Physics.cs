@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): Camera rays, box colliders and Physics.Raycast against them; GUI buttons.
+// Stand-in for the Unity engine (UnityEngine): Camera rays, box colliders and Physics.Raycast against them; GUI buttons (what OnGUI drew is kept for the screen's text).
 using System;
 
 namespace UnityEngine
@@ -78,9 +78,13 @@ namespace UnityEngine
 
 	public static class GUI
 	{
+		/// What OnGUI drew in the last frame: its buttons, each with its rectangle and text.
+		public static readonly System.Collections.Generic.List<string> Drawn = new System.Collections.Generic.List<string>();
+
 		/// True when this frame has a mouse press inside the rectangle (the mouse position taken as GUI coordinates).
 		public static bool Button(Rect position, string text)
 		{
+			Drawn.Add("GUI.Button (" + position.x + "," + position.y + "," + position.width + "," + position.height + ") \"" + text + "\"");
 			return Input.GetMouseButtonDown(0) && position.Contains(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
 		}
 	}

@@ -33,7 +33,7 @@ public class PaymentTests
 		PlayerPrefs.SetString("ZALVANO-UserData-ID-Data", user);
 		Harness.Network(true);
 		foreach (int tier in tiers)
-			Server("paymentEvent/" + user + "/" + tier + "/3/11/a/b");
+			Server("paymentEvent/" + user + "/" + tier + "/3/11/12345678/123456789");
 		ToWorldMap(gold, null, data);
 		return user;
 	}
