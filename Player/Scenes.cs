@@ -12,7 +12,8 @@ public static class Scenes
 	{
 		Engine.RegisterScene("OutGameScene", OutGame);
 		Engine.RegisterScene("InGameScene", InGame);
-		Engine.RegisterScene("inGameScene-ResourcesDrop", InGame);
+		// The drop-rate run's own scene: the run, which reloads it for the next stage.
+		Engine.RegisterScene("inGameScene-ResourcesDrop", () => Root("ResourcesDrop", "MahjongResourcesDropController"));
 		Engine.LoadScene("OutGameScene");
 		Engine.Frame();
 	}
