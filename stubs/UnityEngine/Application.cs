@@ -21,7 +21,8 @@ namespace UnityEngine
 			}
 		}
 		public static int targetFrameRate { get; set; } = -1;
-		public static string dataPath { get { return Folder("data"); } }
+		/// As the editor's Assets folder: the folder that holds Resources/, beside the built program.
+		public static string dataPath { get { return Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory); } }
 		/// As on Android, a folder named "files" (the game builds paths on that).
 		public static string persistentDataPath { get { return Folder("files"); } }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
