@@ -62,6 +62,14 @@ public class SkillTests
 		Assert.Equal(bullets - 1, GM.GetItem("4017"));
 	}
 
+	[Fact]
+	public void TheSkillTestButtonFiresDoubleShot()
+	{
+		Play(1);
+		Harness.Run("add go_GameObject SkillTestButtonClass", "wait 1", "click BS_tk2d_SC_Test_StageLayoutChangeButton_B(Clone)", "wait 6");
+		Assert.Equal(18, Tiles());
+	}
+
 	// Stage 3 with the weapon in inventory slot `weapon`: Twin Shot, Piercing Shot and Pinpoint Shot mark the
 	// tiles they may take and take the tapped one with its partner; Rapid Shot takes three pairs at once.
 	[Theory]
