@@ -1,4 +1,5 @@
-// Stand-in for the Particle Playground plug-in (ParticlePlayground): particle systems that keep the settings the game gives them and draw nothing.
+// Stand-in for the Particle Playground plug-in (ParticlePlayground): particle systems that keep the settings the game gives them
+// and the particles it emits or paints (as given: none moves or dies), and draw nothing. The one event fires at each emitted particle's birth.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,11 +30,15 @@ namespace ParticlePlayground
 	public class PlaygroundEventParticle
 	{
 		public Vector3 position;
+		public Vector3 velocity;
+		public Color32 color;
 	}
 
 	public class PlaygroundEventC
 	{
 		public event OnPlaygroundParticle particleEvent;
+
+		internal void Send(PlaygroundEventParticle particle) { if (particleEvent != null) particleEvent(particle); }
 	}
 
 	public class PlaygroundSave
@@ -58,14 +63,32 @@ namespace ParticlePlayground
 		public float sizeMin = 1f;
 		public float sizeMax = 1f;
 		public int loadFrom;
+		public List<PlaygroundEventParticle> emitted = new List<PlaygroundEventParticle>();
+		public List<PlaygroundEventParticle> painted = new List<PlaygroundEventParticle>();
+		static readonly System.Random random = new System.Random(0);
 
 		public GameObject particleSystemGameObject { get { return gameObject; } }
 		public Transform particleSystemTransform { get { return transform; } }
 
 		public void Emit(bool setEmission) { emit = setEmission; }
-		public void Emit(Vector3 position, Vector3 velocity, Color32 color) { }
-		public void Emit(int quantity, Vector3 position, Vector3 minVelocity, Vector3 maxVelocity, Color32 color) { }
-		public void Emit(int quantity, Vector3 minPosition, Vector3 maxPosition, Vector3 minVelocity, Vector3 maxVelocity, Color32 color) { }
+		public void Emit(Vector3 position, Vector3 velocity, Color32 color) { Emit(1, position, position, velocity, velocity, color); }
+		public void Emit(int quantity, Vector3 position, Vector3 minVelocity, Vector3 maxVelocity, Color32 color) { Emit(quantity, position, position, minVelocity, maxVelocity, color); }
+
+		/// Each particle at a position and with a velocity drawn between the bounds.
+		public void Emit(int quantity, Vector3 minPosition, Vector3 maxPosition, Vector3 minVelocity, Vector3 maxVelocity, Color32 color)
+		{
+			for (int i = 0; i < quantity; i++)
+			{
+				PlaygroundEventParticle p = new PlaygroundEventParticle { position = Between(minPosition, maxPosition), velocity = Between(minVelocity, maxVelocity), color = color };
+				emitted.Add(p);
+				foreach (PlaygroundEventC e in events) e.Send(p);
+			}
+		}
+
+		static Vector3 Between(Vector3 a, Vector3 b)
+		{
+			return new Vector3(a.x + (b.x - a.x) * (float)random.NextDouble(), a.y + (b.y - a.y) * (float)random.NextDouble(), a.z + (b.z - a.z) * (float)random.NextDouble());
+		}
 		public void Load(int snapshot) { loadFrom = snapshot; }
 	}
 
@@ -85,7 +108,10 @@ namespace ParticlePlayground
 
 		public static PlaygroundEventC GetEvent(int index, PlaygroundParticlesC particles) { return particles.events[index]; }
 
-		public static void Paint(PlaygroundParticlesC particles, Vector3 position, Vector3 normal, Transform parent, Color32 color) { }
+		public static void Paint(PlaygroundParticlesC particles, Vector3 position, Vector3 normal, Transform parent, Color32 color)
+		{
+			particles.painted.Add(new PlaygroundEventParticle { position = position, color = color });
+		}
 	}
 }
 
