@@ -275,7 +275,13 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-		public static float GetAxis(string axisName) { return 0; }
+		/// "Horizontal" and "Vertical" follow the arrow keys and A/D, W/S at once (without Unity's easing); other axes stay 0.
+		public static float GetAxis(string axisName)
+		{
+			if (axisName == "Horizontal") return Held(KeyCode.RightArrow, KeyCode.D) - Held(KeyCode.LeftArrow, KeyCode.A);
+			return axisName == "Vertical" ? Held(KeyCode.UpArrow, KeyCode.W) - Held(KeyCode.DownArrow, KeyCode.S) : 0;
+		}
+		static float Held(KeyCode a, KeyCode b) { return keys.Contains(a) || keys.Contains(b) ? 1 : 0; }
 		public static bool multiTouchEnabled { get; set; }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
