@@ -8,8 +8,8 @@ namespace UnityEngine
 		/// The object named "Main Camera", made on demand.
 		public static Camera main { get { return GameObject.Find("Main Camera").GetComponent<Camera>(); } }
 
-		/// One world unit a pixel, straight along +z.
-		public Ray ScreenPointToRay(Vector3 position) { return new Ray(new Vector3(position.x, position.y, -10000), new Vector3(0, 0, 1)); }
+		/// One world unit a pixel, straight along +z from z = -50: in front of all the game places (down to z = -30), near as a scene camera is.
+		public Ray ScreenPointToRay(Vector3 position) { return new Ray(new Vector3(position.x, position.y, -50), new Vector3(0, 0, 1)); }
 	}
 
 	public class Collider : Component
