@@ -85,6 +85,13 @@ public static class Program
 			GameObject go = Scenes.Find(value.Substring(1));
 			v = t == typeof(GameObject) ? go : (object)go.GetComponent(t);
 		}
+		// A list takes a number: its size, with new elements, as the inspector's Size does.
+		else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+		{
+			System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(t);
+			for (int n = int.Parse(value); n > 0; n--) list.Add(Activator.CreateInstance(t.GetGenericArguments()[0]));
+			v = list;
+		}
 		else v = t == typeof(string) ? value : Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
 		f.SetValue(c, v);
 	}

@@ -180,6 +180,18 @@ public static class Scenes
 		return all.Length > 0 ? all[0] : null;
 	}
 
+	// A particle system: what it emitted and painted and the settings that are not as it starts.
+	static void Particles(ParticlePlayground.PlaygroundParticlesC ps, StringBuilder sb)
+	{
+		sb.Append(" particles=").Append(ps.emitted.Count);
+		if (ps.painted.Count > 0) sb.Append(" painted=").Append(ps.painted.Count);
+		if (!ps.emit) sb.Append(" emit=off");
+		if (!ps.calculate) sb.Append(" calculate=off");
+		if (ps.overflowOffset != Vector3.zero) sb.Append(" overflow=").Append(ps.overflowOffset.ToString());
+		if (ps.manipulators[0].strength != 1) sb.Append(" strength=").Append(ps.manipulators[0].strength.ToString("F2"));
+		if (ps.loadFrom != 0) sb.Append(" snapshot=").Append(ps.loadFrom);
+	}
+
 	static void Print(Transform t, int depth, StringBuilder sb)
 	{
 		GameObject go = t.gameObject;
@@ -190,6 +202,9 @@ public static class Scenes
 		if (text != null) sb.Append(" text=\"").Append(text.text).Append('"');
 		tk2dButton button = Attached<tk2dButton>(go);
 		if (button != null) sb.Append(" button=").Append(button.messageName);
+		if (t.localEulerAngles != Vector3.zero) sb.Append(" rot=").Append(t.localEulerAngles);
+		ParticlePlayground.PlaygroundParticlesC ps = Attached<ParticlePlayground.PlaygroundParticlesC>(go);
+		if (ps != null) Particles(ps, sb);
 		sb.Append('\n');
 		foreach (Transform c in t)
 			if (c.gameObject.activeSelf) Print(c, depth + 1, sb);
