@@ -81,36 +81,40 @@ public static class Program
 		foreach (MonoBehaviour b in target.GetComponents<MonoBehaviour>())
 		{
 			System.Reflection.MethodInfo m = b.GetType().GetMethod(method);
-			if (m == null || m.GetParameters().Length != count) continue;
+			System.Reflection.ParameterInfo[] ps = m?.GetParameters();
+			if (m == null || ps.Length != count) continue;
 			object[] args = new object[count];
 			for (int i = 0; i < count; i++)
-				args[i] = Convert.ChangeType(w[3 + i], m.GetParameters()[i].ParameterType, CultureInfo.InvariantCulture);
+				args[i] = Value(ps[i].ParameterType, w[3 + i]);
 			m.Invoke(b, args);
 			return true;
 		}
 		return false;
 	}
 
-	/// What the editor's inspector does: sets a public field to a number, a string, or (@name) that
-	/// object, its transform or its component of the field's type.
+	/// What the editor's inspector does: sets a public field to a word's value.
 	static void Set(Component c, string name, string value)
 	{
 		System.Reflection.FieldInfo f = c.GetType().GetField(name);
-		Type t = f.FieldType;
-		object v;
-		if (value.StartsWith("@"))
+		f.SetValue(c, Value(f.FieldType, value));
+	}
+
+	/// A word as a value of type t: a number, a string, or (@name) that object, its transform or its
+	/// component of that type.
+	static object Value(Type t, string word)
+	{
+		if (word.StartsWith("@"))
 		{
-			GameObject go = Scenes.Find(value.Substring(1));
-			v = t == typeof(GameObject) ? go : (object)go.GetComponent(t);
+			GameObject go = Scenes.Find(word.Substring(1));
+			return t == typeof(GameObject) ? go : go.GetComponent(t);
 		}
 		// A list takes a number: its size, with new elements, as the inspector's Size does.
-		else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+		if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
 		{
 			System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(t);
-			for (int n = int.Parse(value); n > 0; n--) list.Add(Activator.CreateInstance(t.GetGenericArguments()[0]));
-			v = list;
+			for (int n = int.Parse(word); n > 0; n--) list.Add(Activator.CreateInstance(t.GetGenericArguments()[0]));
+			return list;
 		}
-		else v = t == typeof(string) ? value : Convert.ChangeType(value, t, CultureInfo.InvariantCulture);
-		f.SetValue(c, v);
+		return t == typeof(string) ? word : Convert.ChangeType(word, t, CultureInfo.InvariantCulture);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -12,12 +11,7 @@ public class DropRunTests
 	public void StageOnesHundredPlaysTotalTheirGoldAndDropsThenTheNextStageRuns()
 	{
 		Harness.Boot(Harness.NewDataFolder(), true);
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { Harness.Run("add Mono_Out MahjongResourcesDropController", "wait 8"); }
-		finally { Console.SetOut(console); }
-		string log = printed.ToString();
+		string log = PaymentTests.Logged("add Mono_Out MahjongResourcesDropController", "wait 8");
 		int gold = int.Parse(Regex.Match(log, @"Gold : (\d+)").Groups[1].Value);
 		int drops = Regex.Matches(log.Substring(0, log.IndexOf("Gold :")), @"value : (\d+)").Sum(m => int.Parse(m.Groups[1].Value));
 		// A play takes 8 pairs, two of each of 4 of the 16 blocks: block 16 (10 gold a pair, no drop) or none.

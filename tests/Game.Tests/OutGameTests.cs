@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using static StoreTests;
@@ -106,13 +105,9 @@ public class OutGameTests
 	{
 		Harness.Boot(Harness.NewDataFolder(), true);
 		Harness.Run("wait 10");
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { Harness.Run("send Mono_Out OpenFaceBookURL", "send Mono_Out OpenPrivacyPolicyURL", "send Mono_Out OpenTermsOfServiceURL"); }
-		finally { Console.SetOut(console); }
+		string printed = PaymentTests.Logged("send Mono_Out OpenFaceBookURL", "send Mono_Out OpenPrivacyPolicyURL", "send Mono_Out OpenTermsOfServiceURL");
 		Assert.Equal("OpenURL https://www.facebook.com/pages/example-game-page/1000000000000000\nOpenURL http://www.gamestudio.example/sub06.html\n"
-			+ "OpenURL http://www.gamestudio.example/sub05.html\n", printed.ToString().Replace("\r", ""));
+			+ "OpenURL http://www.gamestudio.example/sub05.html\n", printed.Replace("\r", ""));
 	}
 
 	[Fact]
