@@ -92,10 +92,10 @@ public static class Program
 		return false;
 	}
 
-	/// What the editor's inspector does: sets a public field to a word's value.
+	/// What the editor's inspector does: sets a public field of the component (not a static one) to a word's value.
 	static void Set(Component c, string name, string value)
 	{
-		System.Reflection.FieldInfo f = c.GetType().GetField(name);
+		System.Reflection.FieldInfo f = c.GetType().GetField(name, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
 		f.SetValue(c, Value(f.FieldType, value));
 	}
 

@@ -18,11 +18,13 @@ public class SkillTests
 	}
 
 	[Fact]
-	public void ATimePotionIsSpentAndGivesTime()
+	public void AfterABulletReloadATimePotionIsStillSpentAndGivesTime()
 	{
-		Play(1, save: () => Slot(0, 4004));
+		Play(1, save: () => { Slot(0, 4004); Slot(1, 4017); });
 		int potions = GM.GetItem("4004");
-		Harness.Run("wait 20");
+		// The revolver's bullet in slot 1 reloads Double Shot (thirty seconds); the bar stays open for the potion.
+		Harness.Run("click Skill_Weapon_SkillButton", "wait 6", "click Item_Button_1", "wait 32");
+		Assert.True(GM.GetWeaponSkillAble());
 		float before = Gage();
 		Harness.Run("click Item_Button_0", "wait 6");
 		Assert.Equal(potions - 1, GM.GetItem("4004"));
