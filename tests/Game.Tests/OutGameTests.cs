@@ -9,8 +9,6 @@ public class OutGameTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }
 
-	static string Screen(string root) { return Harness.Run("tree " + root); }
-
 	[Fact]
 	public void TheStatusBarShowsTheSaveAndTheSettingsKeepTheSoundChoices()
 	{

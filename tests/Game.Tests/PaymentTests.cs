@@ -12,8 +12,6 @@ public class PaymentTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }
 
-	static string Screen(string root) { return Harness.Run("tree " + root); }
-
 	/// A request to the payment server stand-in, as the game words it.
 	internal static string Server(string request)
 	{

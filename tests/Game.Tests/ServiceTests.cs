@@ -10,8 +10,6 @@ public class ServiceTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }
 
-	static string Screen(string root) { return Harness.Run("tree " + root); }
-
 	/// With `tokens` tokens, a tap on zone 1's first stage; returns the offer on the screen.
 	static string TapStage(int tokens)
 	{

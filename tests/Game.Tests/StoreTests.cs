@@ -19,7 +19,7 @@ public class StoreTests
 		Harness.Run("wait 10", "send Mono_Out OnClickGameStartButton", "wait 30");
 	}
 
-	static string Screen(string root) { return Harness.Run("tree " + root); }
+	internal static string Screen(string root) { return Harness.Run("tree " + root); }
 
 	internal static bool Enabled(string name) { return Scenes.Find(name).GetComponent<tk2dButton>().enabled; }
 
