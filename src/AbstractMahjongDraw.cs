@@ -422,15 +422,15 @@ public abstract class AbstractMahjongDraw : MonoBehaviour,
 				mahjongClass.MahjongData = new AdvanceMahjongDataClass();
 	
 			mahjongClass.MahjongData.Index = mahjongData.Index;
-			mahjongClass.MahjongData.Name = mahjongData.Name;
+			mahjongClass.MahjongData.Name = "BS_ZALVANO_" + mahjongData.Name;
 			mahjongClass.MahjongData.Pos = mahjongData.Pos;
 			mahjongClass.MahjongData.UniqueIndex = mahjongData.UniqueIndex;
 			mahjongClass.MahjongData.Layeridx = mahjongData.Layeridx;
 	
 			tk2dBaseSprite sprite = mahjongObj.GetComponent<tk2dBaseSprite>();
-			// Saved names carry no prefix, so it is added here for the sprite only; the stored
-			// Name stays unprefixed.
-			sprite.SetSprite("BS_ZALVANO_" + mahjongClass.MahjongData.Name);
+			// Saved names carry no prefix, so it is added to the stored Name above, which then
+			// holds the full sprite name.
+			sprite.SetSprite(mahjongClass.MahjongData.Name);
 	
 			BSPoint mahjongPoint = mahjongData.Pos;
 			int[,] mahjongLayer = layoutNewGrid_[mahjongClass.MahjongData.Layeridx];
