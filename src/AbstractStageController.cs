@@ -1777,7 +1777,7 @@ public abstract class AbstractStageController : MonoBehaviour, BSIFBossSkillEven
 		// Resuming re-enables input, clears the cut-in flag, restarts the timer and shows the tile
 		// images again.
 		GameManager.SharedGameManager.GlobalInGameBool = true;
-		stagePlayerCutInLostTime_ = Time.time - stagePlayerCutInLostTime_;
+		stagePlayerCutInLostTime_ = Time.timeSinceLevelLoad - stagePlayerCutInLostTime_;
 		isPlayerCutIn_ = false;
 		GameTimer.SharedGameTimer.StopGameTimer (0);
 		stageDrawController_.viewMahjongImage ();
