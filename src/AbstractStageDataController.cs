@@ -593,7 +593,7 @@ public abstract class AbstractStageDataController : BSIFStageDataSubject
         //10% 시간 감소 삽입.
         if (this.stageController_.PlayerEquipment1 == 6002 || this.stageController_.PlayerEquipment2 == 6002)
         {
-            time = time * 0.1f;
+            time = time * 0.9f;
         }
 
         // Stored before stageComboEvent runs, so during that call these hold this tile's point and
@@ -724,7 +724,7 @@ public abstract class AbstractStageDataController : BSIFStageDataSubject
 
             //10% 자원 감소 삽입.
             if (this.stageController_.PlayerEquipment1 == 6003 || this.stageController_.PlayerEquipment2 == 6003) {
-                num = (int)(num * 0.1f);
+                num = num + (int)((float)num * 0.1f);
             }
 
             if (num < perInt) {
