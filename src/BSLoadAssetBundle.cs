@@ -149,7 +149,7 @@ public class BSLoadAssetBundle : MonoBehaviour {
 		 
 				WWW www = new WWW(url);
 				yield return www;
-				if(www.isDone)
+				if(string.IsNullOrEmpty(www.error))
 				{
 					Debug.Log("DownLoad URL : " + www.text);
  					this.downloadURL= www.text;
@@ -174,7 +174,7 @@ public class BSLoadAssetBundle : MonoBehaviour {
 
 	 		yield return www;
 
-	 		if(www.isDone)
+	 		if(string.IsNullOrEmpty(www.error))
 	 		{
   			this.assetFileNameList_ = www.text.Split(',');
 		 		for(int i = 0 ; i< assetFileNameList_.Length; i++) 
@@ -225,7 +225,7 @@ public class BSLoadAssetBundle : MonoBehaviour {
 				
 					WWW www = new WWW(url);
 					yield return www;
-					if(www.isDone)
+					if(string.IsNullOrEmpty(www.error) && www.bytes.Length >= 8)
 					{
 								
 								byte[] downloadByte = www.bytes;		 
