@@ -26,7 +26,8 @@ public class BSLoadAssetBundleVersionValueDownLoadScript : MonoBehaviour {
             if (www.error == null) {
                 if (www.isDone) {
                     Debug.Log("ServerVersion " + www.text);
-                    int value = Convert.ToInt32(www.text);
+                    int value;
+                    if (!int.TryParse(www.text, out value)) value = -1;
                     EventVersionValue(value);
                 }
             } else {
