@@ -131,6 +131,7 @@ public class BlackArmySummonsSkill : AbstractBossSkill
 		if (pairCount < 1)
 		{
 			BS.log("# Error BalckArmySummonsSkill Pair Count Small !!");
+			playSkillChange(false);
 			return;
 		}
 		// With j = 2 this reads removeList[Count - 1] and removeList[Count - 2], newest first.
@@ -215,6 +216,10 @@ public class BlackArmySummonsSkill : AbstractBossSkill
 		isUsingSkill = false;
 		isAnimationFlag_ = true;
 		StartCoroutine(blackarmyMakeMahjong(mahjongList));
+		if (mahjongCount_ == 0)
+		{
+			magicCicleComplete(null);
+		}
 	}
 
 	public IEnumerator blackarmyMakeMahjong(List<GameObject> list)
