@@ -559,7 +559,7 @@ public partial class CutIn
     {
         GameObject go_Temp = null;
         
-        go_Boss.transform.localPosition = new Vector3(1136.0f, 0.0f, 0.0f);
+        go_Monster.transform.localPosition = new Vector3(1136.0f, 0.0f, 0.0f);
         
         go_Temp = go_Monster.transform.FindChild("CutIn_Label").gameObject;
         // actionRush's slide-in and endingRush's slide-out leave each part 1136 units right of
