@@ -551,7 +551,7 @@ public partial class CutIn
 		switch(skill)
 		{
 		case PLAYER_0:
-			go.transform.localPosition = new Vector3(245f, AEAS_Y, 0f);
+			go.transform.localPosition = new Vector3(AEAS_X, AEAS_Y, 0f);
 			break;
 		case PLAYER_1:
 			go.transform.localPosition = new Vector3(445f, SARAH_Y, 0f);
