@@ -212,6 +212,10 @@ public class DarkArmySummonsSkill : AbstractBossSkill
         // While this is set, Update keeps the new tiles' buttons off until every magic circle has
         // finished.
         isAnimationFlag_ = true;
+        if (mahjongCount_ == 0)
+        {
+            magicCicleComplete(null);
+        }
     }
 
     public IEnumerator makeMahjong(List<GameObject> list)
@@ -252,7 +256,7 @@ public class DarkArmySummonsSkill : AbstractBossSkill
 
     /// <summary>
     /// Re-enables touch once as many circle completions have come in as tiles started. If both
-    /// targets are covered, mahjongCount_ is 0 and the next completion re-enables them.
+    /// targets are covered, mahjongCount_ is 0 and summonArmy calls this at once to re-enable them.
     /// </summary>
     public override void magicCicleComplete(GameObject go)
     {
