@@ -40,6 +40,7 @@ public class ExampleClass : MonoBehaviour
 
 
         form.AddField("name", "value");
+        rawData = form.data;
         headers["Authorization"] = "Basic "
             + System.Convert.ToBase64String(
                System.Text.Encoding.ASCII.GetBytes("username:password"));
