@@ -132,11 +132,13 @@ public class FireAttackSkill : AbstractBossSkill
 			}
 		}
 		
-		// With fewer than four uncovered active tiles the skill is not started, although
-		// playSkillChange(true) has already run and the flame and mark lists exist.
+		// With fewer than four uncovered active tiles the skill is not started, and the state set
+		// by playSkillChange(true) is undone.
 		if(fireTagetMahjongList_.Count < 4)
 		{
 			BS.log("UnCovered Mahjong too small!!");
+			playSkillChange(false);
+			initPlaySkill();
 			return false;
 		}
 		
@@ -209,6 +211,11 @@ public class FireAttackSkill : AbstractBossSkill
 		SoundManager.SharedSoundManager.PlaySFX(3, 035, 0f, 1f);
 		
 		yield return new WaitForSeconds(1.5f);
+
+		if(!isPlaySkill)
+		{
+			yield break;
+		}
 
 		isFireStart_ = true;
 		
@@ -413,7 +420,7 @@ public class FireAttackSkill : AbstractBossSkill
 			foreach (PlaygroundParticlesC sprite in fireSpriteControllList_)
 			{			
 				layoutChangeSpriteIsBurn(sprite);
-				PlaygroundParticlesC.Destroy(sprite);
+				Destroy(sprite.gameObject);
 			}
 			fireSpriteControllList_ = null;
 			
@@ -455,7 +462,7 @@ public class FireAttackSkill : AbstractBossSkill
 		{
 			foreach (PlaygroundParticlesC sprite in fireSpriteControllList_)
 			{			
-				PlaygroundParticlesC.Destroy(sprite);
+				Destroy(sprite.gameObject);
 			}
 			fireSpriteControllList_ = null;
 		}
