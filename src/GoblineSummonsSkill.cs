@@ -98,6 +98,11 @@ public class GoblineSummonsSkill : AbstractBossSkill
                 goblineObjList.Add(goblinePair);
             }
         }
+        if (goblineObjList.Count == 0)
+        {
+            playSkillChange(false);
+            return false;
+        }
         // Integer Range excludes the upper bound, so rand is an index into goblineObjList.
         int rand = UnityEngine.Random.Range(0, goblineObjList.Count);
 
