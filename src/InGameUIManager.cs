@@ -453,9 +453,6 @@ public class InGameUIManager
         portrait_.initPortrait();
         item_.initItem();
 
-        // test
-        gather_.addResource(new Vector3(568f, 320f, 0f), "Succubus_Claw", "Succubus");
-
         // Pause, item and skill buttons start disabled; this class never turns them on itself.
         onOffPlayInGameButton(false);
 
