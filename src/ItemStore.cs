@@ -1866,6 +1866,16 @@ public class ItemStore {
         go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<MeshRenderer>());
         go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<MeshFilter>());
 
+        go_Sprite = go_ItemStore.transform.FindChild("ItemStore_Gradation_0").gameObject;
+        go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<tk2dSprite>());
+        go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<MeshRenderer>());
+        go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<MeshFilter>());
+
+        go_Sprite = go_ItemStore.transform.FindChild("ItemStore_Gradation_1").gameObject;
+        go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<tk2dSprite>());
+        go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<MeshRenderer>());
+        go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<MeshFilter>());
+
         go_Sprite = go_ItemStore.transform.FindChild("ItemStore_Amount_Decrease").gameObject;
         go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<SkeletonUtility>());
         go_Mono.GetComponent<DeleteComponent>().DeleteObjectComponent(go_Sprite.GetComponent<SkeletonAnimation>());
