@@ -602,14 +602,14 @@ public class KrakenAttackSkill : AbstractBossSkill
 		
 		
 		isRightLeg = true;
-		rightBody_.completeAction(this);
-		rightHead_.completeAction(this);
+		if (rightBody_ != null) rightBody_.completeAction(this);
+		if (rightHead_ != null) rightHead_.completeAction(this);
 		StartCoroutine(animationRightKrakenShadowLegEndWork());
 		
 		
 		isLeftLeg = true;
-		leftBody_.completeAction(this);
-		leftHead_.completeAction(this);
+		if (leftBody_ != null) leftBody_.completeAction(this);
+		if (leftHead_ != null) leftHead_.completeAction(this);
 		StartCoroutine(animationLeftKrakenShadowLegEndWork());
 		
 		playSkillChange(false);
