@@ -824,13 +824,15 @@ public class MahjongLayOutDrawClass : MonoBehaviour
         shuffleList_ = shuffleList;
 
         // The first pass places what it can and queues the rest. The loop below keeps running
-        // until every queued tile has been placed.
+        // until every queued tile has been placed or a pass places none.
         mahjongAdvancePreviewController();
 
         // While more than one tile is waiting, each full pass over the free cells goes through the
-        // stacking test again. This loop only ends once the queue is empty.
+        // stacking test again. This loop ends once the queue is empty or a pass places nothing.
         while (inGameQueueMahjongList_.Count != 0)
         {
+            int queueCountBefore = inGameQueueMahjongList_.Count;
+
             // When one tile is left, it takes the first free cell found with no stacking test.
             // After it is removed, the scan continues with an empty queue and does nothing more.
             if (inGameQueueMahjongList_.Count > 1)
@@ -853,7 +855,7 @@ public class MahjongLayOutDrawClass : MonoBehaviour
                         {
                             int type = currentLayout[col, row];
 
-                            if (type == -1)
+                            if (type == -1 && inGameQueueMahjongList_.Count != 0)
                             {
                                 BSPoint point = new BSPoint(col, row);
 
@@ -885,6 +887,11 @@ public class MahjongLayOutDrawClass : MonoBehaviour
                         }
                     }
                 }
+            }
+
+            if (inGameQueueMahjongList_.Count == queueCountBefore)
+            {
+                break;
             }
         }
     }
