@@ -600,9 +600,8 @@ public class MahjongShadowLayOutDrawClass : MonoBehaviour
                         {
                             for (int x = 0; x < grid.GetLength(0); x++) // x
                             {
-                                // After the RemoveAt below, this scan keeps going. Any later -1
-                                // cell reads inGameQueueMahjongList_[0] from an empty list and
-                                // throws, so this works only when exactly one free slot remains.
+                                // After the RemoveAt below, the method returns, so the tile is
+                                // placed once, in the first free slot found.
                                 if (grid[x, y] == -1)
                                 {
                                     BSPoint point = new BSPoint(x, y);
@@ -627,6 +626,7 @@ public class MahjongShadowLayOutDrawClass : MonoBehaviour
                                     AdvanceMahjongClass backUpMahjong = (AdvanceMahjongClass)abMahjongObj.Clone();
                                     backUpMahjongList_.Add(backUpMahjong);
                                     inGameQueueMahjongList_.RemoveAt(0);
+                                    return;
                                 }
                             }
                         }
@@ -641,18 +641,28 @@ public class MahjongShadowLayOutDrawClass : MonoBehaviour
         for (int layeridx = 0; layeridx < layoutNewGrid_.Count; layeridx++)
         {
             int[,] grid = layoutNewGrid_[layeridx];
+            bool[,] visited = new bool[grid.GetLength(0), grid.GetLength(1)];
             for (int y = 0; y < grid.GetLength(1); y++) // y
             {
                 for (int x = 0; x < grid.GetLength(0); x++) // x
                 {
-                    if(grid[x,y] == -1)
+                    if(grid[x,y] == -1 && !visited[x,y])
                     {
                         BSPoint point = new BSPoint(x, y);
                         advancePreviewMahjong(point, layeridx);
+                        markSlotVisited(visited, point);
                     }
                 }
             }
         }
+    }
+
+    private void markSlotVisited(bool[,] visited, BSPoint point)
+    {
+        visited[point.x, point.y] = true;
+        visited[point.x + 1, point.y] = true;
+        visited[point.x, point.y + 1] = true;
+        visited[point.x + 1, point.y + 1] = true;
     }
 
     public void mahjongAdvancePreviewQueueController()
@@ -677,7 +687,7 @@ public class MahjongShadowLayOutDrawClass : MonoBehaviour
     /// <summary>
     /// Tries to place the head of the queue at the given slot, using the same rules as
     /// advancePreviewMahjong. A rejected head moves to the back of the queue. A head that fails the
-    /// total check stays at the front.
+    /// total check moves to the back as well.
     /// </summary>
     public void advancePreviewQueueMahjong(BSPoint point, int layeridx)
     {
@@ -766,6 +776,11 @@ public class MahjongShadowLayOutDrawClass : MonoBehaviour
                 AdvanceMahjongClass backUpMahjong = (AdvanceMahjongClass)abMahjongObj.Clone();
                 backUpMahjongList_.Add(backUpMahjong);
                 inGameQueueMahjongList_.RemoveAt(0);
+            }
+            else
+            {
+                inGameQueueMahjongList_.RemoveAt(0);
+                inGameQueueMahjongList_.Add(abMahjongObj);
             }
         }
         else
@@ -940,14 +955,16 @@ public class MahjongShadowLayOutDrawClass : MonoBehaviour
         for (int layeridx = 0; layeridx < layoutNewGrid_.Count; layeridx++)
         {
             int[,] grid = layoutNewGrid_[layeridx];
+            bool[,] visited = new bool[grid.GetLength(0), grid.GetLength(1)];
             for (int y = 0; y < grid.GetLength(1); y++) // y
             {
                 for (int x = 0; x < grid.GetLength(0); x++) // x
                 {
-                    if(grid[x,y] == -1)
+                    if(grid[x,y] == -1 && !visited[x,y])
                     {
                         BSPoint point = new BSPoint(x, y);
                         previewMahjong(point, layeridx);
+                        markSlotVisited(visited, point);
                     }
                 }
             }
