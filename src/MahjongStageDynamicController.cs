@@ -202,7 +202,7 @@ public class GoblineStageRandomCreateMahjong {
 
 
 #region CASE_1 : 남은 마작이 기타케이스로 있는 경우가 발생됨.
-			if(attemptPairCreateMahjongInfoList.Count == 1 && mahjongGameObjectList.Count == 1)
+			if(attemptPairCreateMahjongInfoList.Count == 1)
 			{
 				finishLoopCheck = true;
 				isLoop = false;
