@@ -120,6 +120,7 @@ public class PlayerActiveSkillTwinShotClass : AbstractPlayerActiveSkillClass
         foreach (GameObject obj in mahjongData.MahjongGameObjects)
         {
             AdvanceMahjongClass mah1 = obj.GetComponent<AdvanceMahjongClass>();
+            mah1.MahjongData.PairIndex = 0;
             if (mah1.MahjongData.Layeridx > layeridx)
             {
                 layeridx = mah1.MahjongData.Layeridx;
