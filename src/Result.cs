@@ -320,7 +320,7 @@ public class Result
 						GameManager.SharedGameManager.SetUnlockCharacter(2);	// Event Message
 						if (GameManager.SharedGameManager.GetCharacterStoreStatus() == "N")
 						{
-							GameManager.SharedGameManager.SetCharacterStoreStatus("Get-5002");	// #CheckPoint
+							GameManager.SharedGameManager.SetCharacterStoreStatus("Get-5003");	// #CheckPoint
 						}
 						else
 						{
