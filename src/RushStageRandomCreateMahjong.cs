@@ -108,7 +108,7 @@ public class RushStageRandomCreateMahjong {
 				}
 			}
 			// A single tile left that cannot be paired marks the attempt as failed.
-			if(cachedMahjostList.Count == 1 && mahjongList.Count == 1) {
+			if(cachedMahjostList.Count == 1) {
 				isLoop = false;
 				isLastCheckSingle = true;
 				break;
@@ -119,8 +119,7 @@ public class RushStageRandomCreateMahjong {
 			int randomMahjongIndex = UnityEngine.Random.Range(0,cachedMahjostList.Count);
 			AdvanceMahjongClass removeMahjongClass = (AdvanceMahjongClass)cachedMahjostList[randomMahjongIndex].Clone();
 			int randomIndex = -1;
-			// Rerolls until the second pick differs from the first; with only one free tile and
-			// more tiles on the board, the same tile is picked twice.
+			// Rerolls until the second pick differs from the first.
 			for(int j = 0; j < 100000; j++) {
 			randomIndex = UnityEngine.Random.Range(0,cachedMahjostList.Count);
 			if(randomMahjongIndex != randomIndex) {
