@@ -130,8 +130,8 @@ public class StageRandomCreateMahjong
 				}
 			}
 			
-			// ステージに牌１個と、偶数でその牌を出来たら、それはバグってる形として抜ける
-			if ( targetMahjongList.Count == 1 && targetMahjongGameObjectList.Count == 1 ) {
+			// 消せる牌が１個しかなければ、それはバグってる形として抜ける
+			if ( targetMahjongList.Count == 1 ) {
 				deleteFlag = true;			
 				isLoop = false;			
 				break;				
@@ -253,8 +253,8 @@ public class StageRandomCreateMahjong
 				}
 			}
 
-			// 最後の１個しか残らなければ失敗
-			if ( freeMahjongList.Count == 1 && mahjongObjects.Count == 1 ) {
+			// 消せる牌が１個しかなければ失敗
+			if ( freeMahjongList.Count == 1 ) {
 				failed = true;
 				isLoop = false;
 				break;
