@@ -124,7 +124,7 @@ public class StageScreenShotRandomCreateMahjong
 			}
 			
 			// ステージに牌１個と、偶数でその牌を出来たら、それはバグってる形として抜ける
-			if ( targetMahjongList.Count == 1 && targetMahjongGameObjectList.Count == 1 ) {
+			if ( targetMahjongList.Count == 1 ) {
 				deleteFlag = true;			
 				isLoop = false;			
 				break;				
@@ -133,8 +133,7 @@ public class StageScreenShotRandomCreateMahjong
 			int mahjongnum1 = UnityEngine.Random.Range (0, targetMahjongList.Count);
 			AdvanceMahjongClass mahjong1 = (AdvanceMahjongClass)targetMahjongList[mahjongnum1].Clone();
 			int mahjongnum2 = -1;
-			// Only 100 redraws. With just one free tile, the same index is kept and that tile is
-			// recorded twice.
+			// Only 100 redraws. At least two free tiles are present here, so the indexes can differ.
 			for ( int i = 0; i < 100; i++ ) {
 				mahjongnum2 = UnityEngine.Random.Range (0, targetMahjongList.Count);
 				if (mahjongnum1 != mahjongnum2) {
