@@ -53,7 +53,7 @@ public class TokenManager
 		
 		string[] timeStr_ = startChargeTime_.Split(new char[] { ',' });
 		
-		long startTime_ = Int32.Parse(timeStr_[1])*24*60*60;
+		long startTime_ = new DateTime(Int32.Parse(timeStr_[0]),1,1).AddDays(Int32.Parse(timeStr_[1])-1).Ticks/TimeSpan.TicksPerSecond;
 		startTime_ += Int32.Parse(timeStr_[2]);
 				
 		long compareTime = 0;
@@ -61,7 +61,7 @@ public class TokenManager
 		while(true)
 		{
 			yield return null;
-			compareTime = Int32.Parse(DateTime.Now.DayOfYear.ToString())*24*60*60;
+			compareTime = DateTime.Now.Date.Ticks/TimeSpan.TicksPerSecond;
 			compareTime += Int32.Parse(((int)DateTime.Now.TimeOfDay.TotalSeconds).ToString());
 			if(gameToken_<10)
 			{
@@ -69,7 +69,7 @@ public class TokenManager
 				
 				timeStr_ = startChargeTime_.Split(new char[] { ',' });
 				
-				startTime_ = Int32.Parse(timeStr_[1])*24*60*60;
+				startTime_ = new DateTime(Int32.Parse(timeStr_[0]),1,1).AddDays(Int32.Parse(timeStr_[1])-1).Ticks/TimeSpan.TicksPerSecond;
 				startTime_ += Int32.Parse(timeStr_[2]);
 				
 				float temp=compareTime-startTime_;
