@@ -151,7 +151,7 @@ public class Tweener {
 					iTween.MoveFrom(obj,iTweenArgs);
 					break;
 
-				case 5: //Rotate
+				case 6: //Rotate
 					iTweenArgs.Add("islocal", true);
 					iTweenArgs.Add("z", obj.transform.localEulerAngles.z + 90);
 					iTweenArgs.Add("time", TWEEN_TIME);
@@ -161,7 +161,7 @@ public class Tweener {
 					iTween.RotateFrom(obj,iTweenArgs);
 					break;
 
-				case 6: //Middle to Middle
+				case 5: //Middle to Middle
 					iTweenArgs.Add("islocal", true);
 					iTweenArgs.Add("x", 0);
 					iTweenArgs.Add("time", TWEEN_TIME);
