@@ -559,9 +559,10 @@ public class WeaponStore {
 
         btn = go_WeaponStore.transform.FindChild("WeaponStore_Button").gameObject.GetComponent<tk2dButton>();
         btn.enabled = value;
-        // The sprite name doubles as state: upgrade-3 marks a fully upgraded weapon. While it
-        // shows, the button stays disabled even when value is true.
-        if (btn.gameObject.GetComponent<tk2dSprite>().CurrentSprite.name == "upgrade-3") {
+        // The sprite name doubles as state: upgrade-3 marks a fully upgraded weapon and produce-3
+        // a weapon with incomplete blueprints. While either shows, the button stays disabled even
+        // when value is true.
+        if (btn.gameObject.GetComponent<tk2dSprite>().CurrentSprite.name == "upgrade-3" || btn.gameObject.GetComponent<tk2dSprite>().CurrentSprite.name == "produce-3") {
             btn.enabled = false;
         }
 
