@@ -33,9 +33,9 @@ public class WolfSummonsSkill : AbstractBossSkill
 
         this.playSkillChange(true);
 
-		if(this.wolfMahjongList_.Count > 0)
+		if(this.wolfMahjongList_ == null || this.wolfMahjongList_.Count > 0)
 		{
-			BS.log("<color=red> this.wolfMahjongList_.Count : " + this.wolfMahjongList_.Count + " </color> " );
+			BS.log("<color=red> this.wolfMahjongList_.Count : " + (this.wolfMahjongList_ == null ? 0 : this.wolfMahjongList_.Count) + " </color> " );
 			this.wolfMahjongList_           = null;
 			this.wolfMahjongList_           = new List<GameObject>();
 		}
