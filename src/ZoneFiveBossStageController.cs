@@ -113,9 +113,9 @@ public class ZoneFiveBossStageController : AbstractStageController
 				}
 			}
 
-			// If the only incomplete layout is the current one, or none are left, this loop never
-			// exits.
-			while (currentLIndex_ == index)
+			// If the only incomplete layout is the current one, or none are left, the current
+			// layout is kept.
+			while (currentLIndex_ == index && choiceLayPoll.Exists(k => k != currentLIndex_))
 			{
 				int random = UnityEngine.Random.Range(0, choiceLayPoll.Count);
 				index = choiceLayPoll[random];
