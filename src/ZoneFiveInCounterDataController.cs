@@ -115,6 +115,7 @@ public class ZoneFiveInCounterDataController : AbstractStageDataController {
 	/// </summary>
 	public void RD_randomMahjongWork () {
 		int count = 0;
+		int firstIndex = -1;
 		GameObject doObj = new GameObject ("go_CreateDrawObj");
 		foreach (int i in currentLayoutIndexList_) {
 			
@@ -138,6 +139,7 @@ public class ZoneFiveInCounterDataController : AbstractStageDataController {
 				//(2)
 				AbstractMahjongListController ml = new StageMahjongList ();
 				ml.initData (count, gridList, goList, mlist);
+				if (firstIndex < 0) firstIndex = count;
 				ml.ClearEvent += new ClearLayoutMahjongEventHandler (clearLayoutMahjongEventHandler);
 				ml.NoMoreEvent += new NoMoreMoveEventHandler (noMoreMoveEventHandler);
 				ml.DestroyMahjongEvent += new DestroyMahjongEventHandler (destroyMahjongEventHandler);
@@ -153,7 +155,7 @@ public class ZoneFiveInCounterDataController : AbstractStageDataController {
 			
 		}
 		
-		currentLayoutIndex_ = 0;
+		currentLayoutIndex_ = firstIndex;
 		currentMahjongData_ = mahjongDataList_ [currentLayoutIndex_];
 		
 		
