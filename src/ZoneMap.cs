@@ -589,6 +589,45 @@ public class ZoneMap
 	
 	public void zoneMapToScenarioReplay()
 	{
+		int stageClear																= 0;
+		
+		if(GameManager.SharedGameManager.GetTutorialStatus(4) == "false")
+		{
+			stageClear																= int.Parse(GameManager.SharedGameManager.GetStageZone(zoneIndex_)["Clear"]);
+			
+			if(stageClear == 0)
+			{
+				resetZoneMapTutorial(4);
+			}
+		}
+		else if(GameManager.SharedGameManager.GetTutorialStatus(8) == "false")
+		{
+			stageClear																= int.Parse(GameManager.SharedGameManager.GetStageZone(zoneIndex_)["Clear"]);
+			
+			if(stageClear == 1)
+			{
+				resetZoneMapTutorial(8);
+			}
+		}
+		else if(GameManager.SharedGameManager.GetTutorialStatus(10) == "false")
+		{
+			stageClear																= int.Parse(GameManager.SharedGameManager.GetStageZone(zoneIndex_)["Clear"]);
+			
+			if(stageClear == 2)
+			{
+				resetZoneMapTutorial(10);
+			}
+		}
+		else if(GameManager.SharedGameManager.GetTutorialStatus(12) == "false")
+		{
+			stageClear																= int.Parse(GameManager.SharedGameManager.GetStageZone(zoneIndex_)["Clear"]);
+			
+			if(stageClear == 3)
+			{
+				resetZoneMapTutorial(12);
+			}
+		}
+		
 		removeZoneMapSprite();
 		
 		GameManager.SharedGameManager.RemoveQuestSprite();
