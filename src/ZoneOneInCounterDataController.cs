@@ -104,7 +104,7 @@ public class ZoneOneInCounterDataController : AbstractStageDataController
             StageRandomCreateMahjong rcm = new StageRandomCreateMahjong(layIndex, currentShuffleIndex_);
 
             // A failed generation skips its key but still increments counter, so keys can have
-            // gaps; if layout 0 fails, the lookup of key 0 below throws.
+            // gaps; the first generated key below is used as the starting layout.
             if (rcm.createMahjongStageLoop())
             {
                 List<int[,]> layoutList = rcm.LayoutGrid;
@@ -134,6 +134,8 @@ public class ZoneOneInCounterDataController : AbstractStageDataController
         }
 
         currentLayoutIndex_ = 0;
+        while (currentLayoutIndex_ < counter - 1 && !mahjongDataList_.ContainsKey(currentLayoutIndex_))
+            ++currentLayoutIndex_;
         currentMahjongData_ = mahjongDataList_[currentLayoutIndex_];
 
         foreach (var x in GameObject.FindGameObjectsWithTag("CreateCloneMahjongPrefabsTag"))
