@@ -526,9 +526,9 @@ public class EarthQuakeSkill : AbstractBossSkill
 				}
 			}
 			
-			// One open tile with one tile left means no pair can be taken, so this trial is
-			// discarded and isLoop stays false for a retry.
-			if (openMahjongList.Count == 1 && inGameMahjongList_.Count == 1) {
+			// One open tile means no pair can be taken, so this trial is discarded and isLoop stays
+			// false for a retry.
+			if (openMahjongList.Count == 1) {
 				isNoMoreMove = true;
 				isLoop = false;
 				break;
