@@ -36,6 +36,23 @@ public class BossTests
 	}
 
 	[Fact]
+	public void AfterASilverBulletEndsTheWolvesTheyComeAgain()
+	{
+		Play(20, save: () => { GM.SetEquipItemSlotStatus(0, "Open"); GM.SetNewEquipItem(0, 4014); GM.SetItem("4014", 1); });
+		Tap(1, 2, 3, 4);
+		Await(b => b.IsGrayMahjongOverRapSkill, 15);
+		Await(b => !b.IsGrayMahjongOverRapSkill, 15);
+		Tap(5, 6, 7, 8, 9, 10);
+		Await(b => b.IsWolfSummonsSkill, 20);
+		Harness.Run("wait 3", "click Item_Button_0", "wait 3");
+		Assert.False(Boss.IsWolfSummonsSkill);
+		// Grey overlays come between.
+		Await(b => b.IsWolfSummonsSkill, 60);
+		Harness.Run("wait 3");
+		Assert.Equal(10, Board().Count(m => m.MahjongData.Name.Contains("Wolf")));
+	}
+
+	[Fact]
 	public void TheElementsFlamesGoOutAfterThreeTapsAndTheRestBurnTheirTiles()
 	{
 		Play(30, zone: 2, seed: 3);

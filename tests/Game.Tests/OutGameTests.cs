@@ -81,6 +81,16 @@ public class OutGameTests
 	}
 
 	[Fact]
+	public void TokensChargedLastYearComeBack()
+	{
+		string data = Harness.NewDataFolder();
+		ToWorldMap(100, () => GM.SetToken(5), data);
+		GM.SetChargeTime((DateTime.Now.Year - 1) + ",365,0");
+		ToWorldMap(100, null, data);
+		Assert.Equal(10, GM.GetToken());
+	}
+
+	[Fact]
 	public void ThePickedLanguageIsSavedAndTheTextsFollowIt()
 	{
 		string data = Harness.NewDataFolder();

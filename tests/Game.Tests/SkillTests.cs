@@ -90,6 +90,19 @@ public class SkillTests
 	}
 
 	[Fact]
+	public void TwinShotTakesTheTappedTilesOwnPartner()
+	{
+		// Tiles 20 and 24 are each the partner of a tile of their own face: 20 of 18's pair (19), 24 of 23.
+		Play(2, weapon: 1, bullet: "4017");
+		Tap(18, 19);
+		Harness.Run("wait 2", "click Skill_Weapon_SkillButton", "wait 6");
+		Tap(23);
+		Harness.Run("wait 6");
+		Assert.False(OnBoard(23) || OnBoard(24));
+		Assert.True(OnBoard(20));
+	}
+
+	[Fact]
 	public void NightVisionMarksTheCoveredTiles()
 	{
 		Play(2, weapon: 6, bullet: "4019");

@@ -142,6 +142,10 @@ public class StoreTests
 		Harness.Run("click WeaponStore_List_1", "wait 1");
 		Assert.Contains("Schematics to Collect 1 / 2", Screen("WeaponStore_MaterialList"));
 		Assert.False(Enabled("WeaponStore_Button"));
+		// The settings window turns the store's buttons off and on again; this one stays off.
+		Harness.Run("click StatusBar_SettingButton", "wait 1", "click UI_Back", "wait 1");
+		Assert.True(Enabled("WeaponStore_List_0"));
+		Assert.False(Enabled("WeaponStore_Button"));
 		Assert.Equal("false", GM.GetInventory(1)["blueprint"]);
 	}
 
