@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J01 boot and J02 logo: the start reads the saved game status, opens the logo and ends on the main menu.
+// Boot and logo: the start reads the saved game status, opens the logo and ends on the main menu.
 public class BootTests
 {
 	[Fact]

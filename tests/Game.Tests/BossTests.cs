@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static PlayTests;
 
-// J30 boss skills, on the boss stages of the zones, each with its timers on the simulated clock and its taps.
+// Boss skills, on the boss stages of the zones, each with its timers on the simulated clock and its taps.
 public class BossTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J03 start, J04 asset bundle download, J05 network message dialog: through the main menu's Start.
+// Start, asset bundle download, network message dialog: through the main menu's Start.
 public class DownloadTests
 {
 	const string Start = "send Mono_Out OnClickGameStartButton";

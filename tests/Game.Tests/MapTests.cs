@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J06 loading, J11 prologue, J12 world map, J13a zone map, J15 quest: from the main menu's Start, as a player taps.
+// Loading, prologue, world map, zone map, quest: from the main menu's Start, as a player taps.
 public class MapTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }
@@ -132,7 +132,7 @@ public class MapTests
 		GM.SetToken(0);
 		GM.SetTutorialStatus(5, "true");
 		Harness.Boot(data, true);
-		// The first sale pack is offered (J14) and closed.
+		// The first sale pack is offered and closed.
 		Harness.Run("wait 10", Start, "wait 30", "click WorldMap_Zone_0", "wait 12", "click ZoneMap_Mark_0", "wait 10",
 			"click LocalOfferEvent_Index_1_Exit", "wait 1");
 		Assert.Contains("Text 9", Harness.Run("click Quest_QuestStart", "wait 12", "tree UI_Quest_Confirm"));

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static StoreTests;
 
-// J07 status bar and settings, J08 tokens, J09 language, J10 links and J13b scenario replay, reached from
+// Status bar and settings, tokens, language, links and scenario replay, reached from
 // the main menu as a player reaches them.
 public class OutGameTests
 {
@@ -52,7 +52,7 @@ public class OutGameTests
 	public void ASpentTokenComesBackAfterTheRechargeTime()
 	{
 		ToWorldMap(100, () => GM.SetToken(10));
-		// The first sale pack is offered (J14) and closed.
+		// The first sale pack is offered and closed.
 		Harness.Run("click WorldMap_Zone_0", "wait 12", "click ZoneMap_Mark_0", "wait 10", "click LocalOfferEvent_Index_1_Exit", "wait 1",
 			"click Quest_QuestStart", "wait 20", "click UI_PauseButton", "wait 1", "click Pause_WorldMap", "wait 1", "click Pause_ConfirmYes", "wait 20");
 		Assert.Equal(9, Tokens());

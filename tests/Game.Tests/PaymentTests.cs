@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static StoreTests;
 
-// J19 in-app store and J21 jewel balance and payment records: billing answers unpaid unless a test says
+// In-app store and jewel balance and payment records: billing answers unpaid unless a test says
 // otherwise, and the payment server stand-in keeps the jewels.
 public class PaymentTests
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J23-J25, J29, J31-J33: a normal stage of zone 1, played as a player plays it, by taps on its tiles and buttons.
+// A normal stage of zone 1, played as a player plays it, by taps on its tiles and buttons.
 // Tiles are named after their row in the stage's tile file, and each four rows share a face.
 public class PlayTests
 {
@@ -212,7 +212,7 @@ public class PlayTests
 	[Fact]
 	public void RetryWithNoTokenOffersTheTokenShop()
 	{
-		// The first sale pack (J14), offered at so few tokens, was closed before.
+		// The first sale pack, offered at so few tokens, was closed before.
 		Play(1, 1, save: () => EncryptedPlayerPrefs.SetInt("BS-LocalEvent-Index-1", 1));
 		Harness.Run("wait 131", "click ResultFail_Retry", "wait 3");
 		Assert.Contains("Text 9", Harness.Run("tree UI_ResultFail_Confirm"));

@@ -4,7 +4,7 @@ using Xunit;
 using static PaymentTests;
 using static StoreTests;
 
-// J14 sale-pack offers, J34 achievements, J35 leaderboards and J36 analytics: what the game gives the
+// Sale-pack offers, achievements, leaderboards and analytics: what the game gives the
 // billing, Google Play and analytics stand-ins, reached as a player reaches it.
 public class ServiceTests
 {

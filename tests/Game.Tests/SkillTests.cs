@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static PlayTests;
 
-// J27 items in play and J28 weapon skills, on stages of zone 1 reached through the quest (PlayTests.Play).
+// Items in play and weapon skills, on stages of zone 1 reached through the quest (PlayTests.Play).
 public class SkillTests
 {
 	static GameManager GM { get { return GameManager.SharedGameManager; } }

@@ -5,10 +5,10 @@ using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
-// J22 stage start: InGameScene builds the layout's tiles, plays the ready cut-in and starts the timer.
+// Stage start: InGameScene builds the layout's tiles, plays the ready cut-in and starts the timer.
 public class StageTests
 {
-	// From the main menu's Start (bundles downloaded, J04) with the quest's choices for a fresh save (J15);
+	// From the main menu's Start (bundles downloaded) with the quest's choices for a fresh save;
 	// the quest's Start then loads the stage.
 	static void StartStage(string stage)
 	{

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static PlayTests;
 
-// J30 stage types, reached as a player reaches them: the stage table's type, the event roll (a stage of
+// Stage types, reached as a player reaches them: the stage table's type, the event roll (a stage of
 // Encounter 10, Rush 5 and Goblin 5 rolls an encounter with seed 11, a rush with 1 and a goblin with 8), the zone.
 public class StageTypeTests
 {

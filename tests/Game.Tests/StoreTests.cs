@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J16 item store, J17 weapon store, J18 character store and J20 recharge shortcuts: from the main menu's
+// Item store, weapon store, character store and recharge shortcuts: from the main menu's
 // Start to the world map and its store buttons, as a player taps them.
 public class StoreTests
 {

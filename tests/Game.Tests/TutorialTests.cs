@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J26 tutorials, each reached as a player reaches it from the main menu's Start: taps on the screen step
+// Tutorials, each reached as a player reaches it from the main menu's Start: taps on the screen step
 // through the messages, and a finished tutorial sets its flag and is not shown again.
 public class TutorialTests
 {
