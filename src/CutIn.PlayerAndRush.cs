@@ -61,7 +61,7 @@ public partial class CutIn
         for(int i = 0 ; i < 13 ; i++)
         {
             go_Temp = go_Boss.transform.FindChild("CutIn_Light_" + i.ToString()).gameObject;
-            // Each light was pushed 1136 units to the right when the cut-in started, so this
+            // Each light was pushed 1136 units to the left when the cut-in started, so this
             // undoes that offset. Without it, every later boss cut-in would start its lights a
             // further 1136 units off.
             go_Temp.transform.localPosition += new Vector3(1136.0f, 0.0f, 0.0f);
