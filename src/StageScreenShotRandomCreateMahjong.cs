@@ -123,7 +123,7 @@ public class StageScreenShotRandomCreateMahjong
 				}
 			}
 			
-			// ステージに牌１個と、偶数でその牌を出来たら、それはバグってる形として抜ける
+			// 消せる牌が１個しかなければ、それはバグってる形として抜ける
 			if ( targetMahjongList.Count == 1 ) {
 				deleteFlag = true;			
 				isLoop = false;			
