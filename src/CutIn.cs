@@ -554,10 +554,10 @@ public partial class CutIn
 			go.transform.localPosition = new Vector3(AEAS_X, AEAS_Y, 0f);
 			break;
 		case PLAYER_1:
-			go.transform.localPosition = new Vector3(445f, SARAH_Y, 0f);
+			go.transform.localPosition = new Vector3(SARAH_X, SARAH_Y, 0f);
 			break;
 		case PLAYER_2:
-			go.transform.localPosition = new Vector3(445f, AARON_Y, 0f);
+			go.transform.localPosition = new Vector3(AARON_X, AARON_Y, 0f);
 			break;
 		default:
 			break;
