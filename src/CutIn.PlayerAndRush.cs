@@ -241,14 +241,14 @@ public partial class CutIn
             case PLAYER_0:
                 // Only the three known names get a target position. For any other name the
                 // hashtable has no "position" key, so the move below gets no target from it.
-                hashtable_0.Add("position", new Vector3(445.0f, AEAS_Y, 0.0f));
+                hashtable_0.Add("position", new Vector3(AEAS_X, AEAS_Y, 0.0f));
                 break;
 
             case PLAYER_1:
-                hashtable_0.Add("position", new Vector3(445.0f, SARAH_Y, 0.0f));
+                hashtable_0.Add("position", new Vector3(SARAH_X, SARAH_Y, 0.0f));
                 break;
             case PLAYER_2:
-                hashtable_0.Add("position", new Vector3(445.0f, 235.0f, 0.0f));
+                hashtable_0.Add("position", new Vector3(AARON_X, AARON_Y, 0.0f));
                 break;
 
             default:
