@@ -259,18 +259,18 @@ public partial class CutIn
         
         // The 0.1 s delay lets the 0.1 s rise and scale from actionPlayer1 finish before the
         // character settles into place.
-        hashtable_0.Add("delay", 0.1f);
+        hashtable_0.Add("delay", ANIMATION_TIME_1);
         hashtable_0.Add("islocal", true);
         hashtable_0.Add("easetype", iTween.EaseType.linear);
-        hashtable_0.Add("time", 0.1f);
+        hashtable_0.Add("time", ANIMATION_TIME_1);
         
         iTween.MoveTo(temp_Go, hashtable_0);
         
-        hashtable_1.Add("delay", 0.1f);
+        hashtable_1.Add("delay", ANIMATION_TIME_1);
         hashtable_1.Add("islocal", true);
         hashtable_1.Add("scale", new Vector3(1.0f, 1.0f, 1.0f));
         hashtable_1.Add("easetype", iTween.EaseType.linear);
-        hashtable_1.Add("time", 0.1f);
+        hashtable_1.Add("time", ANIMATION_TIME_1);
         
         iTween.ScaleTo(temp_Go, hashtable_1);
 
