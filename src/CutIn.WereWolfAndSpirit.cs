@@ -553,7 +553,7 @@ public partial class CutIn
 					ht.Add ("islocal", true);
 					// Each BOSS_2 afterimage starts at (790, 262) and slides back to its
 					// BEHEMOTHALPHA rest spot set in initSpirit, fading from opaque.
-					ht.Add ("position", new Vector3(790.0f, 262f, 0.0f));
+					ht.Add ("position", new Vector3(BEHEMOTH_X, BEHEMOTH_Y, 0.0f));
 					ht.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect1, ht);
 					ht2 = new Hashtable ();
@@ -568,7 +568,7 @@ public partial class CutIn
 					ht4 = new Hashtable ();
 					ht4.Add ("delay", 0.1f);
 					ht4.Add ("islocal", true);
-					ht4.Add ("position", new Vector3(790.0f, 262f, 0.0f));
+					ht4.Add ("position", new Vector3(BEHEMOTH_X, BEHEMOTH_Y, 0.0f));
 					ht4.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect2, ht4);
 					ht5 = new Hashtable ();
@@ -583,7 +583,7 @@ public partial class CutIn
 					ht7 = new Hashtable ();
 					ht7.Add ("delay", 0.2f);
 					ht7.Add ("islocal", true);
-					ht7.Add ("position", new Vector3(790.0f, 262f, 0.0f));
+					ht7.Add ("position", new Vector3(BEHEMOTH_X, BEHEMOTH_Y, 0.0f));
 					ht7.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect3, ht7);
 					ht8 = new Hashtable ();
@@ -645,7 +645,7 @@ public partial class CutIn
 					// BOSS_3 animates all six afterimages, starting each one ANIMATION_GAP_1 after
 					// the one before. Each starts from (790, 282) and returns to (790,
 					// EFREETALPHA_Y).
-					ht.Add ("position", new Vector3(790.0f, 282f, 0.0f));
+					ht.Add ("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 					ht.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect1, ht);
 					ht2 = new Hashtable ();
@@ -660,7 +660,7 @@ public partial class CutIn
 					ht4 = new Hashtable ();
 					ht4.Add ("delay", ANIMATION_GAP_1);
 					ht4.Add ("islocal", true);
-					ht4.Add ("position", new Vector3(790.0f, 282f, 0.0f));
+					ht4.Add ("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 					ht4.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect2, ht4);
 					ht5 = new Hashtable ();
@@ -675,7 +675,7 @@ public partial class CutIn
 					ht7 = new Hashtable ();
 					ht7.Add ("delay", ANIMATION_GAP_1 * 2);
 					ht7.Add ("islocal", true);
-					ht7.Add ("position", new Vector3(790.0f, 282f, 0.0f));
+					ht7.Add ("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 					ht7.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect3, ht7);
 					ht8 = new Hashtable ();
@@ -690,7 +690,7 @@ public partial class CutIn
 					ht13 = new Hashtable ();
 					ht13.Add ("delay", ANIMATION_GAP_1 * 3);
 					ht13.Add ("islocal", true);
-					ht13.Add ("position", new Vector3(790.0f, 282f, 0.0f));
+					ht13.Add ("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 					ht13.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect4, ht13);
 					ht14 = new Hashtable ();
@@ -705,7 +705,7 @@ public partial class CutIn
 					ht15 = new Hashtable ();
 					ht15.Add ("delay", ANIMATION_GAP_1 * 4);
 					ht15.Add ("islocal", true);
-					ht15.Add ("position", new Vector3(790.0f, 282f, 0.0f));
+					ht15.Add ("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 					ht15.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect5, ht15);
 					ht16 = new Hashtable ();
@@ -720,7 +720,7 @@ public partial class CutIn
 					ht17 = new Hashtable ();
 					ht17.Add ("delay", ANIMATION_GAP_1 * 5);
 					ht17.Add ("islocal", true);
-					ht17.Add ("position", new Vector3(790.0f, 282f, 0.0f));
+					ht17.Add ("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 					ht17.Add ("time", 0.15f);
 					iTween.MoveFrom (go_Effect6, ht17);
 					ht18 = new Hashtable ();
