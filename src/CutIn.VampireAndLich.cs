@@ -232,7 +232,7 @@ public partial class CutIn
 			go_Temp = go_Boss.transform.FindChild( "CutIn_Character" ).gameObject;
 			// DrainLifeSkill uses a fixed y of 235 in place of VAMPIRE_Y and swaps to a
 			// skill-specific sprite.
-			go_Temp.transform.localPosition = new Vector3( 790.0f, 235.0f, 0.0f );
+			go_Temp.transform.localPosition = new Vector3( VAMPIREDRAIN_X, VAMPIREDRAIN_Y, 0.0f );
 			Temp_2dSprite = go_Temp.GetComponent<tk2dSprite>();
 			Temp_2dSprite.SetSprite( "CutIn_Vampire_DrainLifeSkill" );
 
@@ -261,7 +261,7 @@ public partial class CutIn
 			ht_Temp0.Add( "islocal",  true                                  );
 			// z of 1 in the start position keeps the afterimage behind the character while it
 			// moves out.
-			ht_Temp0.Add( "position", new Vector3( 790.0f, VAMPIRE_Y, 1.0f ) );
+			ht_Temp0.Add( "position", new Vector3( VAMPIRE_X, VAMPIRE_Y, 1.0f ) );
 			ht_Temp0.Add( "time",     ANIMATION_TIME_3                      );
 
 			iTween.MoveFrom( go_Temp, ht_Temp0 );
@@ -286,7 +286,7 @@ public partial class CutIn
 
 			ht_Temp1.Add( "delay",    0.0f + 0.1f                           );
 			ht_Temp1.Add( "islocal",  true                                  );
-			ht_Temp1.Add( "position", new Vector3( 790.0f, VAMPIRE_Y, 1.0f ) );
+			ht_Temp1.Add( "position", new Vector3( VAMPIRE_X, VAMPIRE_Y, 1.0f ) );
 			ht_Temp1.Add( "time",     ANIMATION_TIME_3                      );
 
 			iTween.MoveFrom( go_Temp, ht_Temp1 );
@@ -311,7 +311,7 @@ public partial class CutIn
 
 			ht_Temp2.Add( "delay",    0.0f + 0.2f                           );
 			ht_Temp2.Add( "islocal",  true                                  );
-			ht_Temp2.Add( "position", new Vector3( 790.0f, VAMPIRE_Y, 1.0f ) );
+			ht_Temp2.Add( "position", new Vector3( VAMPIRE_X, VAMPIRE_Y, 1.0f ) );
 			ht_Temp2.Add( "time",     ANIMATION_TIME_3                      );
 
 			iTween.MoveFrom( go_Temp, ht_Temp2 );
@@ -344,7 +344,7 @@ public partial class CutIn
 
 			ht_Temp0.Add( "delay",    0.0f                                  );
 			ht_Temp0.Add( "islocal",  true                                  );
-			ht_Temp0.Add( "position", new Vector3( 790.0f, VAMPIRE_Y, 1.0f ) );
+			ht_Temp0.Add( "position", new Vector3( VAMPIRE_X, VAMPIRE_Y, 1.0f ) );
 			ht_Temp0.Add( "time",     ANIMATION_TIME_3                      );
 
 			iTween.MoveFrom( go_Temp, ht_Temp0 );
@@ -369,7 +369,7 @@ public partial class CutIn
 
 			ht_Temp1.Add( "delay",    0.0f + 0.1f                           );
 			ht_Temp1.Add( "islocal",  true                                  );
-			ht_Temp1.Add( "position", new Vector3( 790.0f, VAMPIRE_Y, 1.0f ) );
+			ht_Temp1.Add( "position", new Vector3( VAMPIRE_X, VAMPIRE_Y, 1.0f ) );
 			ht_Temp1.Add( "time",     ANIMATION_TIME_3                      );
 
 			iTween.MoveFrom( go_Temp, ht_Temp1 );
@@ -394,7 +394,7 @@ public partial class CutIn
 
 			ht_Temp2.Add( "delay",    0.0f + 0.2f                           );
 			ht_Temp2.Add( "islocal",  true                                  );
-			ht_Temp2.Add( "position", new Vector3( 790.0f, VAMPIRE_Y, 1.0f ) );
+			ht_Temp2.Add( "position", new Vector3( VAMPIRE_X, VAMPIRE_Y, 1.0f ) );
 			ht_Temp2.Add( "time",     ANIMATION_TIME_3                      );
 
 			iTween.MoveFrom( go_Temp, ht_Temp2 );
@@ -523,7 +523,7 @@ public partial class CutIn
 
 		go_Temp = go_Boss.transform.FindChild( "CutIn_Character" ).gameObject;
 		// The lich character sits at x 782, not the vampire's 790.
-		go_Temp.transform.localPosition = new Vector3( 782.0f, LICH_Y, 0.0f );
+		go_Temp.transform.localPosition = new Vector3( LICH_X, LICH_Y, 0.0f );
 		Temp_2dSprite = go_Temp.GetComponent<tk2dSprite>();
 		Temp_2dSprite.SetSprite( "CutIn_" + name );
 		go_Temp.SetActive( false );
