@@ -121,7 +121,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_Character").gameObject;
 			// The portrait is snapped to the x it already reached in the slide-in (1926 - 1136 =
 			// 790) so the sprite swap does not jump.
-			target.transform.localPosition = new Vector3(790f, 235f, 0f);
+			target.transform.localPosition = new Vector3(VAMPIREDRAIN_X, VAMPIREDRAIN_Y, 0f);
 			sprite = target.GetComponent<tk2dSprite>();
 			sprite.SetSprite("CutIn_Vampire_DrainLifeSkill");
 			ht8.Add("delay", 0.2f);
@@ -142,7 +142,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_AfterEffect_0").gameObject;
 			ht0.Add("delay", 0f);
 			ht0.Add("islocal", true);
-			ht0.Add("position", new Vector3(790f, VAMPIRE_Y, 1f));
+			ht0.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1f));
 			ht0.Add("time", ANIMATION_TIME_3);
 			// MoveFrom places the layer at the given position at once and tweens back to where it
 			// was, so its resting position must already be set before this runs.
@@ -161,7 +161,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_AfterEffect_1").gameObject;
 			ht1.Add("delay", 0.1f);
 			ht1.Add("islocal", true);
-			ht1.Add("position", new Vector3(790f, VAMPIRE_Y, 1f));
+			ht1.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1f));
 			ht1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(target, ht1);
 			ht4.Add("delay", 0.1f);
@@ -178,7 +178,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_AfterEffect_2").gameObject;
 			ht2.Add("delay", 0.2f);
 			ht2.Add("islocal", true);
-			ht2.Add("position", new Vector3(790f, VAMPIRE_Y, 1f));
+			ht2.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1f));
 			ht2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(target, ht2);
 			ht5.Add("delay", 0.2f);
@@ -201,7 +201,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_AfterEffect_0").gameObject;
 			ht0.Add("delay", 0f);
 			ht0.Add("islocal", true);
-			ht0.Add("position", new Vector3(790f, VAMPIRE_Y, 1f));
+			ht0.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1f));
 			ht0.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(target, ht0);
 			ht3.Add("delay", 0f);
@@ -218,7 +218,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_AfterEffect_1").gameObject;
 			ht1.Add("delay", 0.1f);
 			ht1.Add("islocal", true);
-			ht1.Add("position", new Vector3(790f, VAMPIRE_Y, 1f));
+			ht1.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1f));
 			ht1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(target, ht1);
 			ht4.Add("delay", 0.1f);
@@ -235,7 +235,7 @@ public partial class CutIn : MonoBehaviour
 			target = go_Boss.transform.FindChild("CutIn_AfterEffect_2").gameObject;
 			ht2.Add("delay", 0.2f);
 			ht2.Add("islocal", true);
-			ht2.Add("position", new Vector3(790f, VAMPIRE_Y, 1f));
+			ht2.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1f));
 			ht2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(target, ht2);
 			ht5.Add("delay", 0.2f);
@@ -342,7 +342,7 @@ public partial class CutIn : MonoBehaviour
 		go_Boss.SetActive(true);
 
 		target = go_Boss.transform.FindChild("CutIn_Character").gameObject;
-		target.transform.localPosition = new Vector3(782f, BLACKCARDINAL_Y, 0f);
+		target.transform.localPosition = new Vector3(BLACKCARDINAL_X, BLACKCARDINAL_Y, 0f);
 		sprite = target.GetComponent<tk2dSprite>();
 		sprite.SetSprite("CutIn_" + name);
 		// The portrait and caption start hidden. Only the background is shown while the root
