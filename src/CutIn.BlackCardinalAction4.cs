@@ -40,7 +40,7 @@ public partial class CutIn
 			hashtableTranslate.Add("islocal", true);
 			// MoveFrom jumps the sprite to x 790 at once and slides it back to the WEREWOLFALPHA
 			// position over ANIMATION_TIME_3.
-			hashtableTranslate.Add("position", new Vector3(790.0f, WEREWOLF_Y, 0.0f));
+			hashtableTranslate.Add("position", new Vector3(WEREWOLF_X, WEREWOLF_Y, 0.0f));
 			hashtableTranslate.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate);
 			hashtableAlpha.Add("delay", 0.0f);
@@ -68,7 +68,7 @@ public partial class CutIn
 			// ANIMATION_TIME_3, so they trail one another along the same path.
 			hashtableTranslate1.Add("delay", 0.1f);
 			hashtableTranslate1.Add("islocal", true);
-			hashtableTranslate1.Add("position", new Vector3(790.0f, WEREWOLF_Y, 0.0f));
+			hashtableTranslate1.Add("position", new Vector3(WEREWOLF_X, WEREWOLF_Y, 0.0f));
 			hashtableTranslate1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate1);
 			hashtableAlpha1.Add("delay", 0.1f);
@@ -90,7 +90,7 @@ public partial class CutIn
 
 			hashtableTranslate2.Add("delay", 0.2f);
 			hashtableTranslate2.Add("islocal", true);
-			hashtableTranslate2.Add("position", new Vector3(790.0f, WEREWOLF_Y, 0.0f));
+			hashtableTranslate2.Add("position", new Vector3(WEREWOLF_X, WEREWOLF_Y, 0.0f));
 			hashtableTranslate2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate2);
 			hashtableAlpha2.Add("delay", 0.2f);
@@ -133,7 +133,7 @@ public partial class CutIn
 
 			hashtableTranslate.Add("delay", 0.0f);
 			hashtableTranslate.Add("islocal", true);
-			hashtableTranslate.Add("position", new Vector3(790.0f, WEREWOLF_Y, 0.0f));
+			hashtableTranslate.Add("position", new Vector3(WEREWOLF_X, WEREWOLF_Y, 0.0f));
 			hashtableTranslate.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate);
 			hashtableAlpha.Add("delay", 0.0f);
@@ -155,7 +155,7 @@ public partial class CutIn
 
 			hashtableTranslate1.Add("delay", 0.1f);
 			hashtableTranslate1.Add("islocal", true);
-			hashtableTranslate1.Add("position", new Vector3(790.0f, WEREWOLF_Y, 0.0f));
+			hashtableTranslate1.Add("position", new Vector3(WEREWOLF_X, WEREWOLF_Y, 0.0f));
 			hashtableTranslate1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate1);
 			hashtableAlpha1.Add("delay", 0.1f);
@@ -177,7 +177,7 @@ public partial class CutIn
 
 			hashtableTranslate2.Add("delay", 0.2f);
 			hashtableTranslate2.Add("islocal", true);
-			hashtableTranslate2.Add("position", new Vector3(790.0f, WEREWOLF_Y, 0.0f));
+			hashtableTranslate2.Add("position", new Vector3(WEREWOLF_X, WEREWOLF_Y, 0.0f));
 			hashtableTranslate2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate2);
 			hashtableAlpha2.Add("delay", 0.2f);
@@ -216,10 +216,10 @@ public partial class CutIn
 
 			hashtableTranslate.Add("delay", 0.0f);
 			hashtableTranslate.Add("islocal", true);
-			// The slide starts at y 262, a literal rather than the BEHEMOTHALPHA_Y used for the
+			// The slide starts at y 262, BEHEMOTH_Y rather than the BEHEMOTHALPHA_Y used for the
 			// end point. Each afterimage therefore also moves vertically from 262 to
 			// BEHEMOTHALPHA_Y.
-			hashtableTranslate.Add("position", new Vector3(790.0f, 262.0f, 0.0f));
+			hashtableTranslate.Add("position", new Vector3(BEHEMOTH_X, BEHEMOTH_Y, 0.0f));
 			hashtableTranslate.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate);
 			hashtableAlpha.Add("delay", 0.0f);
@@ -242,7 +242,7 @@ public partial class CutIn
 
 			hashtableTranslate1.Add("delay", 0.1f);
 			hashtableTranslate1.Add("islocal", true);
-			hashtableTranslate1.Add("position", new Vector3(790.0f, 262.0f, 0.0f));
+			hashtableTranslate1.Add("position", new Vector3(BEHEMOTH_X, BEHEMOTH_Y, 0.0f));
 			hashtableTranslate1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate1);
 			hashtableAlpha1.Add("delay", 0.1f);
@@ -265,7 +265,7 @@ public partial class CutIn
 
 			hashtableTranslate2.Add("delay", 0.2f);
 			hashtableTranslate2.Add("islocal", true);
-			hashtableTranslate2.Add("position", new Vector3(790.0f, 262.0f, 0.0f));
+			hashtableTranslate2.Add("position", new Vector3(BEHEMOTH_X, BEHEMOTH_Y, 0.0f));
 			hashtableTranslate2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate2);
 			hashtableAlpha2.Add("delay", 0.2f);
@@ -316,7 +316,7 @@ public partial class CutIn
 
 			hashtableTranslate.Add("delay", 0.0f);
 			hashtableTranslate.Add("islocal", true);
-			hashtableTranslate.Add("position", new Vector3(790.0f, EFREET_Y, 0.0f));
+			hashtableTranslate.Add("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 			hashtableTranslate.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate);
 			hashtableAlpha.Add("delay", 0.0f);
@@ -342,7 +342,7 @@ public partial class CutIn
 			// move the others.
 			hashtableTranslate1.Add("delay", ANIMATION_GAP_1);
 			hashtableTranslate1.Add("islocal", true);
-			hashtableTranslate1.Add("position", new Vector3(790.0f, EFREET_Y, 0.0f));
+			hashtableTranslate1.Add("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 			hashtableTranslate1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate1);
 			hashtableAlpha1.Add("delay", ANIMATION_GAP_1);
@@ -365,7 +365,7 @@ public partial class CutIn
 
 			hashtableTranslate2.Add("delay", 0.12f);
 			hashtableTranslate2.Add("islocal", true);
-			hashtableTranslate2.Add("position", new Vector3(790.0f, EFREET_Y, 0.0f));
+			hashtableTranslate2.Add("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 			hashtableTranslate2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate2);
 			hashtableAlpha2.Add("delay", 0.12f);
@@ -390,7 +390,7 @@ public partial class CutIn
 			// 0.06 s step.
 			hashtableTranslate3.Add("delay", 0.17999999f);
 			hashtableTranslate3.Add("islocal", true);
-			hashtableTranslate3.Add("position", new Vector3(790.0f, EFREET_Y, 0.0f));
+			hashtableTranslate3.Add("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 			hashtableTranslate3.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate3);
 			hashtableAlpha3.Add("delay", 0.17999999f);
@@ -413,7 +413,7 @@ public partial class CutIn
 
 			hashtableTranslate4.Add("delay", 0.24f);
 			hashtableTranslate4.Add("islocal", true);
-			hashtableTranslate4.Add("position", new Vector3(790.0f, EFREET_Y, 0.0f));
+			hashtableTranslate4.Add("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 			hashtableTranslate4.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate4);
 			hashtableAlpha4.Add("delay", 0.24f);
@@ -436,7 +436,7 @@ public partial class CutIn
 
 			hashtableTranslate5.Add("delay", 0.29999998f);
 			hashtableTranslate5.Add("islocal", true);
-			hashtableTranslate5.Add("position", new Vector3(790.0f, EFREET_Y, 0.0f));
+			hashtableTranslate5.Add("position", new Vector3(EFREET_X, EFREET_Y, 0.0f));
 			hashtableTranslate5.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate5);
 			hashtableAlpha5.Add("delay", 0.29999998f);
@@ -476,7 +476,7 @@ public partial class CutIn
 			hashtableTranslate.Add("islocal", true);
 			// The start z is 1.0 while the end z is 0. Each vampire afterimage also moves from z 1
 			// to z 0 during the slide.
-			hashtableTranslate.Add("position", new Vector3(790.0f, VAMPIRE_Y, 1.0f));
+			hashtableTranslate.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1.0f));
 			hashtableTranslate.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate);
 			hashtableAlpha.Add("delay", 0.0f);
@@ -498,7 +498,7 @@ public partial class CutIn
 
 			hashtableTranslate1.Add("delay", 0.1f);
 			hashtableTranslate1.Add("islocal", true);
-			hashtableTranslate1.Add("position", new Vector3(790.0f, VAMPIRE_Y, 1.0f));
+			hashtableTranslate1.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1.0f));
 			hashtableTranslate1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate1);
 			hashtableAlpha1.Add("delay", 0.1f);
@@ -520,7 +520,7 @@ public partial class CutIn
 
 			hashtableTranslate2.Add("delay", 0.2f);
 			hashtableTranslate2.Add("islocal", true);
-			hashtableTranslate2.Add("position", new Vector3(790.0f, VAMPIRE_Y, 1.0f));
+			hashtableTranslate2.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1.0f));
 			hashtableTranslate2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate2);
 			hashtableAlpha2.Add("delay", 0.2f);
@@ -556,7 +556,7 @@ public partial class CutIn
 
 			hashtableTranslate.Add("delay", 0.0f);
 			hashtableTranslate.Add("islocal", true);
-			hashtableTranslate.Add("position", new Vector3(790.0f, VAMPIRE_Y, 1.0f));
+			hashtableTranslate.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1.0f));
 			hashtableTranslate.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate);
 			hashtableAlpha.Add("delay", 0.0f);
@@ -578,7 +578,7 @@ public partial class CutIn
 
 			hashtableTranslate1.Add("delay", 0.1f);
 			hashtableTranslate1.Add("islocal", true);
-			hashtableTranslate1.Add("position", new Vector3(790.0f, VAMPIRE_Y, 1.0f));
+			hashtableTranslate1.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1.0f));
 			hashtableTranslate1.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate1);
 			hashtableAlpha1.Add("delay", 0.1f);
@@ -600,7 +600,7 @@ public partial class CutIn
 
 			hashtableTranslate2.Add("delay", 0.2f);
 			hashtableTranslate2.Add("islocal", true);
-			hashtableTranslate2.Add("position", new Vector3(790.0f, VAMPIRE_Y, 1.0f));
+			hashtableTranslate2.Add("position", new Vector3(VAMPIRE_X, VAMPIRE_Y, 1.0f));
 			hashtableTranslate2.Add("time", ANIMATION_TIME_3);
 			iTween.MoveFrom(wk_go, hashtableTranslate2);
 			hashtableAlpha2.Add("delay", 0.2f);
