@@ -202,7 +202,7 @@ public partial class CutIn {
 			break;
 		case "FireAttackSkill":
 			go = go_Boss.transform.FindChild("CutIn_Character").gameObject;
-			go.transform.localPosition = new Vector3(790f, EFREET_Y, 0f);
+			go.transform.localPosition = new Vector3(EFREET_X, EFREET_Y, 0f);
 			sp = go.GetComponent<tk2dSprite>();
 			sp.SetSprite("CutIn_Efreet");
 			
@@ -382,7 +382,7 @@ public partial class CutIn {
 			break;
 		case "DarkArmySummonsSkill":
 			go = go_Boss.transform.FindChild("CutIn_Character").gameObject;
-			go.transform.localPosition = new Vector3(782f, LICH_Y, 0f);
+			go.transform.localPosition = new Vector3(LICH_X, LICH_Y, 0f);
 			sp = go.GetComponent<tk2dSprite>();
 			// Alpha is zeroed before the sprite is swapped so the lich never shows at full opacity
 			// for a frame before the fade begins.
