@@ -1337,10 +1337,9 @@ public class MahjongLayOutDrawClass : MonoBehaviour
 
     public void drawMahjong(BSPoint point, int layeridx)
     {
-        // These literal 6 and 14 are the same per-layer offsets as CON_LAYER_MiNUS_WIDTH and
-        // CON_LAYER_ADD_HEIGHT.
-        int layeridx_x = 6 * layeridx;
-        int layeridx_y = 14 * layeridx;
+        // Each higher layer is moved 6 units left and 14 units up, as in the sprite path.
+        int layeridx_x = CON_LAYER_MiNUS_WIDTH * layeridx;
+        int layeridx_y = CON_LAYER_ADD_HEIGHT * layeridx;
         float fixX = CON_LAYOUT_START_X + (CON_MAHJONG_G_WIDTH * point.x) - layeridx_x;
         float fixY = CON_LAYOUT_START_Y - (CON_MAHJONG_G_HEIGHT * point.y) + layeridx_y;
         fixY -= CON_MAHJONG_HEIGHT;
@@ -1404,8 +1403,8 @@ public class MahjongLayOutDrawClass : MonoBehaviour
     {
         foreach (AdvanceMahjongClass tmp in backUpMahjongList_)
         {
-            int layeridx_x = 6 * tmp.MahjongData.Layeridx;
-            int layeridx_y = 14 * tmp.MahjongData.Layeridx;
+            int layeridx_x = CON_LAYER_MiNUS_WIDTH * tmp.MahjongData.Layeridx;
+            int layeridx_y = CON_LAYER_ADD_HEIGHT * tmp.MahjongData.Layeridx;
             float fixX = CON_LAYOUT_START_X + (CON_MAHJONG_G_WIDTH * tmp.MahjongData.Pos.x) - layeridx_x;
             float fixY = CON_LAYOUT_START_Y - (CON_MAHJONG_G_HEIGHT * tmp.MahjongData.Pos.y) + layeridx_y;
             fixY -= CON_MAHJONG_HEIGHT;
