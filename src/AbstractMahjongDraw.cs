@@ -284,7 +284,7 @@ public abstract class AbstractMahjongDraw : MonoBehaviour,
 		float base_x = CON_LAYOUT_START_X + (CON_MAHJONG_G_WIDTH * point.x) - offset_width;
 		float base_y = CON_LAYOUT_START_Y - (CON_MAHJONG_G_HEIGHT * point.y) + offset_height;
 		
-		base_y -= 120.0f;
+		base_y -= CON_MAHJONG_HEIGHT;
 		
 		// レイヤーとボードの変更に伴い配置情報は iPhone 赤5本麻雀の様にしています。
 		int sorting_order = (point.x + point.y) + (((mahjong_layer_idx) * CON_MAHJONG_HEIGHT) + 9);
@@ -363,7 +363,7 @@ public abstract class AbstractMahjongDraw : MonoBehaviour,
 		float base_x = CON_LAYOUT_START_X + (CON_MAHJONG_G_WIDTH * point.x) - offset_width;
 		float base_y = CON_LAYOUT_START_Y - (CON_MAHJONG_G_HEIGHT * point.y) + offset_height;
 		
-		base_y -= 120.0f;
+		base_y -= CON_MAHJONG_HEIGHT;
 		
 		// レイヤーとボードの変更に伴い配置情報は iPhone 赤5本麻雀の様にしています。
 		int sorting_order = (point.x + point.y) + (((mahjong_layer_idx) * CON_MAHJONG_HEIGHT) + 9);

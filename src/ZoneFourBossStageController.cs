@@ -195,7 +195,7 @@ public class ZoneFourBossStageController : AbstractStageController {
         // Example for (9,0) on layer 0: x = 36 + 40*9 - 0 = 396, y = 500 - 0 + 0 - 120 = 380.
         posX = CON_LAYOUT_START_X + (CON_MAHJONG_G_WIDTH * point.x) - ajustWidth;
         posY = CON_LAYOUT_START_Y - (CON_MAHJONG_G_HEIGHT * point.y) + ajustheight;
-        posY -= 120;
+        posY -= CON_MAHJONG_HEIGHT;
         layerW -= 20000;
         layerH -= 20000;
         
