@@ -113,7 +113,7 @@ public class Timer
 				isTimer = false;
 			}
 		}
-		else if(value <= 0.2f && isTimer)
+		else if(value <= GRADATIONBUST_3 && isTimer)
 		{
 			overTime_ = GRADATIONBUST_3;
 
