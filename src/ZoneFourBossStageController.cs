@@ -268,29 +268,29 @@ public class ZoneFourBossStageController : AbstractStageController {
         string[] dateComponent = uniqueDate.Split(',');
         
         float second = System.Convert.ToSingle(dateComponent[dateComponent.Length - 1]); //s
-        int minutes = System.Convert.ToInt32(dateComponent[1]);
+        int month = System.Convert.ToInt32(dateComponent[1]);
         
-        float miringStart = (((second * 2f) / 425f) * 13f);
+        float scaledSecond = (((second * 2f) / 425f) * 13f);
         
-        string miringString = miringStart.ToString();
-        miringString = miringString.Replace(".","d");
+        string scaledSecondText = scaledSecond.ToString();
+        scaledSecondText = scaledSecondText.Replace(".","d");
         
-        string secoünd = string.Empty;
+        string secondText = string.Empty;
         // Seconds under 10 get a leading zero, so the [0] and [1] characters below always exist.
         if (second < 10f) {
-            secoünd = second.ToString();
-            secoünd = secoünd.Insert(0, "0");
+            secondText = second.ToString();
+            secondText = secondText.Insert(0, "0");
         } else {
-            secoünd = second.ToString();
+            secondText = second.ToString();
         }
         
-        string min = string.Empty;
-        // Minutes under 10 get a leading zero (CON_LAYOUT_GRID_HEIGHT is 10).
-        if (minutes < ZoneFourBossStageController.CON_LAYOUT_GRID_HEIGHT) {
-            min = minutes.ToString();
-            min = min.Insert(0, "0");
+        string monthText = string.Empty;
+        // Months under 10 get a leading zero (CON_LAYOUT_GRID_HEIGHT is 10).
+        if (month < ZoneFourBossStageController.CON_LAYOUT_GRID_HEIGHT) {
+            monthText = month.ToString();
+            monthText = monthText.Insert(0, "0");
         } else {
-            min = minutes.ToString();
+            monthText = month.ToString();
         }
         
         string randomString = "bS";
@@ -303,12 +303,12 @@ public class ZoneFourBossStageController : AbstractStageController {
         char secondAlpha = (char)secondAlphaNumber;
         randomString = randomString + firstAlpha + secondAlpha;
         
-        int aaa = UnityEngine.Random.Range(1, 1000);
+        int randomNumber = UnityEngine.Random.Range(1, 1000);
         // Integer division. Example: 999 / 7 = 142; results run from 0 to 999.
-        aaa /= UnityEngine.Random.Range(1, 100);
-        string bbb = aaa.ToString();
+        randomNumber /= UnityEngine.Random.Range(1, 100);
+        string randomText = randomNumber.ToString();
         
-        string returnString = min + secoünd[0].ToString() + miringString + randomString + secoünd[1].ToString() + dateComponent[2].ToString() + "!" + bbb;
+        string returnString = monthText + secondText[0].ToString() + scaledSecondText + randomString + secondText[1].ToString() + dateComponent[2].ToString() + "!" + randomText;
         return returnString;
     }
 
