@@ -18,9 +18,8 @@ public partial class CutIn {
                 // when this is called.
                 GameObject cha = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash = new Hashtable();
-                // The explicit float casts keep the values typed as float inside the untyped
-                // Hashtable.
-                hash.Add("delay", (float) 0.1f);
+                // The f suffixes keep the values typed as float inside the untyped Hashtable.
+                hash.Add("delay", 0.1f);
                 // islocal makes x a localPosition value, matching the localPosition.x read below;
                 // without it the target would be taken as a world position.
                 hash.Add("islocal", true);
@@ -29,7 +28,7 @@ public partial class CutIn {
                 // before the character is reset moves it a further 1136 past that.
                 hash.Add("x", cha.transform.localPosition.x + 1136f);
                 hash.Add("easetype", iTween.EaseType.linear);
-                hash.Add("time", (float) 0.1f);
+                hash.Add("time", 0.1f);
                 iTween.MoveTo(cha, hash);
                 // The label is looked up separately from the character and moves by the same 1136
                 // offset, so both end up shifted by the same distance.
@@ -39,11 +38,11 @@ public partial class CutIn {
                 // 0.2s and ends at 0.3s. The callback sits on the label, so ActionBlackCardinal3
                 // runs only after both have moved. Shortening this delay or lengthening the
                 // character's time can fire it before the character has finished.
-                hash2.Add("delay", (float) 0.2f);
+                hash2.Add("delay", 0.2f);
                 hash2.Add("islocal", true);
                 hash2.Add("x", lab.transform.localPosition.x + 1136f);
                 hash2.Add("easetype", iTween.EaseType.linear);
-                hash2.Add("time", (float) 0.1f);
+                hash2.Add("time", 0.1f);
                 // iTween looks this method up by name on oncompletetarget, so it must stay in step
                 // with a method of that name reachable from go_Mono. The skill string is handed to
                 // it through oncompleteparams so the next step knows which skill started the
@@ -59,19 +58,19 @@ public partial class CutIn {
         case "WolfSummonsSkill":
                 GameObject cha2 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash3 = new Hashtable();
-                hash3.Add("delay", (float) 0.1f);
+                hash3.Add("delay", 0.1f);
                 hash3.Add("islocal", true);
                 hash3.Add("x", cha2.transform.localPosition.x + 1136f);
                 hash3.Add("easetype", iTween.EaseType.linear);
-                hash3.Add("time", (float) 0.1f);
+                hash3.Add("time", 0.1f);
                 iTween.MoveTo(cha2, hash3);
                 GameObject lab2 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash4 = new Hashtable();
-                hash4.Add("delay", (float) 0.2f);
+                hash4.Add("delay", 0.2f);
                 hash4.Add("islocal", true);
                 hash4.Add("x", lab2.transform.localPosition.x + 1136f);
                 hash4.Add("easetype", iTween.EaseType.linear);
-                hash4.Add("time", (float) 0.1f);
+                hash4.Add("time", 0.1f);
                 hash4.Add("oncomplete", "ActionBlackCardinal3");
                 hash4.Add("oncompletetarget", this.go_Mono);
                 hash4.Add("oncompleteparams", skill);
@@ -81,19 +80,19 @@ public partial class CutIn {
         case "PhantomSummonsSkill":
                 GameObject cha3 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash5 = new Hashtable();
-                hash5.Add("delay", (float) 0.1f);
+                hash5.Add("delay", 0.1f);
                 hash5.Add("islocal", true);
                 hash5.Add("x", cha3.transform.localPosition.x + 1136f);
                 hash5.Add("easetype", iTween.EaseType.linear);
-                hash5.Add("time", (float) 0.1f);
+                hash5.Add("time", 0.1f);
                 iTween.MoveTo(cha3, hash5);
                 GameObject lab3 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash6 = new Hashtable();
-                hash6.Add("delay", (float) 0.2f);
+                hash6.Add("delay", 0.2f);
                 hash6.Add("islocal", true);
                 hash6.Add("x", lab3.transform.localPosition.x + 1136f);
                 hash6.Add("easetype", iTween.EaseType.linear);
-                hash6.Add("time", (float) 0.1f);
+                hash6.Add("time", 0.1f);
                 hash6.Add("oncomplete", "ActionBlackCardinal3");
                 hash6.Add("oncompletetarget", this.go_Mono);
                 hash6.Add("oncompleteparams", skill);
@@ -103,19 +102,19 @@ public partial class CutIn {
         case "EarthQuakeSkill":
                 GameObject cha4 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash7 = new Hashtable();
-                hash7.Add("delay", (float) 0.1f);
+                hash7.Add("delay", 0.1f);
                 hash7.Add("islocal", true);
                 hash7.Add("x", cha4.transform.localPosition.x + 1136f);
                 hash7.Add("easetype", iTween.EaseType.linear);
-                hash7.Add("time", (float) 0.1f);
+                hash7.Add("time", 0.1f);
                 iTween.MoveTo(cha4, hash7);
                 GameObject lab4 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash8 = new Hashtable();
-                hash8.Add("delay", (float) 0.2f);
+                hash8.Add("delay", 0.2f);
                 hash8.Add("islocal", true);
                 hash8.Add("x", lab4.transform.localPosition.x + 1136f);
                 hash8.Add("easetype", iTween.EaseType.linear);
-                hash8.Add("time", (float) 0.1f);
+                hash8.Add("time", 0.1f);
                 hash8.Add("oncomplete", "ActionBlackCardinal3");
                 hash8.Add("oncompletetarget", this.go_Mono);
                 hash8.Add("oncompleteparams", skill);
@@ -125,19 +124,19 @@ public partial class CutIn {
         case "FireAttackSkill":
                 GameObject cha5 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash9 = new Hashtable();
-                hash9.Add("delay", (float) 0.1f);
+                hash9.Add("delay", 0.1f);
                 hash9.Add("islocal", true);
                 hash9.Add("x", cha5.transform.localPosition.x + 1136f);
                 hash9.Add("easetype", iTween.EaseType.linear);
-                hash9.Add("time", (float) 0.1f);
+                hash9.Add("time", 0.1f);
                 iTween.MoveTo(cha5, hash9);
                 GameObject lab5 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash10 = new Hashtable();
-                hash10.Add("delay", (float) 0.2f);
+                hash10.Add("delay", 0.2f);
                 hash10.Add("islocal", true);
                 hash10.Add("x", lab5.transform.localPosition.x + 1136f);
                 hash10.Add("easetype", iTween.EaseType.linear);
-                hash10.Add("time", (float) 0.1f);
+                hash10.Add("time", 0.1f);
                 hash10.Add("oncomplete", "ActionBlackCardinal3");
                 hash10.Add("oncompletetarget", this.go_Mono);
                 hash10.Add("oncompleteparams", skill);
@@ -147,19 +146,19 @@ public partial class CutIn {
         case "KrakenAttackSkill":
                 GameObject cha6 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash11 = new Hashtable();
-                hash11.Add("delay", (float) 0.1f);
+                hash11.Add("delay", 0.1f);
                 hash11.Add("islocal", true);
                 hash11.Add("x", cha6.transform.localPosition.x + 1136f);
                 hash11.Add("easetype", iTween.EaseType.linear);
-                hash11.Add("time", (float) 0.1f);
+                hash11.Add("time", 0.1f);
                 iTween.MoveTo(cha6, hash11);
                 GameObject lab6 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash12 = new Hashtable();
-                hash12.Add("delay", (float) 0.2f);
+                hash12.Add("delay", 0.2f);
                 hash12.Add("islocal", true);
                 hash12.Add("x", lab6.transform.localPosition.x + 1136f);
                 hash12.Add("easetype", iTween.EaseType.linear);
-                hash12.Add("time", (float) 0.1f);
+                hash12.Add("time", 0.1f);
                 hash12.Add("oncomplete", "ActionBlackCardinal3");
                 hash12.Add("oncompletetarget", this.go_Mono);
                 hash12.Add("oncompleteparams", skill);
@@ -169,19 +168,19 @@ public partial class CutIn {
         case "BatSummonsSkill":
                 GameObject cha7 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash13 = new Hashtable();
-                hash13.Add("delay", (float) 0.1f);
+                hash13.Add("delay", 0.1f);
                 hash13.Add("islocal", true);
                 hash13.Add("x", cha7.transform.localPosition.x + 1136f);
                 hash13.Add("easetype", iTween.EaseType.linear);
-                hash13.Add("time", (float) 0.1f);
+                hash13.Add("time", 0.1f);
                 iTween.MoveTo(cha7, hash13);
                 GameObject lab7 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash14 = new Hashtable();
-                hash14.Add("delay", (float) 0.2f);
+                hash14.Add("delay", 0.2f);
                 hash14.Add("islocal", true);
                 hash14.Add("x", lab7.transform.localPosition.x + 1136f);
                 hash14.Add("easetype", iTween.EaseType.linear);
-                hash14.Add("time", (float) 0.1f);
+                hash14.Add("time", 0.1f);
                 hash14.Add("oncomplete", "ActionBlackCardinal3");
                 hash14.Add("oncompletetarget", this.go_Mono);
                 hash14.Add("oncompleteparams", skill);
@@ -191,19 +190,19 @@ public partial class CutIn {
         case "SmokeSummonsSkill":
                 GameObject cha8 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash15 = new Hashtable();
-                hash15.Add("delay", (float) 0.1f);
+                hash15.Add("delay", 0.1f);
                 hash15.Add("islocal", true);
                 hash15.Add("x", cha8.transform.localPosition.x + 1136f);
                 hash15.Add("easetype", iTween.EaseType.linear);
-                hash15.Add("time", (float) 0.1f);
+                hash15.Add("time", 0.1f);
                 iTween.MoveTo(cha8, hash15);
                 GameObject lab8 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash16 = new Hashtable();
-                hash16.Add("delay", (float) 0.2f);
+                hash16.Add("delay", 0.2f);
                 hash16.Add("islocal", true);
                 hash16.Add("x", lab8.transform.localPosition.x + 1136f);
                 hash16.Add("easetype", iTween.EaseType.linear);
-                hash16.Add("time", (float) 0.1f);
+                hash16.Add("time", 0.1f);
                 hash16.Add("oncomplete", "ActionBlackCardinal3");
                 hash16.Add("oncompletetarget", this.go_Mono);
                 hash16.Add("oncompleteparams", skill);
@@ -213,19 +212,19 @@ public partial class CutIn {
         case "DrainLifeSkill":
                 GameObject cha9 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash17 = new Hashtable();
-                hash17.Add("delay", (float) 0.1f);
+                hash17.Add("delay", 0.1f);
                 hash17.Add("islocal", true);
                 hash17.Add("x", cha9.transform.localPosition.x + 1136f);
                 hash17.Add("easetype", iTween.EaseType.linear);
-                hash17.Add("time", (float) 0.1f);
+                hash17.Add("time", 0.1f);
                 iTween.MoveTo(cha9, hash17);
                 GameObject lab9 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash18 = new Hashtable();
-                hash18.Add("delay", (float) 0.2f);
+                hash18.Add("delay", 0.2f);
                 hash18.Add("islocal", true);
                 hash18.Add("x", lab9.transform.localPosition.x + 1136f);
                 hash18.Add("easetype", iTween.EaseType.linear);
-                hash18.Add("time", (float) 0.1f);
+                hash18.Add("time", 0.1f);
                 hash18.Add("oncomplete", "ActionBlackCardinal3");
                 hash18.Add("oncompletetarget", this.go_Mono);
                 hash18.Add("oncompleteparams", skill);
@@ -235,19 +234,19 @@ public partial class CutIn {
         case "DarkArmySummonsSkill":
                 GameObject cha10 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash19 = new Hashtable();
-                hash19.Add("delay", (float) 0.1f);
+                hash19.Add("delay", 0.1f);
                 hash19.Add("islocal", true);
                 hash19.Add("x", cha10.transform.localPosition.x + 1136f);
                 hash19.Add("easetype", iTween.EaseType.linear);
-                hash19.Add("time", (float) 0.1f);
+                hash19.Add("time", 0.1f);
                 iTween.MoveTo(cha10, hash19);
                 GameObject lab10 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash20 = new Hashtable();
-                hash20.Add("delay", (float) 0.2f);
+                hash20.Add("delay", 0.2f);
                 hash20.Add("islocal", true);
                 hash20.Add("x", lab10.transform.localPosition.x + 1136f);
                 hash20.Add("easetype", iTween.EaseType.linear);
-                hash20.Add("time", (float) 0.1f);
+                hash20.Add("time", 0.1f);
                 hash20.Add("oncomplete", "ActionBlackCardinal3");
                 hash20.Add("oncompletetarget", this.go_Mono);
                 hash20.Add("oncompleteparams", skill);
@@ -265,7 +264,7 @@ public partial class CutIn {
                 // same place.
                 hashBack.Add("position", new Vector3(CutIn.BACK_2_X, CutIn.BACK_2_Y, (float) 0f));
                 hashBack.Add("easetype", iTween.EaseType.easeInExpo);
-                hashBack.Add("time", (float) 0.1f);
+                hashBack.Add("time", 0.1f);
                 // The five panels CutIn_Back_0 to CutIn_Back_4 share one hashtable, so they all
                 // get the same target, ease and time. The callback keys are added only once, when
                 // i is 4, just before the last panel's MoveTo. Hashtable.Add throws on a duplicate
