@@ -28,7 +28,7 @@ public partial class CutIn
 			// Position and rotation are set before the From tweens on purpose. iTween's From calls
 			// treat the object's current state as the end point, so these assignments decide where
 			// each afterimage settles.
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			wk_go.transform.localPosition = new Vector3 (WEREWOLFALPHA_X, WEREWOLFALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -58,7 +58,7 @@ public partial class CutIn
 			hashtableScale.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
 			wk_go.transform.localPosition = new Vector3 (WEREWOLFALPHA_X, WEREWOLFALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -82,7 +82,7 @@ public partial class CutIn
 			hashtableScale1.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
 			wk_go.transform.localPosition = new Vector3 (WEREWOLFALPHA_X, WEREWOLFALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -125,7 +125,7 @@ public partial class CutIn
 			Hashtable hashtableScale1 = new Hashtable();
 			Hashtable hashtableScale2 = new Hashtable();
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			wk_go.transform.localPosition = new Vector3 (WEREWOLFALPHA_X, WEREWOLFALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -147,7 +147,7 @@ public partial class CutIn
 			hashtableScale.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
 			wk_go.transform.localPosition = new Vector3 (WEREWOLFALPHA_X, WEREWOLFALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -169,7 +169,7 @@ public partial class CutIn
 			hashtableScale1.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
 			wk_go.transform.localPosition = new Vector3 (WEREWOLFALPHA_X, WEREWOLFALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -205,7 +205,7 @@ public partial class CutIn
 			Hashtable hashtableScale1 = new Hashtable();
 			Hashtable hashtableScale2 = new Hashtable();
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			wk_go.transform.localPosition = new Vector3 (BEHEMOTHALPHA_X, BEHEMOTHALPHA_Y, 0);
 			// The end scale is set to 1.4 here. ScaleFrom at 1.0 then grows the Behemoth
 			// afterimage from 1.0 to 1.4 while it slides in.
@@ -233,7 +233,7 @@ public partial class CutIn
 			hashtableScale.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
 			wk_go.transform.localPosition = new Vector3 (BEHEMOTHALPHA_X, BEHEMOTHALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.4f, 1.4f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -256,7 +256,7 @@ public partial class CutIn
 			hashtableScale1.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
 			wk_go.transform.localPosition = new Vector3 (BEHEMOTHALPHA_X, BEHEMOTHALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.4f, 1.4f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -304,7 +304,7 @@ public partial class CutIn
 			Hashtable hashtableScale4 = new Hashtable();
 			Hashtable hashtableScale5 = new Hashtable();
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			// The end x is also 790 here, so the Efreet afterimages move only vertically, from
 			// EFREET_Y to EFREETALPHA_Y.
 			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
@@ -330,7 +330,7 @@ public partial class CutIn
 			hashtableScale.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
 			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -356,7 +356,7 @@ public partial class CutIn
 			hashtableScale1.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
 			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -379,7 +379,7 @@ public partial class CutIn
 			hashtableScale2.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale2);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_3").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_3").gameObject;
 			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -404,7 +404,7 @@ public partial class CutIn
 			hashtableScale3.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale3);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_4").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_4").gameObject;
 			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -427,7 +427,7 @@ public partial class CutIn
 			hashtableScale4.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale4);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_5").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_5").gameObject;
 			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -466,7 +466,7 @@ public partial class CutIn
 			Hashtable hashtableScale1 = new Hashtable();
 			Hashtable hashtableScale2 = new Hashtable();
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			wk_go.transform.localPosition = new Vector3 (VAMPIREALPHA_X, VAMPIREALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -490,7 +490,7 @@ public partial class CutIn
 			hashtableScale.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
 			wk_go.transform.localPosition = new Vector3 (VAMPIREALPHA_X, VAMPIREALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -512,7 +512,7 @@ public partial class CutIn
 			hashtableScale1.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
 			wk_go.transform.localPosition = new Vector3 (VAMPIREALPHA_X, VAMPIREALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -548,7 +548,7 @@ public partial class CutIn
 			Hashtable hashtableScale1 = new Hashtable();
 			Hashtable hashtableScale2 = new Hashtable();
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			wk_go.transform.localPosition = new Vector3 (VAMPIREALPHA_X, VAMPIREALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -570,7 +570,7 @@ public partial class CutIn
 			hashtableScale.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
 			wk_go.transform.localPosition = new Vector3 (VAMPIREALPHA_X, VAMPIREALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -592,7 +592,7 @@ public partial class CutIn
 			hashtableScale1.Add("time", ANIMATION_TIME_3);
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
 			wk_go.transform.localPosition = new Vector3 (VAMPIREALPHA_X, VAMPIREALPHA_Y, 0);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -622,7 +622,7 @@ public partial class CutIn
 
 			// This branch uses the CutIn_Character child rather than the afterimages, and runs a
 			// single tween.
-			wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_Character").gameObject;
+			wk_go = go_Boss.transform.FindChild ("CutIn_Character").gameObject;
 			wk_go.transform.localPosition = new Vector3 (790.0f, 235.0f, 0);
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
 			wk_tk2dsprite.SetSprite ("CutIn_Vampire_DrainLifeSkill");
@@ -657,7 +657,7 @@ public partial class CutIn
 
 				// No position, rotation or sprite is set in this branch. Each child keeps whatever
 				// state it already has, and only alpha and scale are animated.
-				wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_" + i * 5).gameObject;
+				wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_" + i * 5).gameObject;
 				// All five children in a group share delay 0.1*i, so the groups appear at 0, 0.1
 				// and 0.2 s.
 				hashtableTranslate.Add("delay", 0.1f*i);
@@ -671,7 +671,7 @@ public partial class CutIn
 				hashtableScale.Add("time", ANIMATION_TIME_3);
 				iTween.ScaleFrom (wk_go, hashtableScale);
 
-				wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 1)).gameObject;
+				wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 1)).gameObject;
 				hashtableTranslate1.Add("delay", 0.1f*i);
 				hashtableTranslate1.Add("islocal", true);
 				hashtableTranslate1.Add("tk2dalpha", 1.0f);
@@ -683,7 +683,7 @@ public partial class CutIn
 				hashtableScale1.Add("time", ANIMATION_TIME_3);
 				iTween.ScaleFrom (wk_go, hashtableScale1);
 
-				wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 2)).gameObject;
+				wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 2)).gameObject;
 				hashtableTranslate2.Add("delay", 0.1f*i);
 				hashtableTranslate2.Add("islocal", true);
 				hashtableTranslate2.Add("tk2dalpha", 1.0f);
@@ -695,7 +695,7 @@ public partial class CutIn
 				hashtableScale2.Add("time", ANIMATION_TIME_3);
 				iTween.ScaleFrom (wk_go, hashtableScale2);
 
-				wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 3)).gameObject;
+				wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 3)).gameObject;
 				hashtableTranslate3.Add("delay", 0.1f*i);
 				hashtableTranslate3.Add("islocal", true);
 				hashtableTranslate3.Add("tk2dalpha", 1.0f);
@@ -707,7 +707,7 @@ public partial class CutIn
 				hashtableScale3.Add("time", ANIMATION_TIME_3);
 				iTween.ScaleFrom (wk_go, hashtableScale3);
 
-				wk_go = (GameObject)go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 4)).gameObject;
+				wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_" + (i * 5 + 4)).gameObject;
 				hashtableTranslate4.Add("delay", 0.1f*i);
 				hashtableTranslate4.Add("islocal", true);
 				hashtableTranslate4.Add("tk2dalpha", 1.0f);
