@@ -16,7 +16,7 @@ public partial class CutIn {
                 // FindChild returns null when no child has this name, and reading .gameObject then
                 // throws NullReferenceException. go_Boss must already hold the cut-in children
                 // when this is called.
-                GameObject cha = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash = new Hashtable();
                 // The f suffixes keep the values typed as float inside the untyped Hashtable.
                 hash.Add("delay", 0.1f);
@@ -26,13 +26,13 @@ public partial class CutIn {
                 // The target is relative to where the character stands when this runs. For
                 // example, a localPosition.x of -1136 gives a target of 0. Calling this again
                 // before the character is reset moves it a further 1136 past that.
-                hash.Add("x", cha.transform.localPosition.x + 1136f);
+                hash.Add("x", character.transform.localPosition.x + 1136f);
                 hash.Add("easetype", iTween.EaseType.linear);
                 hash.Add("time", 0.1f);
-                iTween.MoveTo(cha, hash);
+                iTween.MoveTo(character, hash);
                 // The label is looked up separately from the character and moves by the same 1136
                 // offset, so both end up shifted by the same distance.
-                GameObject lab = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                GameObject label = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash2 = new Hashtable();
                 // The character starts at 0.1s and runs 0.1s, ending at 0.2s. The label starts at
                 // 0.2s and ends at 0.3s. The callback sits on the label, so ActionBlackCardinal3
@@ -40,7 +40,7 @@ public partial class CutIn {
                 // character's time can fire it before the character has finished.
                 hash2.Add("delay", 0.2f);
                 hash2.Add("islocal", true);
-                hash2.Add("x", lab.transform.localPosition.x + 1136f);
+                hash2.Add("x", label.transform.localPosition.x + 1136f);
                 hash2.Add("easetype", iTween.EaseType.linear);
                 hash2.Add("time", 0.1f);
                 // iTween looks this method up by name on oncompletetarget, so it must stay in step
@@ -52,211 +52,211 @@ public partial class CutIn {
                 // message to this object rather than to the label.
                 hash2.Add("oncompletetarget", this.go_Mono);
                 hash2.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab, hash2);
+                iTween.MoveTo(label, hash2);
                 break;
             
         case "WolfSummonsSkill":
-                GameObject cha2 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character2 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash3 = new Hashtable();
                 hash3.Add("delay", 0.1f);
                 hash3.Add("islocal", true);
-                hash3.Add("x", cha2.transform.localPosition.x + 1136f);
+                hash3.Add("x", character2.transform.localPosition.x + 1136f);
                 hash3.Add("easetype", iTween.EaseType.linear);
                 hash3.Add("time", 0.1f);
-                iTween.MoveTo(cha2, hash3);
-                GameObject lab2 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character2, hash3);
+                GameObject label2 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash4 = new Hashtable();
                 hash4.Add("delay", 0.2f);
                 hash4.Add("islocal", true);
-                hash4.Add("x", lab2.transform.localPosition.x + 1136f);
+                hash4.Add("x", label2.transform.localPosition.x + 1136f);
                 hash4.Add("easetype", iTween.EaseType.linear);
                 hash4.Add("time", 0.1f);
                 hash4.Add("oncomplete", "ActionBlackCardinal3");
                 hash4.Add("oncompletetarget", this.go_Mono);
                 hash4.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab2, hash4);
+                iTween.MoveTo(label2, hash4);
                 break;
             
         case "PhantomSummonsSkill":
-                GameObject cha3 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character3 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash5 = new Hashtable();
                 hash5.Add("delay", 0.1f);
                 hash5.Add("islocal", true);
-                hash5.Add("x", cha3.transform.localPosition.x + 1136f);
+                hash5.Add("x", character3.transform.localPosition.x + 1136f);
                 hash5.Add("easetype", iTween.EaseType.linear);
                 hash5.Add("time", 0.1f);
-                iTween.MoveTo(cha3, hash5);
-                GameObject lab3 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character3, hash5);
+                GameObject label3 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash6 = new Hashtable();
                 hash6.Add("delay", 0.2f);
                 hash6.Add("islocal", true);
-                hash6.Add("x", lab3.transform.localPosition.x + 1136f);
+                hash6.Add("x", label3.transform.localPosition.x + 1136f);
                 hash6.Add("easetype", iTween.EaseType.linear);
                 hash6.Add("time", 0.1f);
                 hash6.Add("oncomplete", "ActionBlackCardinal3");
                 hash6.Add("oncompletetarget", this.go_Mono);
                 hash6.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab3, hash6);
+                iTween.MoveTo(label3, hash6);
                 break;
             
         case "EarthQuakeSkill":
-                GameObject cha4 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character4 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash7 = new Hashtable();
                 hash7.Add("delay", 0.1f);
                 hash7.Add("islocal", true);
-                hash7.Add("x", cha4.transform.localPosition.x + 1136f);
+                hash7.Add("x", character4.transform.localPosition.x + 1136f);
                 hash7.Add("easetype", iTween.EaseType.linear);
                 hash7.Add("time", 0.1f);
-                iTween.MoveTo(cha4, hash7);
-                GameObject lab4 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character4, hash7);
+                GameObject label4 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash8 = new Hashtable();
                 hash8.Add("delay", 0.2f);
                 hash8.Add("islocal", true);
-                hash8.Add("x", lab4.transform.localPosition.x + 1136f);
+                hash8.Add("x", label4.transform.localPosition.x + 1136f);
                 hash8.Add("easetype", iTween.EaseType.linear);
                 hash8.Add("time", 0.1f);
                 hash8.Add("oncomplete", "ActionBlackCardinal3");
                 hash8.Add("oncompletetarget", this.go_Mono);
                 hash8.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab4, hash8);
+                iTween.MoveTo(label4, hash8);
                 break;
             
         case "FireAttackSkill":
-                GameObject cha5 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character5 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash9 = new Hashtable();
                 hash9.Add("delay", 0.1f);
                 hash9.Add("islocal", true);
-                hash9.Add("x", cha5.transform.localPosition.x + 1136f);
+                hash9.Add("x", character5.transform.localPosition.x + 1136f);
                 hash9.Add("easetype", iTween.EaseType.linear);
                 hash9.Add("time", 0.1f);
-                iTween.MoveTo(cha5, hash9);
-                GameObject lab5 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character5, hash9);
+                GameObject label5 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash10 = new Hashtable();
                 hash10.Add("delay", 0.2f);
                 hash10.Add("islocal", true);
-                hash10.Add("x", lab5.transform.localPosition.x + 1136f);
+                hash10.Add("x", label5.transform.localPosition.x + 1136f);
                 hash10.Add("easetype", iTween.EaseType.linear);
                 hash10.Add("time", 0.1f);
                 hash10.Add("oncomplete", "ActionBlackCardinal3");
                 hash10.Add("oncompletetarget", this.go_Mono);
                 hash10.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab5, hash10);
+                iTween.MoveTo(label5, hash10);
                 break;
             
         case "KrakenAttackSkill":
-                GameObject cha6 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character6 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash11 = new Hashtable();
                 hash11.Add("delay", 0.1f);
                 hash11.Add("islocal", true);
-                hash11.Add("x", cha6.transform.localPosition.x + 1136f);
+                hash11.Add("x", character6.transform.localPosition.x + 1136f);
                 hash11.Add("easetype", iTween.EaseType.linear);
                 hash11.Add("time", 0.1f);
-                iTween.MoveTo(cha6, hash11);
-                GameObject lab6 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character6, hash11);
+                GameObject label6 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash12 = new Hashtable();
                 hash12.Add("delay", 0.2f);
                 hash12.Add("islocal", true);
-                hash12.Add("x", lab6.transform.localPosition.x + 1136f);
+                hash12.Add("x", label6.transform.localPosition.x + 1136f);
                 hash12.Add("easetype", iTween.EaseType.linear);
                 hash12.Add("time", 0.1f);
                 hash12.Add("oncomplete", "ActionBlackCardinal3");
                 hash12.Add("oncompletetarget", this.go_Mono);
                 hash12.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab6, hash12);
+                iTween.MoveTo(label6, hash12);
                 break;
             
         case "BatSummonsSkill":
-                GameObject cha7 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character7 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash13 = new Hashtable();
                 hash13.Add("delay", 0.1f);
                 hash13.Add("islocal", true);
-                hash13.Add("x", cha7.transform.localPosition.x + 1136f);
+                hash13.Add("x", character7.transform.localPosition.x + 1136f);
                 hash13.Add("easetype", iTween.EaseType.linear);
                 hash13.Add("time", 0.1f);
-                iTween.MoveTo(cha7, hash13);
-                GameObject lab7 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character7, hash13);
+                GameObject label7 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash14 = new Hashtable();
                 hash14.Add("delay", 0.2f);
                 hash14.Add("islocal", true);
-                hash14.Add("x", lab7.transform.localPosition.x + 1136f);
+                hash14.Add("x", label7.transform.localPosition.x + 1136f);
                 hash14.Add("easetype", iTween.EaseType.linear);
                 hash14.Add("time", 0.1f);
                 hash14.Add("oncomplete", "ActionBlackCardinal3");
                 hash14.Add("oncompletetarget", this.go_Mono);
                 hash14.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab7, hash14);
+                iTween.MoveTo(label7, hash14);
                 break;
             
         case "SmokeSummonsSkill":
-                GameObject cha8 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character8 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash15 = new Hashtable();
                 hash15.Add("delay", 0.1f);
                 hash15.Add("islocal", true);
-                hash15.Add("x", cha8.transform.localPosition.x + 1136f);
+                hash15.Add("x", character8.transform.localPosition.x + 1136f);
                 hash15.Add("easetype", iTween.EaseType.linear);
                 hash15.Add("time", 0.1f);
-                iTween.MoveTo(cha8, hash15);
-                GameObject lab8 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character8, hash15);
+                GameObject label8 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash16 = new Hashtable();
                 hash16.Add("delay", 0.2f);
                 hash16.Add("islocal", true);
-                hash16.Add("x", lab8.transform.localPosition.x + 1136f);
+                hash16.Add("x", label8.transform.localPosition.x + 1136f);
                 hash16.Add("easetype", iTween.EaseType.linear);
                 hash16.Add("time", 0.1f);
                 hash16.Add("oncomplete", "ActionBlackCardinal3");
                 hash16.Add("oncompletetarget", this.go_Mono);
                 hash16.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab8, hash16);
+                iTween.MoveTo(label8, hash16);
                 break;
             
         case "DrainLifeSkill":
-                GameObject cha9 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character9 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash17 = new Hashtable();
                 hash17.Add("delay", 0.1f);
                 hash17.Add("islocal", true);
-                hash17.Add("x", cha9.transform.localPosition.x + 1136f);
+                hash17.Add("x", character9.transform.localPosition.x + 1136f);
                 hash17.Add("easetype", iTween.EaseType.linear);
                 hash17.Add("time", 0.1f);
-                iTween.MoveTo(cha9, hash17);
-                GameObject lab9 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character9, hash17);
+                GameObject label9 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash18 = new Hashtable();
                 hash18.Add("delay", 0.2f);
                 hash18.Add("islocal", true);
-                hash18.Add("x", lab9.transform.localPosition.x + 1136f);
+                hash18.Add("x", label9.transform.localPosition.x + 1136f);
                 hash18.Add("easetype", iTween.EaseType.linear);
                 hash18.Add("time", 0.1f);
                 hash18.Add("oncomplete", "ActionBlackCardinal3");
                 hash18.Add("oncompletetarget", this.go_Mono);
                 hash18.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab9, hash18);
+                iTween.MoveTo(label9, hash18);
                 break;
             
         case "DarkArmySummonsSkill":
-                GameObject cha10 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character10 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hash19 = new Hashtable();
                 hash19.Add("delay", 0.1f);
                 hash19.Add("islocal", true);
-                hash19.Add("x", cha10.transform.localPosition.x + 1136f);
+                hash19.Add("x", character10.transform.localPosition.x + 1136f);
                 hash19.Add("easetype", iTween.EaseType.linear);
                 hash19.Add("time", 0.1f);
-                iTween.MoveTo(cha10, hash19);
-                GameObject lab10 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
+                iTween.MoveTo(character10, hash19);
+                GameObject label10 = go_Boss.transform.FindChild("CutIn_Label").gameObject;
                 Hashtable hash20 = new Hashtable();
                 hash20.Add("delay", 0.2f);
                 hash20.Add("islocal", true);
-                hash20.Add("x", lab10.transform.localPosition.x + 1136f);
+                hash20.Add("x", label10.transform.localPosition.x + 1136f);
                 hash20.Add("easetype", iTween.EaseType.linear);
                 hash20.Add("time", 0.1f);
                 hash20.Add("oncomplete", "ActionBlackCardinal3");
                 hash20.Add("oncompletetarget", this.go_Mono);
                 hash20.Add("oncompleteparams", skill);
-                iTween.MoveTo(lab10, hash20);
+                iTween.MoveTo(label10, hash20);
                 break;
             
         default:
                 // Here the character object is used only as the parent of the panels; the
                 // character itself is not moved in this case.
-                GameObject cha11 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
+                GameObject character11 = go_Boss.transform.FindChild("CutIn_Character").gameObject;
                 Hashtable hashBack = new Hashtable();
                 hashBack.Add("islocal", true);
                 // Unlike the named skills, the panels move to the fixed BACK_2_X, BACK_2_Y
@@ -281,8 +281,8 @@ public partial class CutIn {
                     }
                     // Each panel is activated before its tween is started so that it shows while
                     // it moves and its tween runs on an active object.
-                    cha11.transform.FindChild(("CutIn_Back_" + i)).gameObject.SetActive(true);
-                    iTween.MoveTo(cha11.transform.FindChild(("CutIn_Back_" + i)).gameObject, hashBack);
+                    character11.transform.FindChild(("CutIn_Back_" + i)).gameObject.SetActive(true);
+                    iTween.MoveTo(character11.transform.FindChild(("CutIn_Back_" + i)).gameObject, hashBack);
                 }
                 break;
             
