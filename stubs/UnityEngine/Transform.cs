@@ -68,7 +68,7 @@ namespace UnityEngine
 			{
 				if (parentT == null) { pos = value; return; }
 				Vector3 s = parentT.lossyScale;
-				V d = V.Transform(V.Subtract(N(value), N(parentT.position)), Q.Inverse(parentT.WorldRot));
+				V d = V.Transform(V.Subtract(ToNumerics(value), ToNumerics(parentT.position)), Q.Inverse(parentT.WorldRot));
 				pos = new Vector3(Div(d.X, s.x, 0), Div(d.Y, s.y, 0), Div(d.Z, s.z, 0));
 			}
 		}
@@ -83,24 +83,24 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 forward { get { return U(V.Transform(V.UnitZ, WorldRot)); } }
-		public Vector3 right { get { return U(V.Transform(V.UnitX, WorldRot)); } }
-		public Vector3 up { get { return U(V.Transform(V.UnitY, WorldRot)); } }
+		public Vector3 forward { get { return ToUnity(V.Transform(V.UnitZ, WorldRot)); } }
+		public Vector3 right { get { return ToUnity(V.Transform(V.UnitX, WorldRot)); } }
+		public Vector3 up { get { return ToUnity(V.Transform(V.UnitY, WorldRot)); } }
 
 		/// Rotates by the Euler angles about the local axes.
 		public void Rotate(Vector3 eulers) { rot = Q.Normalize(Q.Multiply(rot, FromEuler(eulers))); }
 
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
-			Q q = Q.CreateFromAxisAngle(V.Normalize(N(axis)), angle * MathF.PI / 180f);
-			position = U(V.Add(N(point), V.Transform(V.Subtract(N(position), N(point)), q)));
+			Q q = Q.CreateFromAxisAngle(V.Normalize(ToNumerics(axis)), angle * MathF.PI / 180f);
+			position = ToUnity(V.Add(ToNumerics(point), V.Transform(V.Subtract(ToNumerics(position), ToNumerics(point)), q)));
 			WorldRot = Q.Normalize(Q.Multiply(q, WorldRot));
 		}
 
 		internal Vector3 TransformPoint(Vector3 local)
 		{
-			V v = V.Transform(N(Mul(lossyScale, local)), WorldRot);
-			return U(V.Add(v, N(position)));
+			V v = V.Transform(ToNumerics(Mul(lossyScale, local)), WorldRot);
+			return ToUnity(V.Add(v, ToNumerics(position)));
 		}
 
 		Q WorldRot
@@ -111,8 +111,8 @@ namespace UnityEngine
 
 		static float Div(float a, float b, float whenZero) { return b == 0 ? whenZero : a / b; }
 		static Vector3 Mul(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		static V N(Vector3 v) { return new V(v.x, v.y, v.z); }
-		static Vector3 U(V v) { return new Vector3(v.X, v.Y, v.Z); }
+		static V ToNumerics(Vector3 v) { return new V(v.x, v.y, v.z); }
+		static Vector3 ToUnity(V v) { return new Vector3(v.X, v.Y, v.Z); }
 
 		// Unity's order: z about Z, then x about X, then y about Y; angles in degrees.
 		static Q FromEuler(Vector3 e)
