@@ -22,7 +22,7 @@ namespace UnityEngine
 		static string FilePath => Path.Combine(Folder, "PlayerPrefs.txt");
 
 		// One key a line: <i|f|s> TAB key TAB value, with \ TAB and line breaks escaped.
-		static Dictionary<string, object> P
+		static Dictionary<string, object> Entries
 		{
 			get
 			{
@@ -31,11 +31,11 @@ namespace UnityEngine
 				if (File.Exists(FilePath))
 					foreach (string line in File.ReadAllLines(FilePath))
 					{
-						string[] p = line.Split('\t');
-						if (p.Length != 3) continue;
-						string v = Unescape(p[2]);
-						prefs[Unescape(p[1])] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture)
-							: p[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+						string[] fields = line.Split('\t');
+						if (fields.Length != 3) continue;
+						string v = Unescape(fields[2]);
+						prefs[Unescape(fields[1])] = fields[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture)
+							: fields[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
 					}
 				return prefs;
 			}
@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static void Save()
 		{
 			StringBuilder b = new StringBuilder();
-			foreach (KeyValuePair<string, object> e in P)
+			foreach (KeyValuePair<string, object> e in Entries)
 			{
 				string tag = e.Value is int ? "i" : e.Value is float ? "f" : "s";
 				string v = e.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : Convert.ToString(e.Value, CultureInfo.InvariantCulture);
@@ -71,16 +71,16 @@ namespace UnityEngine
 			File.WriteAllText(FilePath, b.ToString());
 		}
 
-		static void Set(string key, object value) { P[key] = value; Save(); }
+		static void Set(string key, object value) { Entries[key] = value; Save(); }
 
-		public static int GetInt(string key, int defaultValue = 0) => P.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0f) => P.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-		public static string GetString(string key, string defaultValue = "") => P.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+		public static int GetInt(string key, int defaultValue = 0) => Entries.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+		public static float GetFloat(string key, float defaultValue = 0f) => Entries.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
+		public static string GetString(string key, string defaultValue = "") => Entries.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 		public static void SetInt(string key, int value) => Set(key, value);
 		public static void SetFloat(string key, float value) => Set(key, value);
 		public static void SetString(string key, string value) => Set(key, value ?? "");
-		public static bool HasKey(string key) => P.ContainsKey(key);
-		public static void DeleteKey(string key) { if (P.Remove(key)) Save(); }
-		public static void DeleteAll() { P.Clear(); Save(); }
+		public static bool HasKey(string key) => Entries.ContainsKey(key);
+		public static void DeleteKey(string key) { if (Entries.Remove(key)) Save(); }
+		public static void DeleteAll() { Entries.Clear(); Save(); }
 	}
 }
