@@ -35,7 +35,7 @@ namespace UnityEngine
 						if (fields.Length != 3) continue;
 						string v = Unescape(fields[2]);
 						prefs[Unescape(fields[1])] = fields[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture)
-							: fields[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+							: fields[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : v;
 					}
 				return prefs;
 			}
