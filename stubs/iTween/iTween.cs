@@ -55,8 +55,8 @@ public class iTween : MonoBehaviour
 		t.from = from;
 		t.args = (Hashtable)args.Clone();
 		t.local = t.args["islocal"] is bool l && l;
-		t.delay = t.F("delay", 0f);
-		t.time = t.F("time", 1f);
+		t.delay = t.Number("delay", 0f);
+		t.time = t.Number("time", 1f);
 		if (!from) return;
 		// A "From" tween jumps to the given value at once and runs back to the current one.
 		t.Begin();
@@ -65,12 +65,12 @@ public class iTween : MonoBehaviour
 		t.Apply(0f);
 	}
 
-	float F(string key, float def) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : def; }
+	float Number(string key, float fallback) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback; }
 
 	Vector3 Target(Vector3 v, string key)
 	{
 		if (args[key] is Vector3) v = (Vector3)args[key];
-		return new Vector3(F("x", v.x), F("y", v.y), F("z", v.z));
+		return new Vector3(Number("x", v.x), Number("y", v.y), Number("z", v.z));
 	}
 
 	tk2dBaseSprite Sprite { get { return GetComponent<tk2dBaseSprite>(); } }
@@ -95,12 +95,12 @@ public class iTween : MonoBehaviour
 			case Kind.Rotate: b = Target(a, "rotation"); break;
 			case Kind.RotateBy: b = a + Target(Vector3.zero, "amount") * 360f; break;
 			case Kind.Shake: b = Target(Vector3.zero, "amount"); break;
-			case Kind.Audio: b = new Vector3(F("volume", a.x), 0f, 0f); break;
-			case Kind.Clip: b = new Vector3(F("tk2dwidth", a.x), 0f, 0f); break;
+			case Kind.Audio: b = new Vector3(Number("volume", a.x), 0f, 0f); break;
+			case Kind.Clip: b = new Vector3(Number("tk2dwidth", a.x), 0f, 0f); break;
 			case Kind.Color:
 				ca = cb = Sprite.color;
 				if (args["tk2dcolor"] is Color) cb = (Color)args["tk2dcolor"];
-				cb.a = F("tk2dalpha", cb.a);
+				cb.a = Number("tk2dalpha", cb.a);
 				break;
 		}
 	}
@@ -185,7 +185,7 @@ public class iTween : MonoBehaviour
 				}
 			begun = true;
 			if (!ready) Begin();
-			if (args.ContainsKey("speed")) time = Vector3.Distance(a, b) / F("speed", 1f);
+			if (args.ContainsKey("speed")) time = Vector3.Distance(a, b) / Number("speed", 1f);
 			Call("onstart");
 		}
 		float t = time > 0f ? Math.Min(1f, (elapsed - delay) / time) : 1f;
