@@ -79,7 +79,7 @@ public class iTween : MonoBehaviour
 	void Begin()
 	{
 		ready = true;
-		a = Get();
+		a = CurrentValue();
 		switch (kind)
 		{
 			case Kind.Move:
@@ -105,7 +105,7 @@ public class iTween : MonoBehaviour
 		}
 	}
 
-	Vector3 Get()
+	Vector3 CurrentValue()
 	{
 		switch (kind)
 		{
