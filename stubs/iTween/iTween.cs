@@ -16,9 +16,9 @@ public class iTween : MonoBehaviour
 	bool from, local, ready, begun, done;
 	float delay, time, elapsed;
 	int frames;
-	Vector3 a, b;
+	Vector3 start, end;
 	Vector3[] path;
-	Color ca, cb;
+	Color startColor, endColor;
 
 	public static void MoveTo(GameObject target, Hashtable args) { Launch(target, args, Kind.Move, false); }
 	public static void MoveFrom(GameObject target, Hashtable args) { Launch(target, args, Kind.Move, true); }
@@ -60,8 +60,8 @@ public class iTween : MonoBehaviour
 		if (!from) return;
 		// A "From" tween jumps to the given value at once and runs back to the current one.
 		t.Begin();
-		Vector3 v = t.a; t.a = t.b; t.b = v;
-		Color c = t.ca; t.ca = t.cb; t.cb = c;
+		Vector3 v = t.start; t.start = t.end; t.end = v;
+		Color c = t.startColor; t.startColor = t.endColor; t.endColor = c;
 		t.Apply(0f);
 	}
 
@@ -79,28 +79,28 @@ public class iTween : MonoBehaviour
 	void Begin()
 	{
 		ready = true;
-		a = CurrentValue();
+		start = CurrentValue();
 		switch (kind)
 		{
 			case Kind.Move:
 				Vector3[] p = args["path"] as Vector3[];
-				if (p == null) { b = Target(a, "position"); break; }
+				if (p == null) { end = Target(start, "position"); break; }
 				bool toPath = !(args["movetopath"] is bool m) || m;
 				path = new Vector3[p.Length + (toPath ? 1 : 0)];
-				if (toPath) path[0] = a;
+				if (toPath) path[0] = start;
 				p.CopyTo(path, toPath ? 1 : 0);
-				b = path[path.Length - 1];
+				end = path[path.Length - 1];
 				break;
-			case Kind.Scale: b = Target(a, "scale"); break;
-			case Kind.Rotate: b = Target(a, "rotation"); break;
-			case Kind.RotateBy: b = a + Target(Vector3.zero, "amount") * 360f; break;
-			case Kind.Shake: b = Target(Vector3.zero, "amount"); break;
-			case Kind.Audio: b = new Vector3(Number("volume", a.x), 0f, 0f); break;
-			case Kind.Clip: b = new Vector3(Number("tk2dwidth", a.x), 0f, 0f); break;
+			case Kind.Scale: end = Target(start, "scale"); break;
+			case Kind.Rotate: end = Target(start, "rotation"); break;
+			case Kind.RotateBy: end = start + Target(Vector3.zero, "amount") * 360f; break;
+			case Kind.Shake: end = Target(Vector3.zero, "amount"); break;
+			case Kind.Audio: end = new Vector3(Number("volume", start.x), 0f, 0f); break;
+			case Kind.Clip: end = new Vector3(Number("tk2dwidth", start.x), 0f, 0f); break;
 			case Kind.Color:
-				ca = cb = Sprite.color;
-				if (args["tk2dcolor"] is Color) cb = (Color)args["tk2dcolor"];
-				cb.a = Number("tk2dalpha", cb.a);
+				startColor = endColor = Sprite.color;
+				if (args["tk2dcolor"] is Color) endColor = (Color)args["tk2dcolor"];
+				endColor.a = Number("tk2dalpha", endColor.a);
 				break;
 		}
 	}
@@ -122,11 +122,11 @@ public class iTween : MonoBehaviour
 	{
 		if (kind == Kind.Color)
 		{
-			Sprite.color = new Color(ca.r + (cb.r - ca.r) * t, ca.g + (cb.g - ca.g) * t, ca.b + (cb.b - ca.b) * t, ca.a + (cb.a - ca.a) * t);
+			Sprite.color = new Color(startColor.r + (endColor.r - startColor.r) * t, startColor.g + (endColor.g - startColor.g) * t, startColor.b + (endColor.b - startColor.b) * t, startColor.a + (endColor.a - startColor.a) * t);
 			return;
 		}
-		Vector3 v = a + (b - a) * t;
-		if (kind == Kind.Shake) v = t < 1f ? a + b * ((1f - t) * ((++frames & 1) * 2 - 1)) : a;
+		Vector3 v = start + (end - start) * t;
+		if (kind == Kind.Shake) v = t < 1f ? start + end * ((1f - t) * ((++frames & 1) * 2 - 1)) : start;
 		else if (path != null)
 		{
 			float s = t * (path.Length - 1);
@@ -185,7 +185,7 @@ public class iTween : MonoBehaviour
 				}
 			begun = true;
 			if (!ready) Begin();
-			if (args.ContainsKey("speed")) time = Vector3.Distance(a, b) / Number("speed", 1f);
+			if (args.ContainsKey("speed")) time = Vector3.Distance(start, end) / Number("speed", 1f);
 			Call("onstart");
 		}
 		float t = time > 0f ? Math.Min(1f, (elapsed - delay) / time) : 1f;
