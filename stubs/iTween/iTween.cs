@@ -69,7 +69,7 @@ public class iTween : MonoBehaviour
 
 	Vector3 Target(Vector3 v, string key)
 	{
-		if (args[key] is Vector3) v = (Vector3)args[key];
+		if (args[key] is Vector3 given) v = given;
 		return new Vector3(Number("x", v.x), Number("y", v.y), Number("z", v.z));
 	}
 
@@ -99,7 +99,7 @@ public class iTween : MonoBehaviour
 			case Kind.Clip: end = new Vector3(Number("tk2dwidth", start.x), 0f, 0f); break;
 			case Kind.Color:
 				startColor = endColor = Sprite.color;
-				if (args["tk2dcolor"] is Color) endColor = (Color)args["tk2dcolor"];
+				if (args["tk2dcolor"] is Color color) endColor = color;
 				endColor.a = Number("tk2dalpha", endColor.a);
 				break;
 		}
