@@ -19,21 +19,21 @@ namespace UnionAssets.FLE
 	{
 		readonly Dictionary<string, List<Delegate>> listeners = new Dictionary<string, List<Delegate>>();
 
-		List<Delegate> For(string eventName)
+		List<Delegate> ListenersOf(string eventName)
 		{
 			List<Delegate> list;
 			if (!listeners.TryGetValue(eventName, out list)) listeners[eventName] = list = new List<Delegate>();
 			return list;
 		}
 
-		public void addEventListener(string eventName, EventHandlerFunction handler) { For(eventName).Add(handler); }
-		public void addEventListener(string eventName, DataEventHandlerFunction handler) { For(eventName).Add(handler); }
-		public void removeEventListener(string eventName, EventHandlerFunction handler) { For(eventName).Remove(handler); }
-		public void removeEventListener(string eventName, DataEventHandlerFunction handler) { For(eventName).Remove(handler); }
+		public void addEventListener(string eventName, EventHandlerFunction handler) { ListenersOf(eventName).Add(handler); }
+		public void addEventListener(string eventName, DataEventHandlerFunction handler) { ListenersOf(eventName).Add(handler); }
+		public void removeEventListener(string eventName, EventHandlerFunction handler) { ListenersOf(eventName).Remove(handler); }
+		public void removeEventListener(string eventName, DataEventHandlerFunction handler) { ListenersOf(eventName).Remove(handler); }
 
 		public void dispatch(string eventName, object data = null)
 		{
-			foreach (Delegate d in For(eventName).ToArray())
+			foreach (Delegate d in ListenersOf(eventName).ToArray())
 			{
 				EventHandlerFunction plain = d as EventHandlerFunction;
 				if (plain != null) plain();
