@@ -35,8 +35,7 @@ namespace UnionAssets.FLE
 		{
 			foreach (Delegate d in ListenersOf(eventName).ToArray())
 			{
-				EventHandlerFunction plain = d as EventHandlerFunction;
-				if (plain != null) plain();
+				if (d is EventHandlerFunction plain) plain();
 				else ((DataEventHandlerFunction)d)(new CEvent(eventName, data));
 			}
 		}
