@@ -139,8 +139,8 @@ namespace UnityEngine
 			get
 			{
 				if (waitFor is WaitForSeconds) return Engine.time + 1e-6 >= until;
-				if (waitFor is WWW) return ((WWW)waitFor).isDone;
-				if (waitFor is Coroutine) return ((Coroutine)waitFor).done;
+				if (waitFor is WWW www) return www.isDone;
+				if (waitFor is Coroutine coroutine) return coroutine.done;
 				return true;
 			}
 		}
@@ -161,8 +161,8 @@ namespace UnityEngine
 					continue;
 				}
 				waitFor = e.Current;
-				if (waitFor is IEnumerator) { stack.Push((IEnumerator)waitFor); continue; }
-				if (waitFor is WaitForSeconds) until = Engine.time + ((WaitForSeconds)waitFor).seconds;
+				if (waitFor is IEnumerator nested) { stack.Push(nested); continue; }
+				if (waitFor is WaitForSeconds wait) until = Engine.time + wait.seconds;
 				return;
 			}
 		}

@@ -77,7 +77,7 @@ namespace UnityEngine
 		{
 			c.go = this;
 			comps.Add(c);
-			if (inScene && c is MonoBehaviour) Engine.behaviours.Add((MonoBehaviour)c);
+			if (inScene && c is MonoBehaviour behaviour) Engine.behaviours.Add(behaviour);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -124,7 +124,7 @@ namespace UnityEngine
 		{
 			List<T> found = new List<T>();
 			foreach (Component c in comps)
-				if (c is T && !c.destroyed) found.Add((T)c);
+				if (c is T match && !c.destroyed) found.Add(match);
 			return found.ToArray();
 		}
 

@@ -66,7 +66,7 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects)
 				if (go.activeInHierarchy)
 					foreach (Component c in go.comps)
-						if (c is T) return (T)(Object)c;
+						if (c is T match) return match;
 			return null;
 		}
 	}
