@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// E: the drop-rate run (MahjongResourcesDropController) plays each stage 100 times, then its own scene for the next.
+// The drop-rate run (MahjongResourcesDropController) plays each stage 100 times, then its own scene for the next.
 public class DropRunTests
 {
 	[Fact]
