@@ -304,11 +304,11 @@ public class DarkArmySummonsSkill : AbstractBossSkill
 
         if (isAnimationFlag_)
         {
-            checkMahjongTouchEnable();
+            checkMahjongTouchDisable();
         }
     }
 
-    public void checkMahjongTouchEnable()
+    public void checkMahjongTouchDisable()
     {
         if (lastObject_ == null) return;
         for(int i = 0; i < lastObject_.Count; i++)
