@@ -372,7 +372,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 					}
 			   
 
-					// The unique index is built from the current minute and second plus random
+					// The unique index is built from the current month, day and second plus random
 					// parts, so tiles handled in the same second differ only by their random
 					// parts.
 					string newDate = System.DateTime.Now.ToString("yyyy,MM,dd,HH,mm,ss");
@@ -380,7 +380,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 
 
 					float sec = Convert.ToSingle(date[date.Length - 1]);
-                    int min = Convert.ToInt32(date[1]);
+                    int month = Convert.ToInt32(date[1]);
 
 					float miliSecconds = (float)(((sec * 2) / ((float)425)) * 13);
 					 
@@ -401,16 +401,16 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
                         SecTemp = sec.ToString();
 					}
 					
-					string MinTemp = string.Empty;
+					string monthText = string.Empty;
 
-					if (min < 10)
+					if (month < 10)
 					{
-                      MinTemp = min.ToString();
-                      MinTemp = MinTemp.Insert(0, "0");
+                      monthText = month.ToString();
+                      monthText = monthText.Insert(0, "0");
 					}
 					else
 					{
-                        MinTemp = min.ToString();
+                        monthText = month.ToString();
 					}
 				
 
@@ -432,7 +432,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 					string strRand = intRand.ToString();
 
 
-				    string strUniqueIndex = MinTemp + SecTemp[0].ToString() + strMilsec + strword + SecTemp[1].ToString() + date[2].ToString() + "!" + strRand; 
+				    string strUniqueIndex = monthText + SecTemp[0].ToString() + strMilsec + strword + SecTemp[1].ToString() + date[2].ToString() + "!" + strRand; 
 					
 					mahjongTemp.MahjongData.UniqueIndex = strUniqueIndex;
 				 }
