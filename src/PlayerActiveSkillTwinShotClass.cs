@@ -119,15 +119,15 @@ public class PlayerActiveSkillTwinShotClass : AbstractPlayerActiveSkillClass
         int layeridx = 0;
         foreach (GameObject obj in mahjongData.MahjongGameObjects)
         {
-            AdvanceMahjongClass mah1 = obj.GetComponent<AdvanceMahjongClass>();
-            mah1.MahjongData.PairIndex = 0;
-            if (mah1.MahjongData.Layeridx > layeridx)
+            AdvanceMahjongClass mahjong = obj.GetComponent<AdvanceMahjongClass>();
+            mahjong.MahjongData.PairIndex = 0;
+            if (mahjong.MahjongData.Layeridx > layeridx)
             {
-                layeridx = mah1.MahjongData.Layeridx;
+                layeridx = mahjong.MahjongData.Layeridx;
             }
         }
 
-        List<AdvanceMahjongClass> FindThing = new List<AdvanceMahjongClass>();
+        List<AdvanceMahjongClass> uncoveredTiles = new List<AdvanceMahjongClass>();
 
         foreach (GameObject go_ in mahjongData.MahjongGameObjects)
         {
@@ -136,49 +136,49 @@ public class PlayerActiveSkillTwinShotClass : AbstractPlayerActiveSkillClass
             if ( layeridx > m1.MahjongData.Layeridx )
             {
 
-                int nextStartX = m1.MahjongData.Pos.x + 1;
-                int nextEndX = m1.MahjongData.Pos.y + 1;
+                int nextX = m1.MahjongData.Pos.x + 1;
+                int nextY = m1.MahjongData.Pos.y + 1;
 
-                int startX = Mathf.Clamp(nextStartX, 0, 23);
-                int endX = Mathf.Clamp(nextEndX, 0, 9);
+                int rightX = Mathf.Clamp(nextX, 0, 23);
+                int belowY = Mathf.Clamp(nextY, 0, 9);
 
-                int m1v1 = 0;
-                int m1v2 = 0;
-                int m1v3 = 0;
-                int m1v4 = 0;
-
-
-                int[,] nexLayeridx = layoutGrid[m1.MahjongData.Layeridx + 1];
-
-                /// 오른쪽.
-                m1v1 = nexLayeridx[m1.MahjongData.Pos.x, m1.MahjongData.Pos.y];
-
-                // 아래.
-                m1v2 = (nexLayeridx[startX, m1.MahjongData.Pos.y]);
-
-                // 대각선 윗삼.
-                m1v3 = (nexLayeridx[m1.MahjongData.Pos.x, endX]);
-
-                // 대각선 아랫삼.
-                m1v4 = (nexLayeridx[startX, endX]);
+                int aboveHead = 0;
+                int aboveHeadRight = 0;
+                int aboveFoot = 0;
+                int aboveFootRight = 0;
 
 
+                int[,] nextLayerGrid = layoutGrid[m1.MahjongData.Layeridx + 1];
 
-                int toatalValue = m1v1 + m1v2 + m1v3 + m1v4;
+                /// Over the tile's top-left cell.
+                aboveHead = nextLayerGrid[m1.MahjongData.Pos.x, m1.MahjongData.Pos.y];
+
+                // Over its top-right cell.
+                aboveHeadRight = (nextLayerGrid[rightX, m1.MahjongData.Pos.y]);
+
+                // Over its bottom-left cell.
+                aboveFoot = (nextLayerGrid[m1.MahjongData.Pos.x, belowY]);
+
+                // Over its bottom-right cell.
+                aboveFootRight = (nextLayerGrid[rightX, belowY]);
+
+
+
+                int toatalValue = aboveHead + aboveHeadRight + aboveFoot + aboveFootRight;
                 if (toatalValue==0)
                 {
-                    FindThing.Add(m1);
+                    uncoveredTiles.Add(m1);
                 }
             }
             else
             {
-                FindThing.Add(m1);
+                uncoveredTiles.Add(m1);
             }
         }
 
         Dictionary<int, List<AdvanceMahjongClass>> _mahGroups = new Dictionary<int, List<AdvanceMahjongClass>>();
 
-        foreach (AdvanceMahjongClass mah in FindThing)
+        foreach (AdvanceMahjongClass mah in uncoveredTiles)
         {
             if ( _mahGroups.ContainsKey(mah.MahjongData.Index))
             {
