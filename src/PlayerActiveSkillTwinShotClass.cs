@@ -84,7 +84,7 @@ public class PlayerActiveSkillTwinShotClass : AbstractPlayerActiveSkillClass
                 tk2dBaseSprite spr = go_.GetComponent<tk2dBaseSprite>();
 
                 /// 이펙트.
-                GameObject newGO = (GameObject)GameObject.Find("go_GameObject");
+                GameObject newGO = GameObject.Find("go_GameObject");
                 string indexStr = "B-MahjongLayer_2";
                 UIPanel inLayer = GameObject.Find(indexStr).GetComponent<UIPanel>();
                 AssetBundle assetbundle = AssetBundleManager.SharedAssetBundleManager.GetAssetBundle("BS_Spine_WeaponSkillEffect_1");
@@ -415,7 +415,7 @@ public class PlayerActiveSkillTwinShotClass : AbstractPlayerActiveSkillClass
         foreach ( GameObject go_ in mahjongData.MahjongGameObjects )
         {
             AdvanceMahjongClass goMah = go_.GetComponent<AdvanceMahjongClass>();
-            GameObject newGO = (GameObject)GameObject.Find("go_GameObject");
+            GameObject newGO = GameObject.Find("go_GameObject");
             tk2dBaseSprite spr = go_.GetComponent<tk2dBaseSprite>();
             tk2dButton goMessage = go_.GetComponent<tk2dButton>();
             goMessage.targetObject = newGO;
