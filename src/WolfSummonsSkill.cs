@@ -116,8 +116,8 @@ public class WolfSummonsSkill : AbstractBossSkill
 			acm.MahjongData.Index           = 118;
 			acm.MahjongData.Name            = "BS_ZALVANO_Wolf_A";
 
-			tk2dBaseSprite cm_s             = cm.GetComponent<tk2dBaseSprite>();
-			cm_s.SetSprite("BS_ZALVANO_Wolf_A");
+			tk2dBaseSprite wolfSprite             = cm.GetComponent<tk2dBaseSprite>();
+			wolfSprite.SetSprite("BS_ZALVANO_Wolf_A");
 
 
 			wolfMahjongList_.Add(cm);
@@ -131,8 +131,8 @@ public class WolfSummonsSkill : AbstractBossSkill
 			acm.MahjongData.Index           = 119;
 			acm.MahjongData.Name            = "BS_ZALVANO_Wolf_B";
 
-			tk2dBaseSprite cm_s             = cm.GetComponent<tk2dBaseSprite>();
-			cm_s.SetSprite("BS_ZALVANO_Wolf_B");
+			tk2dBaseSprite wolfSprite             = cm.GetComponent<tk2dBaseSprite>();
+			wolfSprite.SetSprite("BS_ZALVANO_Wolf_B");
 
 
 			wolfMahjongList_.Add(cm);
@@ -190,14 +190,14 @@ public class WolfSummonsSkill : AbstractBossSkill
 		foreach(GameObject go in wolfMahjongList_)
 		{
             AdvanceMahjongClass ps_a = go.GetComponent<AdvanceMahjongClass>();
-            tk2dSprite ps_s = go.GetComponent<tk2dSprite>();
+            tk2dSprite sprite = go.GetComponent<tk2dSprite>();
 
-            Color current = ps_s.color;
+            Color current = sprite.color;
 
             // The wolves start at alpha 0 so mahjongFadeInStart can fade them in over 1.8 s.
-            Color stageMahjongText = new Color(current.r, current.g, current.b, 0.0f);
+            Color transparent = new Color(current.r, current.g, current.b, 0.0f);
 
-            ps_s.color = stageMahjongText;
+            sprite.color = transparent;
 		}
 		
 		this.wolfMahjongCount_ = 0;
@@ -321,8 +321,8 @@ public class WolfSummonsSkill : AbstractBossSkill
 			{
 				if(go != null)
 				{
-					AdvanceMahjongClass fms = go.GetComponent<AdvanceMahjongClass>();
-					currentMahjongData.layoutSingleGridWorks(fms);
+					AdvanceMahjongClass wolf = go.GetComponent<AdvanceMahjongClass>();
+					currentMahjongData.layoutSingleGridWorks(wolf);
 					
 					go.SetActive(false);
 				}
