@@ -184,7 +184,7 @@ public class GoblineStageRandomCreateMahjong {
 			for(int k=0; k< mahjongGameObjectList.Count; k++)
 			{
 				GameObject mahjongInstance = mahjongGameObjectList[k];
-				AdvanceMahjongClass selectMahjong = (AdvanceMahjongClass)mahjongInstance.GetComponent<AdvanceMahjongClass>();
+				AdvanceMahjongClass selectMahjong = mahjongInstance.GetComponent<AdvanceMahjongClass>();
 		
 
  
