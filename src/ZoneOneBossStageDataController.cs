@@ -26,25 +26,25 @@ public class ZoneOneBossStageDataController : AbstractStageDataController
 
         GameObject createDrawObj                            = new GameObject("go_CreateDrawObj");
 
-        foreach(int dk in this.currentLayoutIndexList_)
+        foreach(int layoutIndex in this.currentLayoutIndexList_)
         {
-            JSONMahjongObjectLoadClass mm                   = new JSONMahjongObjectLoadClass();
+            JSONMahjongObjectLoadClass jsonLoadClass                   = new JSONMahjongObjectLoadClass();
 
-            List<int[,]> fms_int_int_int_array              = mm.jsonGridDataLoad(dk);
-            List<AdvanceMahjongClass> mmp                   = mm.jsonMahjongDataLoad(dk);
-            List<AdvanceMahjongClass> mmp2                  = mm.makeShuffleMahjongData(dk, mmp);
-            List<int[,]> mmp3                               = mm.NewGrid;
+            List<int[,]> layoutGridList              = jsonLoadClass.jsonGridDataLoad(layoutIndex);
+            List<AdvanceMahjongClass> layoutMahjongList                   = jsonLoadClass.jsonMahjongDataLoad(layoutIndex);
+            List<AdvanceMahjongClass> mahjongCarrier                  = jsonLoadClass.makeShuffleMahjongData(layoutIndex, layoutMahjongList);
+            List<int[,]> grids                               = jsonLoadClass.NewGrid;
 
-            AbstractMahjongDraw mgjg                            = (AbstractMahjongDraw)createDrawObj.AddComponent("CreateMahjongDrawData");
+            AbstractMahjongDraw mahjongDrawCtrl                            = (AbstractMahjongDraw)createDrawObj.AddComponent("CreateMahjongDrawData");
 
-            mgjg.initDrawController(mmp3, mmp2);
-            mgjg.mahjongDraw();
+            mahjongDrawCtrl.initDrawController(grids, mahjongCarrier);
+            mahjongDrawCtrl.mahjongDraw();
             
-            List<GameObject> mmp4                               = mgjg.MahjongGameObjectList;
+            List<GameObject> gameObjList                               = mahjongDrawCtrl.MahjongGameObjectList;
             
             AbstractMahjongListController mMahjongDataClass = new StageMahjongList();
 
-            mMahjongDataClass.initData(carrySize , mmp3, mmp4, mmp2);
+            mMahjongDataClass.initData(carrySize , grids, gameObjList, mahjongCarrier);
             mMahjongDataClass.ClearEvent                        += clearLayoutMahjongEventHandler;
             mMahjongDataClass.NoMoreEvent                       += noMoreMoveEventHandler;
             mMahjongDataClass.DestroyMahjongEvent               += destroyMahjongEventHandler;
