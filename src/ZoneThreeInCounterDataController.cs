@@ -97,13 +97,13 @@ public class ZoneThreeInCounterDataController : AbstractStageDataController
         GameObject goParent = new GameObject("go_CreateDrawObj");
         foreach (int layIndex in currentLayoutIndexList_)
         {
-            StageRandomCreateMahjong zlmd
+            StageRandomCreateMahjong randomCreate
                 = new StageRandomCreateMahjong(layIndex, currentShuffleIndex_);
 
-            if (zlmd.createMahjongStageLoop())
+            if (randomCreate.createMahjongStageLoop())
             {
-                List<int[,]> mahjongGrid = zlmd.LayoutGrid;
-                List<AdvanceMahjongClass> mList = zlmd.MahjongCarrier;
+                List<int[,]> mahjongGrid = randomCreate.LayoutGrid;
+                List<AdvanceMahjongClass> mList = randomCreate.MahjongCarrier;
 
                 AbstractMahjongDraw mahjongDrawCtrl
                     = (AbstractMahjongDraw)goParent.AddComponent("CreateMahjongDrawData");
