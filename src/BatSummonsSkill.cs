@@ -101,7 +101,7 @@ public class BatSummonsSkill : AbstractBossSkill
             UIPanel currentLayerPanel = GameObject.Find(layerName).GetComponent<UIPanel>();
             GameObject stageControl = GameObject.Find("go_GameObject");
             GameObject targetMahjong = targetMahjongList[i];
-            AdvanceMahjongClass tqm = targetMahjong.GetComponent<AdvanceMahjongClass>();
+            AdvanceMahjongClass targetMahjongClass = targetMahjong.GetComponent<AdvanceMahjongClass>();
             tk2dBaseSprite bs = targetMahjong.GetComponent<tk2dBaseSprite>();
             AssetBundle mainAssetBundle = AssetBundleManager.SharedAssetBundleManager.GetAssetBundle("BS_BatAniRightLeftPrefabs_A");
             GameObject batGo = (GameObject)UnityEngine.Object.Instantiate(mainAssetBundle.mainAsset);
@@ -110,7 +110,7 @@ public class BatSummonsSkill : AbstractBossSkill
             batCls.TargetMahjongGameObject = targetMahjong;
             BoxCollider bc = targetMahjong.GetComponent<BoxCollider>();
             Vector3 targetCenterPos = new Vector3(targetMahjong.transform.localPosition.x + bc.center.x, targetMahjong.transform.localPosition.y + bc.center.y, targetMahjong.transform.localPosition.z);
-            batCls.setupBatSprite(targetCenterPos, this, tqm.MahjongData.UniqueIndex);
+            batCls.setupBatSprite(targetCenterPos, this, targetMahjongClass.MahjongData.UniqueIndex);
             Vector3 flyingPoint = batCls.FlyingPoint;
             tk2dBaseSprite batBs = batGo.GetComponent<tk2dBaseSprite>();
             // One sorting order above the target tile, so the bat draws over it.

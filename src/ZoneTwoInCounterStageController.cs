@@ -45,8 +45,8 @@ public class ZoneTwoInCounterStageController : AbstractStageController
             return;
         }
 
-        // tqm is fetched but not used in the steps that follow.
-        AdvanceMahjongClass tqm = mahjong.GetComponent<AdvanceMahjongClass>();
+        // touchedMahjong is fetched but not used in the steps that follow.
+        AdvanceMahjongClass touchedMahjong = mahjong.GetComponent<AdvanceMahjongClass>();
         StartCoroutine(stageEffect_.singleMahjongDestroyEffect(mahjong));
         stageEffect_.removeAllSeleteSprite();
         stageDataController_.touchDataWorks();
