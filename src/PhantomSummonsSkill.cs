@@ -245,16 +245,16 @@ public class PhantomSummonsSkill : AbstractBossSkill
 		tk2dBaseSprite tBase = go.GetComponent<tk2dBaseSprite>();
 
 		AssetBundle fantom = AssetBundleManager.SharedAssetBundleManager.GetAssetBundle("BS_tk2d_SC_PhantomsPrefab_A");
-		GameObject one = (GameObject)Instantiate(fantom.mainAsset);
+		GameObject phantomObject = (GameObject)Instantiate(fantom.mainAsset);
 
-		SkillPhantomMahjongClass sfvc = one.GetComponent<SkillPhantomMahjongClass>();
-		sfvc.initSkillPhantomMahjongClass();
+		SkillPhantomMahjongClass phantom = phantomObject.GetComponent<SkillPhantomMahjongClass>();
+		phantom.initSkillPhantomMahjongClass();
 
 		//마작 이름을 랜덤으로 찾아온다.
 		int randomRtn = Random.Range(0 , mahjongNameList_.Count);
 		string rndName = mahjongNameList_[randomRtn];
 
-		tk2dBaseSprite newBase = one.GetComponent<tk2dBaseSprite>();
+		tk2dBaseSprite newBase = phantomObject.GetComponent<tk2dBaseSprite>();
 		newBase.SetSprite(rndName);
 		newBase.SortingOrder = tBase.SortingOrder;
 		Color oriColor = newBase.color;
@@ -267,23 +267,23 @@ public class PhantomSummonsSkill : AbstractBossSkill
 		float yPos = go.transform.localPosition.y;
 		float zPos = go.transform.localPosition.z;
 		
-		one.transform.parent = panel.transform;
-		one.transform.localPosition = new Vector3(xPos, yPos, zPos);
-		one.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
+		phantomObject.transform.parent = panel.transform;
+		phantomObject.transform.localPosition = new Vector3(xPos, yPos, zPos);
+		phantomObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 
-		tk2dButton button = one.GetComponent<tk2dButton>();
+		tk2dButton button = phantomObject.GetComponent<tk2dButton>();
 		button.targetObject = BGProtoType;
 		// Taps on the decoy are delivered to OnClickPhantomMahjong on go_GameObject.
 		button.messageName = "OnClickPhantomMahjong";
 
 		AbstractStageEffects effect = RequestStageEffectsEvent.Invoke();
-		effect.mahjongFadeInStart(one);
+		effect.mahjongFadeInStart(phantomObject);
 
 		if (phantomPrefabsList_ == null)
 		{
 			phantomPrefabsList_ = new List<GameObject>();
 		}
-		phantomPrefabsList_.Add(one);
+		phantomPrefabsList_.Add(phantomObject);
 		phantomMahjongCount_ ++;
 	}
 
@@ -320,11 +320,11 @@ public class PhantomSummonsSkill : AbstractBossSkill
 		
 		if (phantomPrefabsList_ != null)
 		{
-			foreach (GameObject rtn in phantomPrefabsList_)
+			foreach (GameObject phantom in phantomPrefabsList_)
 			{
-				if (rtn != null)
+				if (phantom != null)
 				{
-					Destroy(rtn);
+					Destroy(phantom);
 				}
 			}
 		}
