@@ -34,16 +34,16 @@ public class BossStageEffect : AbstractStageEffects {
 		
 		GameObject ins   = (GameObject)Instantiate(prefab.mainAsset);
 		
-		tk2dSprite effspr = ins.GetComponent<tk2dSprite>();
+		tk2dSprite circleSprite = ins.GetComponent<tk2dSprite>();
 		
 		// The circle draws one above the source sprite.
-		effspr.SortingOrder = spr.SortingOrder + 1;
+		circleSprite.SortingOrder = spr.SortingOrder + 1;
 		
-		tk2dSprite effsprout = ins.transform.FindChild("BS_BossEffect_Sprite_MagicCircle_Outline").GetComponent<tk2dSprite>();
+		tk2dSprite outlineSprite = ins.transform.FindChild("BS_BossEffect_Sprite_MagicCircle_Outline").GetComponent<tk2dSprite>();
 		
 		// The outline sits one below the circle, which puts it at the same order as the source
 		// sprite.
-		effsprout.SortingOrder = effspr.SortingOrder - 1;
+		outlineSprite.SortingOrder = circleSprite.SortingOrder - 1;
 		
 		InGameBossEffectCommonClass inEffClass = ins.GetComponent<InGameBossEffectCommonClass>();
 
