@@ -261,8 +261,8 @@ public class JSONMahjongObjectLoadClass
                     // than three fields throws.
                     string temp = node[i][key].Value;
                     char[] separator={':'};
-                    string[] Tempcarrier=temp.Split(separator);
-                    grid[k, j] = System.Convert.ToInt32(Tempcarrier[2]);
+                    string[] cellFields=temp.Split(separator);
+                    grid[k, j] = System.Convert.ToInt32(cellFields[2]);
                 }
             }
             gridCarrier.Add(grid);
