@@ -38,20 +38,20 @@ public class MonotonSkill : AbstractBossSkill
         AbstractStageDataController adata = RequestDataControllerEvent();
         AbstractMahjongListController amlc = adata.CurrentMahjongData;
 
-        List<GameObject> mjl = amlc.MahjongGameObjects;
-        List<GameObject> bmjl = amlc.BackupMahjongData;
+        List<GameObject> mahjongs = amlc.MahjongGameObjects;
+        List<GameObject> backupMahjongs = amlc.BackupMahjongData;
 
         // The color is sampled only once, before any darkening, so later calls never capture the
         // darkened color as the one to restore; this needs at least one tile in the list.
         if (!isFirstPlaySkill)
         {
             isFirstPlaySkill = true;
-            GameObject go = mjl[0];
+            GameObject go = mahjongs[0];
             tk2dSprite ts = go.GetComponent<tk2dSprite>();
             color_ = ts.color;
         }
 
-        foreach (GameObject go in mjl)
+        foreach (GameObject go in mahjongs)
         {
             Hashtable moveToHash = new Hashtable();
             moveToHash.Add("tk2dcolor", new Color(0.15f, 0.15f, 0.15f, 1));
@@ -59,7 +59,7 @@ public class MonotonSkill : AbstractBossSkill
             iTween.tk2dColorTo(go, moveToHash);
         }
         // Backup tiles are darkened too, so tiles that come in later match the board.
-        foreach (GameObject go in bmjl)
+        foreach (GameObject go in backupMahjongs)
         {
             Hashtable moveToHash = new Hashtable();
             moveToHash.Add("tk2dcolor", new Color(0.15f, 0.15f, 0.15f, 1));
@@ -74,11 +74,11 @@ public class MonotonSkill : AbstractBossSkill
         AbstractStageDataController adata = RequestDataControllerEvent();
         AbstractMahjongListController amlc = adata.CurrentMahjongData;
 
-        List<GameObject> mjl = amlc.MahjongGameObjects;
-        List<GameObject> bmjl = amlc.BackupMahjongData;
+        List<GameObject> mahjongs = amlc.MahjongGameObjects;
+        List<GameObject> backupMahjongs = amlc.BackupMahjongData;
 
 
-        foreach (GameObject go in mjl)
+        foreach (GameObject go in mahjongs)
         {
             Hashtable moveToHash = new Hashtable();
             // Alpha is forced to 1, so a restore never leaves a tile half transparent.
@@ -86,7 +86,7 @@ public class MonotonSkill : AbstractBossSkill
             moveToHash.Add("time", 0.5f);
             iTween.tk2dColorTo(go, moveToHash);
         }
-        foreach (GameObject go in bmjl)
+        foreach (GameObject go in backupMahjongs)
         {
             Hashtable moveToHash = new Hashtable();
             moveToHash.Add("tk2dcolor", new Color(color_.r, color_.g, color_.b, 1));
