@@ -79,7 +79,7 @@ public class DarkArmySummonsSkill : AbstractBossSkill
     /// </summary>
     public override bool playSkill(bool option)
     {
-        if (((AbstractStageController)stageController_).IsUsingHolyBullet) return false;
+        if (stageController_.IsUsingHolyBullet) return false;
 
         if (isLiveSkill) return false;
 
@@ -277,11 +277,11 @@ public class DarkArmySummonsSkill : AbstractBossSkill
 
     void Update()
     {
-        if (((AbstractStageController)stageController_).IsUsingHolyBullet) return;
+        if (stageController_.IsUsingHolyBullet) return;
 
         if (stageController_.IsTimeOver || stageController_.IsCutIn
             || !GameManager.SharedGameManager.GlobalInGamePause || stageController_.IsWeaponSkillPlaying
-            || ((AbstractStageController)stageController_).IsLichBox)
+            || stageController_.IsLichBox)
         {
             return;
         }
@@ -428,7 +428,7 @@ public class DarkArmySummonsSkill : AbstractBossSkill
     {
         if (!this.isLiveSkill) return false;
 
-        ((AbstractStageController)stageController_).IsUsingHolyBullet = true;
+        stageController_.IsUsingHolyBullet = true;
 
         return true;
     }
