@@ -259,7 +259,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			for (int i=0 ; i < mahjongGameObjects_.Count; i++)
 			{
 				
-				GameObject go = mahjongGameObjects_ [i] as GameObject;
+				GameObject go = mahjongGameObjects_ [i];
 				AdvanceMahjongClass mahjong = go.GetComponent <AdvanceMahjongClass>();
 					
 						mahjong.IsCovered = true;
@@ -316,7 +316,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 		{
 			for (int i=0 ; i < mahjongGameObjects_.Count; i++)
 			{
-				GameObject go = mahjongGameObjects_[i] as GameObject;
+				GameObject go = mahjongGameObjects_[i];
 				
 				
 				  // Only hides the tiles. The lists and the grid stay unchanged.
@@ -491,7 +491,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 
 				for (int i=0 ; i < mahjongGameObjects_.Count; i++)
 				{
-					GameObject go = mahjongGameObjects_ [i] as GameObject;
+					GameObject go = mahjongGameObjects_ [i];
 					
 					// Treats an inactive tile that is still in the live list as already removed.
 					// Its cells are cleared, and it is moved to the backup list.
@@ -647,7 +647,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 		                
 			for (int j = 0 ; j < mahjongGameObjects_.Count; j++)
 			{
-				GameObject temp = mahjongGameObjects_ [j] as GameObject;
+				GameObject temp = mahjongGameObjects_ [j];
 				AdvanceMahjongClass tempMahjong = temp.GetComponent <AdvanceMahjongClass>();
 
 				// Matching uses BSObject.compareMahjongData rather than Index alone, so that only
@@ -737,7 +737,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			// Shows again only the scene tiles that match a live tile of this board.
 			for   (int i = 0 ; i < mahjongGameObjects_.Count; i++)
 			{
-				GameObject goA = mahjongGameObjects_ [i] as GameObject;
+				GameObject goA = mahjongGameObjects_ [i];
 				AdvanceMahjongClass mahjongA = goA.GetComponent<AdvanceMahjongClass>();
 				
 					for (int j = 0 ; j < mahjongList.Length; j++)
@@ -757,7 +757,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			// starting set.
 			for (int i = 0 ; i < backupMahjongData_.Count; i++)
 			{
-				GameObject goA = backupMahjongData_ [i] as GameObject;
+				GameObject goA = backupMahjongData_ [i];
 				AdvanceMahjongClass mahjongA = goA.GetComponent<AdvanceMahjongClass>();
 				
 				for (int j = 0 ; j < mahjongList.Length; j++)
@@ -801,7 +801,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			
 			for   (int i = 0 ; i < mahjongGameObjects_.Count; i++)
 			{
-				GameObject go = mahjongGameObjects_ [i] as GameObject;
+				GameObject go = mahjongGameObjects_ [i];
 				AdvanceMahjongClass mahjong = go.GetComponent<AdvanceMahjongClass>();
 				
 				int [,] grid = layoutGrid_ [mahjong.MahjongData.Layeridx];
@@ -822,7 +822,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			// result is a log line.
 			for   (int i = 0 ; i < mahjongGameObjects_.Count; i++)
 			{
-				GameObject go = mahjongGameObjects_ [i] as GameObject;
+				GameObject go = mahjongGameObjects_ [i];
 				AdvanceMahjongClass mahjong = go.GetComponent<AdvanceMahjongClass>();
 				
 				int [,] grid = layoutGrid_ [mahjong.MahjongData.Layeridx];
@@ -863,7 +863,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			for   (int i = 0 ; i < mahjongGameObjects_.Count; i++)
 			{
 				
-				GameObject go = mahjongGameObjects_ [i] as GameObject;//상호 캐스팅 가능 변수
+				GameObject go = mahjongGameObjects_ [i];
 				
 				BoxCollider box = go.GetComponent <BoxCollider>();
 				
@@ -945,7 +945,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			
 			for (int i = 0 ; i < mahjongList.Count; i++)
 			{
-					GameObject go2 = mahjongList [i] as GameObject;
+					GameObject go2 = mahjongList [i];
 					go2.SetActive(true);
 					AdvanceMahjongClass mahjong2 = go2.GetComponent <AdvanceMahjongClass>();
 					mahjongGameObjects_.Add (go2);
@@ -967,13 +967,13 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			for (int i = 0 ; i < mahjongList.Count; i++)
 			{
 				
-					GameObject mJ = mahjongList[i] as GameObject;
+					GameObject mJ = mahjongList[i];
 					AdvanceMahjongClass mahjongJ = mJ.GetComponent <AdvanceMahjongClass>();
 					
 					
 					 for (int j = 0 ; j < backupMahjongData_.Count; j++)
 					{
-						GameObject mE = backupMahjongData_[j] as GameObject;
+						GameObject mE = backupMahjongData_[j];
 						AdvanceMahjongClass mahjongE = mE.GetComponent <AdvanceMahjongClass>();
 						
 						if(BSObject.compareMahjongData(mahjongJ,mahjongE))
@@ -1049,7 +1049,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			
 				for (int i = 0 ; i < temporaryList.Count; i++)
 				{
-					GameObject go1 = temporaryList [i] as GameObject;
+					GameObject go1 = temporaryList [i];
 					go1.SetActive(true);
 					AdvanceMahjongClass mahjong1 = go1.GetComponent <AdvanceMahjongClass>();
 					mahjongGameObjects_.Add (go1);
@@ -1070,12 +1070,12 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			    for (int i = 0 ; i < temporaryList.Count; i++)
 			    {
 				
-					GameObject mJ = temporaryList[i] as GameObject;
+					GameObject mJ = temporaryList[i];
 					AdvanceMahjongClass mahjongJ = mJ.GetComponent <AdvanceMahjongClass>();
 					
 					 for (int j = 0 ; j < backupMahjongData_.Count; j++)
 					{
-						GameObject mE = backupMahjongData_[j] as GameObject;
+						GameObject mE = backupMahjongData_[j];
 						AdvanceMahjongClass mahjongE = mE.GetComponent <AdvanceMahjongClass>();
 						
 						if (BSObject.compareMahjongData(mahjongJ,mahjongE))
@@ -1141,7 +1141,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 				
 				for (int k=0 ; k < restoreList.Count; k++)
 				{
-					GameObject goR = restoreList [k] as GameObject;
+					GameObject goR = restoreList [k];
 					// The tile is reactivated and its 2x2 cells are written back into the grid,
 					// but touch state is not reset here.
 					goR.SetActive(true);
@@ -1173,7 +1173,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 					// comparison as the lookup above.
 					for (int j = 0 ; j < backupMahjongData_.Count; j++) //backupMahjongData_ 에서 마작 제거
 					{
-						GameObject goB = backupMahjongData_[j] as GameObject;
+						GameObject goB = backupMahjongData_[j];
 						AdvanceMahjongClass mahjongB = goB.GetComponent <AdvanceMahjongClass>();
 						
 						if(BSObject.compareMahjongData(mahjongR, mahjongB))
@@ -1281,7 +1281,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			
 			for (int i = 0 ; i < mahjongGameObjects_.Count; i++) // 상태 체크하면서 누적
 			{
-				GameObject go = mahjongGameObjects_ [i] as GameObject;
+				GameObject go = mahjongGameObjects_ [i];
 				AdvanceMahjongClass mahjong = go.GetComponent <AdvanceMahjongClass>();
 
 				// Only tiles that checkMahjongState reports as true take part in pair counting.
@@ -1357,7 +1357,7 @@ public abstract class AbstractMahjongListController : BSIFBossSkillEventSubject
 			
 			for (int i = 0 ; i < goList.Count; i++)
 			{
-				GameObject go = goList [i] as GameObject;
+				GameObject go = goList [i];
 				AdvanceMahjongClass mahjong = go.GetComponent <AdvanceMahjongClass>();
 				
 				tk2dButton button = go.GetComponent <tk2dButton>();
