@@ -66,8 +66,8 @@ public class LoadingManager {
             go_Temp.SetActive(true);
 
             hash.Add("islocal", true);
-            hash.Add("x", (int)-274);
-            hash.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash.Add("x", -274);
+            hash.Add("time", LOADING_ANIMATION_TIME);
             hash.Add("oncompletetarget", go_Mono);
             // Starts the hand ticking loop in onLoading once the left panel arrives.
             hash.Add("oncomplete", "OnLoading");
@@ -79,15 +79,15 @@ public class LoadingManager {
             go_Temp.SetActive(true);
 
             hash1.Add("islocal", true);
-            hash1.Add("x", (int)203);
-            hash1.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash1.Add("x", 203);
+            hash1.Add("time", LOADING_ANIMATION_TIME);
             hash1.Add("easetype", iTween.EaseType.easeInExpo);
             iTween.MoveTo(go_Temp, hash1);
         }
         {
             hash2.Add("islocal", true);
             hash2.Add("scale", new Vector3(0.9f, 0.9f, 0.9f));
-            hash2.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash2.Add("time", LOADING_ANIMATION_TIME);
             hash2.Add("oncomplete", "PlayLoadingEffect");
             hash2.Add("oncompletetarget", go_Mono);
             // ScaleFrom snaps go_Mono to 0.9 and grows it back; its completion starts the close
@@ -120,10 +120,10 @@ public class LoadingManager {
             
             // Both panels wait LOADING_DELAY (3s) before opening, then take 2s, so the screen
             // clears after about 5s.
-            hash.Add("delay", (float)LOADING_DELAY);
+            hash.Add("delay", LOADING_DELAY);
             hash.Add("islocal", true);
-            hash.Add("x", (int)-867);
-            hash.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash.Add("x", -867);
+            hash.Add("time", LOADING_ANIMATION_TIME);
             hash.Add("onstart", "EndLoadingText");
             // On start the text is hidden; on completion isLoading is set false, which ends the
             // hand loop on its next step.
@@ -138,10 +138,10 @@ public class LoadingManager {
             go_Temp = go_Load.transform.FindChild("UI_Loading_Right").gameObject;
             go_Temp.SetActive(true);
 
-            hash1.Add("delay", (float)LOADING_DELAY);
+            hash1.Add("delay", LOADING_DELAY);
             hash1.Add("islocal", true);
-            hash1.Add("x", (int)932);
-            hash1.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash1.Add("x", 932);
+            hash1.Add("time", LOADING_ANIMATION_TIME);
             hash1.Add("oncompletetarget", go_Mono);
             // Only the right panel's finish triggers the fade, so both must use the same delay and
             // time to stay in step.
@@ -163,8 +163,8 @@ public class LoadingManager {
 
         go_Temp = go_Load.transform.FindChild("UI_Loading_Black").gameObject;
         hash.Add("islocal", true);
-        hash.Add("tk2dalpha", (float)0.0f);
-        hash.Add("time", (float)0.15f);
+        hash.Add("tk2dalpha", 0.0f);
+        hash.Add("time", 0.15f);
         // methodName from endLoading is called once the black backing has faded out (0.15s).
         hash.Add("oncomplete", methodName);
         hash.Add("oncompletetarget", go_Mono);
@@ -187,8 +187,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash.Add("islocal", true);
-        hash.Add("x", (int)0);
-        hash.Add("time", (float)1.2f);
+        hash.Add("x", 0);
+        hash.Add("time", 1.2f);
         hash.Add("oncompletetarget", go_Mono);
         // Only the left half reports completion; both halves share 1.2s so they close together.
         hash.Add("oncomplete", method);
@@ -201,8 +201,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash1.Add("islocal", true);
-        hash1.Add("x", (int)0);
-        hash1.Add("time", (float)1.2f);
+        hash1.Add("x", 0);
+        hash1.Add("time", 1.2f);
         hash1.Add("easetype", iTween.EaseType.easeInExpo);
         iTween.MoveTo(go_Temp, hash1);
     }
@@ -220,8 +220,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash.Add("islocal", true);
-        hash.Add("x", (int)0);
-        hash.Add("time", (float)1.2f);
+        hash.Add("x", 0);
+        hash.Add("time", 1.2f);
         hash.Add("oncompletetarget", go_Mono);
         hash.Add("oncomplete", method);
         hash.Add("easetype", iTween.EaseType.easeInExpo);
@@ -233,8 +233,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash1.Add("islocal", true);
-        hash1.Add("x", (int)0);
-        hash1.Add("time", (float)1.2f);
+        hash1.Add("x", 0);
+        hash1.Add("time", 1.2f);
         hash1.Add("easetype", iTween.EaseType.easeInExpo);
         iTween.MoveTo(go_Temp, hash1);
     }
@@ -250,8 +250,8 @@ public class LoadingManager {
 
         hash.Add("islocal", true);
         // ±1136 is the off-screen rest position that setLoadingBlack also uses.
-        hash.Add("x", (int)-1136);
-        hash.Add("time", (float)1.2f);
+        hash.Add("x", -1136);
+        hash.Add("time", 1.2f);
         hash.Add("oncompletetarget", go_Mono);
         hash.Add("oncomplete", method);
         hash.Add("easetype", iTween.EaseType.easeInExpo);
@@ -261,8 +261,8 @@ public class LoadingManager {
         go_Temp = go_Load.transform.FindChild("Loading_Black_Right").gameObject;
 
         hash1.Add("islocal", true);
-        hash1.Add("x", (int)1136);
-        hash1.Add("time", (float)1.2f);
+        hash1.Add("x", 1136);
+        hash1.Add("time", 1.2f);
         hash1.Add("easetype", iTween.EaseType.easeInExpo);
         iTween.MoveTo(go_Temp, hash1);
     }
@@ -299,9 +299,9 @@ public class LoadingManager {
             hash.Add("islocal", true);
             // Each step turns the hand 6 degrees further and calls itself back, so it ticks once
             // per second until isLoading is false.
-            hash.Add("z", (float)(go_Temp.transform.eulerAngles.z - 6f));
+            hash.Add("z", go_Temp.transform.eulerAngles.z - 6f);
             hash.Add("easetype", iTween.EaseType.easeOutElastic);
-            hash.Add("time", (float)1.0f);
+            hash.Add("time", 1.0f);
             hash.Add("oncompletetarget", go_Mono);
             hash.Add("oncomplete", "OnLoading");
             iTween.RotateTo(go_Temp, hash);        
@@ -352,7 +352,7 @@ public class LoadingManager {
         } else {
             hash.Add("islocal", true);
             hash.Add("scale", new Vector3(0.9f, 0.9f, 0.9f));
-            hash.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash.Add("time", LOADING_ANIMATION_TIME);
             // For a normal load the pending method runs as go_Mono starts its scale-in.
             hash.Add("onstart", methodName);
             hash.Add("onstarttarget", go_Mono);
@@ -414,8 +414,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash.Add("islocal", true);
-        hash.Add("x", (int)-274);
-        hash.Add("time", (float)LOADING_ANIMATION_TIME);
+        hash.Add("x", -274);
+        hash.Add("time", LOADING_ANIMATION_TIME);
         hash.Add("easetype", iTween.EaseType.easeInExpo);
         iTween.MoveTo(go_Temp, hash);
 
@@ -423,8 +423,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash1.Add("islocal", true);
-        hash1.Add("x", (int)203);
-        hash1.Add("time", (float)LOADING_ANIMATION_TIME);
+        hash1.Add("x", 203);
+        hash1.Add("time", LOADING_ANIMATION_TIME);
         hash1.Add("oncomplete", "PlayLoadingEffect");
         hash1.Add("oncompletetarget", go_Mono);
         hash1.Add("easetype", iTween.EaseType.easeInExpo);
@@ -442,8 +442,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash.Add("islocal", true);
-        hash.Add("x", (int)-867);
-        hash.Add("time", (float)LOADING_ANIMATION_TIME);
+        hash.Add("x", -867);
+        hash.Add("time", LOADING_ANIMATION_TIME);
         hash.Add("onstart", "EndLoadingText");
         hash.Add("onstartparams", false);
         hash.Add("onstarttarget", go_Mono);
@@ -456,8 +456,8 @@ public class LoadingManager {
         go_Temp.SetActive(true);
 
         hash1.Add("islocal", true);
-        hash1.Add("x", (int)932);
-        hash1.Add("time", (float)LOADING_ANIMATION_TIME);
+        hash1.Add("x", 932);
+        hash1.Add("time", LOADING_ANIMATION_TIME);
         iTween.MoveTo(go_Temp, hash1);
     }
 
@@ -491,7 +491,7 @@ public class LoadingManager {
         } else {
             hash.Add("islocal", true);
             hash.Add("scale", new Vector3(0.9f, 0.9f, 0.9f));
-            hash.Add("time", (float)LOADING_ANIMATION_TIME);
+            hash.Add("time", LOADING_ANIMATION_TIME);
             hash.Add("onstart", methodName);
             hash.Add("onstarttarget", go_Mono);
             iTween.ScaleFrom(go_Mono, hash);
