@@ -2247,7 +2247,7 @@ public class Quest
 		temp_Obj.SetActive(true);
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("LayoutCollection_" + (int.Parse(GameManager.SharedGameManager.InGamePropertyList["ZoneIndex"]) - 1))).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("LayoutCollection_" + (int.Parse(GameManager.SharedGameManager.InGamePropertyList["ZoneIndex"]) - 1))).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10030;
 		spriteObject.Build();
 
@@ -2256,7 +2256,7 @@ public class Quest
 		temp_Obj = go_HiddenLayout.transform.FindChild("Quest_LayoutBG").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("LayoutCollection_" + (int.Parse(GameManager.SharedGameManager.InGamePropertyList["ZoneIndex"]) - 1))).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("LayoutCollection_" + (int.Parse(GameManager.SharedGameManager.InGamePropertyList["ZoneIndex"]) - 1))).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("ZALVANO_InGame_ScreenShot_hidden_background");
 		spriteObject.SortingOrder = 10040;
 		spriteObject.Build();
@@ -2268,7 +2268,7 @@ public class Quest
 			temp_Obj.SetActive(true);
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("LayoutCollection_" + (int.Parse(GameManager.SharedGameManager.InGamePropertyList["ZoneIndex"]) - 1))).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("LayoutCollection_" + (int.Parse(GameManager.SharedGameManager.InGamePropertyList["ZoneIndex"]) - 1))).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SetSprite("ZALVANO_InGame_ScreenShot_hidden");
 			// Each card sorts one above the previous one, so later cards draw over earlier ones
 			// where they overlap.
@@ -2283,7 +2283,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Weapon").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("WeaponCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("WeaponCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10040;
 		spriteObject.Build();
 		
@@ -2292,7 +2292,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Character").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("CharacterCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("CharacterCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10030;
 		spriteObject.Build();
 		
@@ -2303,7 +2303,7 @@ public class Quest
 			temp_Obj = go_Quest.transform.FindChild("Quest_EquipItem_" + i).gameObject;
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SortingOrder = 10030;
 			spriteObject.Build();
 		}
@@ -2311,14 +2311,14 @@ public class Quest
 		temp_Obj = go_ItemScroll.transform.FindChild("Quest_ItemList_").FindChild("Quest_ListIcon").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10140;
 		spriteObject.Build();
 		
 		temp_Obj = go_ItemScroll.transform.FindChild("Quest_ItemList_").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Item_slot");
 		spriteObject.SortingOrder = 10130;
 		spriteObject.Build();
@@ -2337,7 +2337,7 @@ public class Quest
 		temp_Obj = go_EquipScroll.transform.FindChild("Quest_EquipmentList_").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Item_slot");
 		spriteObject.SortingOrder = 10130;
 		spriteObject.Build();
@@ -2357,7 +2357,7 @@ public class Quest
 			temp_Obj = go_Quest.transform.FindChild("Quest_Equipment_" + i).gameObject;
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SortingOrder = 10030;
 			spriteObject.Build();
 		}
@@ -2365,7 +2365,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Info_Icon_1").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("ItemCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10060;
 		spriteObject.Build();
 		
@@ -2374,7 +2374,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Info_Icon_0").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("SkillCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("SkillCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10060;
 		spriteObject.Build();
 		
@@ -2383,7 +2383,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Window").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Window");
 		spriteObject.color = new Color(1f, 1f, 1f, 0.8f);
 		// Sorting orders stack up from STANDARD_LAYER. The main screen uses 10000 to 10090, the
@@ -2397,7 +2397,7 @@ public class Quest
 			temp_Obj = go_Quest.transform.FindChild("Quest_EquipItemWindow_" + i).gameObject;
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SetSprite("slot");
 			spriteObject.SortingOrder = 10020;
 			spriteObject.Build();
@@ -2417,7 +2417,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_CharacterNameWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("small_gradation_name");
 		spriteObject.SortingOrder = 10040;
 		spriteObject.Build();
@@ -2425,7 +2425,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_CharacterWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Window_Left");
 		spriteObject.SortingOrder = 10020;
 		spriteObject.Build();
@@ -2433,7 +2433,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_ReloadWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("textbox-black-168x33");
 		spriteObject.SortingOrder = 10080;
 		spriteObject.Build();
@@ -2441,7 +2441,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_WeaponLabel").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("txt_weapon");
 		spriteObject.SortingOrder = 10020;
 		spriteObject.Build();
@@ -2449,7 +2449,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_WeaponWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Window_Left");
 		spriteObject.SortingOrder = 10020;
 		spriteObject.Build();
@@ -2457,7 +2457,7 @@ public class Quest
 		temp_Obj = go_Item.transform.FindChild("Quest_ItemWindow_0").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Item_ListWindow");
 		spriteObject.SortingOrder = 10100;
 		spriteObject.Build();
@@ -2465,7 +2465,7 @@ public class Quest
 		temp_Obj = go_Item.transform.FindChild("Quest_ItemWindow_1").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_ListBox");
 		spriteObject.SortingOrder = 10110;
 		spriteObject.Build();
@@ -2473,7 +2473,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_BestScore_Window").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Window_Score");
 		spriteObject.SortingOrder = 10010;
 		spriteObject.Build();
@@ -2481,7 +2481,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_EquipItem_Window").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Window_Right");
 		spriteObject.SortingOrder = 10010;
 		spriteObject.Build();
@@ -2489,7 +2489,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Equipment_Window").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Window_Right");
 		spriteObject.SortingOrder = 10010;
 		spriteObject.Build();
@@ -2499,7 +2499,7 @@ public class Quest
 			temp_Obj = go_Quest.transform.FindChild("Quest_Equipment_Window_" + i).gameObject;
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SetSprite("slot");
 			spriteObject.SortingOrder = 10020;
 			spriteObject.Build();
@@ -2519,14 +2519,14 @@ public class Quest
 		temp_Obj = go_EquipScroll.transform.FindChild("Quest_EquipmentList_").FindChild("Quest_ListIcon").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SortingOrder = 10140;
 		spriteObject.Build();
 		
 		temp_Obj = go_Equip.transform.FindChild("Quest_EquipmentWindow_0").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_Equipment_ListWindow");
 		spriteObject.SortingOrder = 10100;
 		spriteObject.Build();
@@ -2534,7 +2534,7 @@ public class Quest
 		temp_Obj = go_Equip.transform.FindChild("Quest_EquipmentWindow_1").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("Quest_ListBox");
 		spriteObject.SortingOrder = 10110;
 		spriteObject.Build();
@@ -2542,7 +2542,7 @@ public class Quest
 		temp_Obj = go_QuestConfirm.transform.FindChild("Quest_ConfirmWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("question_window");
 		spriteObject.SortingOrder = 10200;
 		spriteObject.Build();
@@ -2550,7 +2550,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_CharacterLabel").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("txt_character");
 		spriteObject.SortingOrder = 10030;
 		spriteObject.Build();
@@ -2558,7 +2558,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_EquipItem_Label").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("txt_item");
 		spriteObject.SortingOrder = 10020;
 		spriteObject.Build();
@@ -2566,7 +2566,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Equipment_Label").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("txt_equipment");
 		spriteObject.SortingOrder = 10020;
 		spriteObject.Build();
@@ -2574,7 +2574,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_BestScore_Label").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("txt_bestscore");
 		spriteObject.SortingOrder = 10020;
 		spriteObject.Build();
@@ -2582,7 +2582,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Stage_Label").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("txt_stage");
 		spriteObject.SortingOrder = 10010;
 		spriteObject.Build();
@@ -2590,7 +2590,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_WeaponNameWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("small_gradation_name");
 		spriteObject.SortingOrder = 10030;
 		spriteObject.Build();
@@ -2598,7 +2598,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_StageWindow").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("layout_box");
 		spriteObject.SortingOrder = 10040;
 		spriteObject.Build();
@@ -2606,7 +2606,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Info_Window_0").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("small_slot");
 		spriteObject.SortingOrder = 10050;
 		spriteObject.Build();
@@ -2614,7 +2614,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_Info_Window_1").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("small_slot");
 		spriteObject.SortingOrder = 10050;
 		spriteObject.Build();
@@ -2622,7 +2622,7 @@ public class Quest
 		temp_Obj = go_Quest.transform.FindChild("Quest_CharacterGradation").gameObject;
 		temp_Obj.AddComponent<tk2dSprite>();
 		spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+		spriteObject.Collection = ((GameObject)bundle_Data.Load("QuestCollection")).GetComponent<tk2dSpriteCollectionData>();
 		spriteObject.SetSprite("small_gradation_character");
 		spriteObject.SortingOrder = 10030;
 		spriteObject.Build();
@@ -2766,7 +2766,7 @@ public class Quest
 			temp_Obj = go_Quest.transform.FindChild("Quest_Equipment_Lock_" + i).gameObject;
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("StoreCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("StoreCollection")).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SetSprite("lock");
 			spriteObject.SortingOrder = 10040;
 			spriteObject.Build();
@@ -2776,7 +2776,7 @@ public class Quest
 			temp_Obj = go_Quest.transform.FindChild("Quest_EquipItem_Lock_" + i).gameObject;
 			temp_Obj.AddComponent<tk2dSprite>();
 			spriteObject = temp_Obj.GetComponent<tk2dSprite>();
-			spriteObject.Collection = ((GameObject)bundle_Data.Load("StoreCollection")).GetComponent<tk2dSpriteCollectionData>() as tk2dSpriteCollectionData;
+			spriteObject.Collection = ((GameObject)bundle_Data.Load("StoreCollection")).GetComponent<tk2dSpriteCollectionData>();
 			spriteObject.SetSprite("lock");
 			spriteObject.SortingOrder = 10040;
 			spriteObject.Build();
