@@ -865,28 +865,28 @@ public class Result
 
 		go_Result_Sub = go_Result.transform.FindChild("Result_BestScore").gameObject;
 		tt_Sub = go_Result_Sub.GetComponent<tk2dTextMesh>();
-		tt_Sub.font = (tk2dFontData)(((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>());
+		tt_Sub.font = ((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>();
 		tt_Sub.maxChars = 16;
 		tt_Sub.SortingOrder = 10020;
 		go_Result_Sub.GetComponent<MeshRenderer>().material.shader = Shader.Find("tk2d/BlendVertexColor");
 
 		go_Result_Sub = go_Result.transform.FindChild("Result_Gold").gameObject;
 		tt_Sub = go_Result_Sub.GetComponent<tk2dTextMesh>();
-		tt_Sub.font = (tk2dFontData)(((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>());
+		tt_Sub.font = ((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>();
 		tt_Sub.maxChars = 8;
 		tt_Sub.SortingOrder = 10020;
 		go_Result_Sub.GetComponent<MeshRenderer>().material.shader = Shader.Find("tk2d/BlendVertexColor");
 
 		go_Result_Sub = go_Result.transform.FindChild("Result_Score").gameObject;
 		tt_Sub = go_Result_Sub.GetComponent<tk2dTextMesh>();
-		tt_Sub.font = (tk2dFontData)(((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>());
+		tt_Sub.font = ((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>();
 		tt_Sub.maxChars = 16;
 		tt_Sub.SortingOrder = 10020;
 		go_Result_Sub.GetComponent<MeshRenderer>().material.shader = Shader.Find("tk2d/BlendVertexColor");
 
 		go_Result_Sub = go_Result.transform.FindChild("Result_ShuffleReward").gameObject;
 		tt_Sub = go_Result_Sub.GetComponent<tk2dTextMesh>();
-		tt_Sub.font = (tk2dFontData)(((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>());
+		tt_Sub.font = ((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>();
 		tt_Sub.maxChars = 16;
 		tt_Sub.SortingOrder = 10020;
 		go_Result_Sub.GetComponent<MeshRenderer>().material.shader = Shader.Find("tk2d/BlendVertexColor");
@@ -895,7 +895,7 @@ public class Result
 		{
 			go_Result_Sub = go_Result.transform.FindChild("Result_MaterialAmount_" + i).gameObject;
 			tt_Sub = go_Result_Sub.GetComponent<tk2dTextMesh>();
-			tt_Sub.font = (tk2dFontData)(((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>());
+			tt_Sub.font = ((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>();
 			tt_Sub.maxChars = 3;
 			tt_Sub.SortingOrder = 10030;
 			go_Result_Sub.GetComponent<MeshRenderer>().material.shader = Shader.Find("tk2d/BlendVertexColor");
@@ -903,7 +903,7 @@ public class Result
 
 		go_Result_Sub = go_ResultFailConfirm.transform.FindChild("ResultFail_ConfirmLabel").gameObject;
 		tt_Sub = go_Result_Sub.GetComponent<tk2dTextMesh>();
-		tt_Sub.font = (tk2dFontData)(((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>());
+		tt_Sub.font = ((GameObject)tAB.Load("MainFontData")).GetComponent<tk2dFontData>();
 		tt_Sub.maxChars = 77;
 		tt_Sub.SortingOrder = 10110;
 		go_Result_Sub.GetComponent<MeshRenderer>().material.shader = Shader.Find("tk2d/BlendVertexColor");
