@@ -117,7 +117,7 @@ public partial class CutIn {
 			break;
 		case "PhantomSummonsSkill":
 			go = go_Boss.transform.FindChild("CutIn_Character").gameObject;
-			go.transform.localPosition = new Vector3(790f, 262f, 0f);
+			go.transform.localPosition = new Vector3(JINN_X, JINN_Y, 0f);
 			sp = go.GetComponent<tk2dSprite>();
 			sp.SetSprite("CutIn_Jinn");
 			

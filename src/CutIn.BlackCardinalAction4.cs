@@ -307,7 +307,7 @@ public partial class CutIn
 			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_0").gameObject;
 			// The end x is also 790 here, so the Efreet afterimages move only vertically, from
 			// EFREET_Y to EFREETALPHA_Y.
-			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
+			wk_go.transform.localPosition = new Vector3 (EFREETALPHA_X, EFREETALPHA_Y, 0);
 			// The end scale is 1.2, so ScaleFrom grows each afterimage from 1.0 to 1.2.
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
@@ -331,7 +331,7 @@ public partial class CutIn
 			iTween.ScaleFrom (wk_go, hashtableScale);
 
 			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_1").gameObject;
-			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
+			wk_go.transform.localPosition = new Vector3 (EFREETALPHA_X, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -357,7 +357,7 @@ public partial class CutIn
 			iTween.ScaleFrom (wk_go, hashtableScale1);
 
 			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_2").gameObject;
-			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
+			wk_go.transform.localPosition = new Vector3 (EFREETALPHA_X, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -380,7 +380,7 @@ public partial class CutIn
 			iTween.ScaleFrom (wk_go, hashtableScale2);
 
 			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_3").gameObject;
-			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
+			wk_go.transform.localPosition = new Vector3 (EFREETALPHA_X, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -405,7 +405,7 @@ public partial class CutIn
 			iTween.ScaleFrom (wk_go, hashtableScale3);
 
 			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_4").gameObject;
-			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
+			wk_go.transform.localPosition = new Vector3 (EFREETALPHA_X, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -428,7 +428,7 @@ public partial class CutIn
 			iTween.ScaleFrom (wk_go, hashtableScale4);
 
 			wk_go = go_Boss.transform.FindChild ("CutIn_AfterEffect_5").gameObject;
-			wk_go.transform.localPosition = new Vector3 (790.0f, EFREETALPHA_Y, 0);
+			wk_go.transform.localPosition = new Vector3 (EFREETALPHA_X, EFREETALPHA_Y, 0);
 			wk_go.transform.localScale = new Vector3 (1.2f, 1.2f, 1);
 			wk_go.transform.eulerAngles = Vector3.zero;
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
@@ -623,7 +623,7 @@ public partial class CutIn
 			// This branch uses the CutIn_Character child rather than the afterimages, and runs a
 			// single tween.
 			wk_go = go_Boss.transform.FindChild ("CutIn_Character").gameObject;
-			wk_go.transform.localPosition = new Vector3 (790.0f, 235.0f, 0);
+			wk_go.transform.localPosition = new Vector3 (VAMPIREDRAIN_X, VAMPIREDRAIN_Y, 0);
 			wk_tk2dsprite	= wk_go.GetComponent<tk2dSprite>();
 			wk_tk2dsprite.SetSprite ("CutIn_Vampire_DrainLifeSkill");
 
