@@ -13,8 +13,8 @@ public class Item {
 	private UnityEngine.GameObject go_Mono;
     
     /// <summary>
-    /// In initItem, itemMax_List, itemGage_List and isItemHalf_List gain one entry per equipped
-    /// slot. isItemOnOff_List gains one entry per slot, empty slots included.
+    /// In initItem, each list gains one entry per slot, empty slots included, so all are indexed by
+    /// slot number.
     /// </summary>
     private List<int> itemMax_List;
     private List<bool> itemGage_List;
@@ -123,6 +123,9 @@ public class Item {
                 obj.SetActive(false);
 
                 this.isItemOnOff_List[i] = false;
+                this.itemMax_List.Add(0);
+                this.itemGage_List.Add(false);
+                this.isItemHalf_List.Add(false);
             }
             else
             {

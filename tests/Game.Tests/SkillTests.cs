@@ -33,6 +33,14 @@ public class SkillTests
 	}
 
 	[Fact]
+	public void AnItemInTheThirdSlotIsSpentWhenTheSecondSlotIsEmpty()
+	{
+		Play(1, save: () => { Slot(2, 4001); GM.SetItem("4001", 1); });
+		Harness.Run("click Item_Button_2", "wait 6");
+		Assert.Equal(0, GM.GetItem("4001"));
+	}
+
+	[Fact]
 	public void ASilverBulletEndsTheWerewolfsGreyOverlayWithItsCutIn()
 	{
 		// Zone 1's boss stage lays grey copies over the open tiles some seconds in.
