@@ -107,9 +107,8 @@ public class GoblineStageDataController : AbstractStageDataController
             GoblineStageRandomCreateMahjong carrierData = new GoblineStageRandomCreateMahjong(itemIndex, currentShuffleIndex_);
             // The pair list is taken before generation runs, and each pass replaces it.
             goblinePairList_ = carrierData.GoblinePairList;
-            // A failed layout gets no entry, yet dictionaryCount still advances. Keys therefore
-            // stay equal to list positions and may have gaps, and the first layout must succeed
-            // because key 0 is read below.
+            // A failed layout gets no entry, and the next one takes its key. Keys therefore have no
+            // gaps, and one layout must succeed because key 0 is read below.
             if (carrierData.createMahjongStageLoop())
             {
                 List<int[,]> grids = carrierData.LayoutGrid;
@@ -130,8 +129,8 @@ public class GoblineStageDataController : AbstractStageDataController
                 dataMahjongList.GetResourcesEvent += new GetResourcesEventHandler(getResourcesEventHandler);
                 mahjongDataList_.Add(dictionaryCount, dataMahjongList);
                 mahjongLayoutComplete_.Add(dictionaryCount, false);
+                dictionaryCount++;
             }
-            dictionaryCount++;
         }
         //グリッド情報の初期化
         currentLayoutIndex_ = 0;

@@ -86,8 +86,8 @@ public class LayoutSwitchStageDataController : AbstractStageDataController {
         {
 
         StageRandomCreateMahjong carrierData = new StageRandomCreateMahjong(itemIndex, itemIndex);
-        // A failed layout gets no entry, but dCount still advances. Keys thus match list positions
-        // and may have gaps, and key 0 must exist for the lookup below.
+        // A failed layout gets no entry, and the next one takes its key. Keys thus have no gaps,
+        // and key 0 exists for the lookup below once one layout succeeds.
         if(carrierData.createMahjongStageLoop())
         {
             List<int[,]> grids = carrierData.LayoutGrid;
@@ -110,6 +110,7 @@ public class LayoutSwitchStageDataController : AbstractStageDataController {
 
             mahjongDataList_.Add(dCount, dataMahjongList);
             mahjongLayoutComplete_.Add(dCount, false);
+            dCount++;
         }
                
         dCount++;

@@ -105,12 +105,10 @@ public class NewZoneFiveBossStageDataController : AbstractStageDataController
         foreach( int grid in currentLayoutIndexList_ )
         {
             StageRandomCreateMahjong randomCreateMahjong = new StageRandomCreateMahjong(grid , grid);
-            // A failed generation still advances indexWork, so the keys keep each board's place in
-            // layList and leave a gap for the failure. If the first one fails, key 0 is missing
-            // and the lookup below throws.
+            // A failed generation is skipped, and the next board takes its key, so key 0 is there
+            // once one board succeeds.
             if( randomCreateMahjong.createMahjongStageLoop() == false )
             {
-                indexWork++;
                 continue;
             }
 

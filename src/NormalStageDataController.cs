@@ -101,7 +101,7 @@ public class NormalStageDataController : AbstractStageDataController {
 
 
 	/// <summary>
-	/// Generated-layout variant: a failed layout is skipped but still uses up its key number.
+	/// Generated-layout variant: a failed layout is skipped, and the next one takes its key number.
 	/// </summary>
 	public void RD_randomMahjongWork () {
 		int count = 0;
@@ -135,12 +135,11 @@ public class NormalStageDataController : AbstractStageDataController {
 				ml.GetResourcesEvent += new GetResourcesEventHandler (getResourcesEventHandler);
 				mahjongDataList_.Add (count, ml);
 				mahjongLayoutComplete_.Add (count, false);
-
+				count++;
 
 
 			}
 			
-			count++;
 			
 		}
 		

@@ -108,8 +108,8 @@ public class RushStageDataController : AbstractStageDataController {
 
 
 	/// <summary>
-	/// Generated-layout variant: a failed layout is skipped, keeps its key number, and leaves the
-	/// rush values untouched.
+	/// Generated-layout variant: a failed layout is skipped, the next one takes its key number, and
+	/// the rush values are left untouched.
 	/// </summary>
 	public void RD_randomMahjongWork () {
 		int count = 0;
@@ -144,6 +144,7 @@ public class RushStageDataController : AbstractStageDataController {
 				ml.GetResourcesEvent += new GetResourcesEventHandler (getResourcesEventHandler);
 				mahjongDataList_.Add (count, ml);
 				mahjongLayoutComplete_.Add (count, false);
+				count++;
 
 				// Only successful layouts set these, and the last one wins.
 				RushMahjongIndex = rd.RushMahjongIndex;
@@ -151,7 +152,6 @@ public class RushStageDataController : AbstractStageDataController {
 			
 			}
 			
-			count++;
 			
 		}
 		

@@ -75,7 +75,8 @@ public class ZoneFourBossStageDataController : AbstractStageDataController {
         GameObject ob = new GameObject("go_CreateDrawObj");
         foreach (int index in currentLayoutIndexList_) {
             StageRandomCreateMahjong getMahjong = new StageRandomCreateMahjong(index, currentShuffleIndex_ );
-            // A failed generation skips the layout but still advances key, so keys can have gaps.
+            // A failed generation skips the layout, and the next one takes its key, so keys have no
+            // gaps.
             if (getMahjong.createMahjongStageLoop()) {
                 List<int[,]> newGrid = getMahjong.LayoutGrid;
                 List<AdvanceMahjongClass> newMahjongClassList = getMahjong.MahjongCarrier ; 
@@ -92,12 +93,12 @@ public class ZoneFourBossStageDataController : AbstractStageDataController {
                 mahjongListController.GetResourcesEvent += getResourcesEventHandler ;
                 mahjongDataList_.Add(key, mahjongListController);
                 mahjongLayoutComplete_.Add(key, false);
+                key++;
             }
-            key++;
         }
 
         currentLayoutIndex_ = 0;
-        // Needs layout 0 to have generated, or the lookup throws.
+        // Needs one layout to have generated, or the lookup throws.
         currentMahjongData_ = mahjongDataList_[currentLayoutIndex_];
         GameObject[] allCloneObjects = GameObject.FindGameObjectsWithTag("CreateCloneMahjongPrefabsTag");
 

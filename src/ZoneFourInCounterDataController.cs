@@ -70,7 +70,7 @@ public class ZoneFourInCounterDataController : AbstractStageDataController {
         GameObject ob = new GameObject("go_CreateDrawObj");
         foreach (int index in currentLayoutIndexList_) {
             StageRandomCreateMahjong getMahjong = new StageRandomCreateMahjong(index, currentShuffleIndex_ );
-            // Layouts that fail to generate are skipped, but their key is still used up.
+            // Layouts that fail to generate are skipped, and the next one takes their key.
             if (getMahjong.createMahjongStageLoop()) {
                 List<int[,]> newGrid = getMahjong.LayoutGrid;
                 List<AdvanceMahjongClass> newMahjongClassList = getMahjong.MahjongCarrier ; 
@@ -87,12 +87,12 @@ public class ZoneFourInCounterDataController : AbstractStageDataController {
                 mahjongListController.GetResourcesEvent += getResourcesEventHandler ;
                 mahjongDataList_.Add(key, mahjongListController);
                 mahjongLayoutComplete_.Add(key, false);
+                key++;
             }
-            key++;
         }
 
         currentLayoutIndex_ = 0;
-        // Throws if the first layout failed to generate.
+        // Throws if every layout failed to generate.
         currentMahjongData_ = mahjongDataList_[currentLayoutIndex_];
         GameObject[] allCloneObjects = GameObject.FindGameObjectsWithTag("CreateCloneMahjongPrefabsTag");
 

@@ -110,8 +110,8 @@ public class ZoneOneBossStageDataController : AbstractStageDataController
                 
                 this.mahjongDataList_.Add(carrySize, mMahjongDataClass);
                 this.mahjongLayoutComplete_.Add(carrySize, false);
+                carrySize ++;
             }
-            carrySize ++;
         }
 
         this.currentLayoutIndex_                            = 0;

@@ -97,8 +97,8 @@ public class ZoneThreeBossStageDataController : AbstractStageDataController
     }
 
     /// <summary>
-    /// Random-generation variant. A layout whose createMahjongStageLoop fails is skipped, but
-    /// index_ still moves on, so keys can have gaps.
+    /// Random-generation variant. A layout whose createMahjongStageLoop fails is skipped, and
+    /// index_ stays for the next one, so keys have no gaps.
     /// </summary>
     public void RD_randomMahjongWork()
     {
@@ -135,14 +135,14 @@ public class ZoneThreeBossStageDataController : AbstractStageDataController
 
                 mahjongDataList_.Add(index_, collectMList);
                 mahjongLayoutComplete_.Add(index_, false);
+                // Incremented only for generated layouts, so keys have no gaps. For example, if
+                // the second of three layouts fails, the keys are 0 and 1.
+                index_++;
             }
-            // Incremented even for skipped layouts, so keys keep their position in the list. For
-            // example, if the second of three layouts fails, the keys are 0 and 2.
-            index_++;
         }
 
         currentLayoutIndex_ = 0;
-        // If the first layout failed, key 0 is missing and this lookup throws.
+        // If every layout failed, key 0 is missing and this lookup throws.
         currentMahjongData_ = mahjongDataList_[currentLayoutIndex_];
 
         GameObject[] mahjCloneArray = GameObject.FindGameObjectsWithTag("CreateCloneMahjongPrefabsTag");

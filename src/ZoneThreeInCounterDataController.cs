@@ -87,8 +87,8 @@ public class ZoneThreeInCounterDataController : AbstractStageDataController
     }
 
     /// <summary>
-    /// Random-generation variant. Layouts that fail generation are skipped but still use up an
-    /// index.
+    /// Random-generation variant. Layouts that fail generation are skipped, and the next one takes
+    /// their index.
     /// </summary>
     public void RD_randomMahjongWork()
     {
@@ -125,12 +125,12 @@ public class ZoneThreeInCounterDataController : AbstractStageDataController
 
                 mahjongDataList_.Add(index_, collectMList);
                 mahjongLayoutComplete_.Add(index_, false);
+                index_++;
             }
-            index_++;
         }
 
         currentLayoutIndex_ = 0;
-        // Throws if generation of the first layout failed.
+        // Throws if generation of every layout failed.
         currentMahjongData_ = mahjongDataList_[currentLayoutIndex_];
 
         GameObject[] mahjCloneArray = GameObject.FindGameObjectsWithTag("CreateCloneMahjongPrefabsTag");

@@ -78,7 +78,7 @@ public class ZoneTwoBossStageDataController : AbstractStageDataController
 
     /// <summary>
     /// Variant that generates each layout procedurally with the shuffle index; a failed layout is
-    /// skipped but cnt still advances, so keys can have gaps.
+    /// skipped and cnt stays for the next one, so keys have no gaps.
     /// </summary>
     public void RD_randomMahjongWork() {
         int cnt = 0;
@@ -105,12 +105,12 @@ public class ZoneTwoBossStageDataController : AbstractStageDataController
 
                 mahjongDataList_.Add(cnt, newMahjongList);
                 mahjongLayoutComplete_.Add(cnt, false);
+                cnt++;
             }
-            cnt++;
         }
 
         currentLayoutIndex_ = 0;
-        // If the first layout failed, key 0 is missing and this lookup throws.
+        // If every layout failed, key 0 is missing and this lookup throws.
         currentMahjongData_ = mahjongDataList_[currentLayoutIndex_];
 
         GameObject[] destroyObjList = GameObject.FindGameObjectsWithTag("CreateCloneMahjongPrefabsTag");

@@ -60,8 +60,8 @@ public class ZoneTwoInCounterDataController : AbstractStageDataController
     }
 
     /// <summary>
-    /// Procedural variant; a failed layout leaves a gap in the keys, and a failure at index 0 makes
-    /// the lookup below throw.
+    /// Procedural variant; a failed layout is skipped and the next one takes its key, so only a
+    /// failure of every layout makes the lookup below throw.
     /// </summary>
     public void RD_randomMahjongWork() {
         int cnt = 0;
@@ -88,8 +88,8 @@ public class ZoneTwoInCounterDataController : AbstractStageDataController
 
                 mahjongDataList_.Add(cnt, newMahjongList);
                 mahjongLayoutComplete_.Add(cnt, false);
+                cnt++;
             }
-            cnt++;
         }
 
         currentLayoutIndex_ = 0;
