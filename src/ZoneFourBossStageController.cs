@@ -93,16 +93,10 @@ public class ZoneFourBossStageController : AbstractStageController {
     public override void changeRandom() {
         GameObject go = GameObject.Find("go_GameObject");
 
-        // The old flow's skills are removed before the component is destroyed; the new flow then
-        // registers fresh skills.
-        stageFlow_.removeAllSkill();
-        Destroy(stageFlow_);
-        stageFlow_ = null;
-
         int nextIndex = currentLIndex_;
 
         // Only a single swap, from layout 0 to layout 1, is allowed; any other index logs and
-        // returns.
+        // returns, and the running flow stays.
         if(nextIndex == 0)
         {
             nextIndex++;
@@ -112,6 +106,12 @@ public class ZoneFourBossStageController : AbstractStageController {
             BS.log("<color=red> can't Change LayoutChange!!! </color>");
             return;
         }
+
+        // The old flow's skills are removed before the component is destroyed; the new flow then
+        // registers fresh skills.
+        stageFlow_.removeAllSkill();
+        Destroy(stageFlow_);
+        stageFlow_ = null;
 
         currentLIndex_ = nextIndex;
         // The data index is switched first, then the new layout is drawn and its tile images
