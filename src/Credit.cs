@@ -17,6 +17,8 @@ public class Credit {
 	
 	public void firstSettingCredit()
 	{
+		go_Credit = GameObject.Find("UI_Credit");
+		go_Credit.SetActive(false);
 		// go_Mono receives the iTween oncomplete messages, so set it before initCredit or
 		// onClickCreditBack runs.
 		go_Mono = GameObject.Find("Mono_Out");
