@@ -734,6 +734,7 @@ public class Pause
 		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <tk2dSprite> ());						//삭제대상 게임 뷰 텍스쳐 오브젝트 처리
 		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <MeshRenderer> ());					//삭제대상 3D 모델 텍스쳐 오브젝트 처리
 		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <MeshFilter> ());						//삭제대상 스프라이트 오브젝트 처리
+		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <tk2dButton> ());						//삭제대상 버튼 오브젝트 처리
 
 		//NOTE 효과음 체크
 		go_PauseObj = this.go_Pause.transform.FindChild ("Pause_Sound").gameObject;
@@ -752,6 +753,7 @@ public class Pause
 		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <tk2dSprite> ());						//삭제대상 게임 뷰 텍스쳐 오브젝트 처리
 		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <MeshRenderer> ());					//삭제대상 3D 모델 텍스쳐 오브젝트 처리
 		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <MeshFilter> ());						//삭제대상 스프라이트 오브젝트 처리
+		GameManager.SharedGameManager.GetMono ().GetComponent <DeleteComponent> ().DeleteObjectComponent (go_PauseObj.GetComponent <tk2dButton> ());						//삭제대상 버튼 오브젝트 처리
 
 		//NOTE 퍼즈창 배경
 		go_PauseObj = this.go_Pause.transform.FindChild ("Pause_Window").gameObject;
