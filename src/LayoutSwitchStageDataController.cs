@@ -113,7 +113,6 @@ public class LayoutSwitchStageDataController : AbstractStageDataController {
             dCount++;
         }
                
-        dCount++;
             
         }
 
